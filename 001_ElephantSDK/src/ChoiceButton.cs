@@ -1,0 +1,15 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityCommon.Events;
+
+/// <summary>
+/// Holds a ChoiceType and separate price and rewarded actions, matching the two unlock paths in
+/// ChoiceBehaviour.
+/// </summary>
+public class ChoiceButton : MonoBehaviour
+{
+    private ChoiceType buttonType;
+
+    private void PriceAction() { }
+    private void RewardedAction() { }
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Locked is first, so an unset field of this type means Locked.
+/// </summary>
+public enum ItemAreaType { Locked, Priced, Buy, Upgrade, Completed }

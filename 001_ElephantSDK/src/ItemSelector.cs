@@ -1,0 +1,57 @@
+using System;
+using UnityEngine;
+using UnityEngine.Events;
+
+public class ItemSelector : MonoBehaviour
+{
+    [SerializeField] private Camera cam;
+    private Ray ray;
+    private RaycastHit hit;
+    [SerializeField] private LayerMask itemLayer;
+
+    private bool isEnable;
+
+    public RoomItem currentSelectedItem;
+
+    public Action<LevelEndRoomItem, RoomItem> itemSelected;
+
+    public void Init(Action<LevelEndRoomItem, RoomItem> itemSelectedAction)
+    {
+        itemSelected = itemSelectedAction;
+    }
+
+    public void ActivateItemSelector()
+    {
+        isEnable = true;
+    }
+
+    public LevelEndRoomItem SelectItem()
+    {
+        ray = cam.ScreenPointToRay(Input.mousePosition);
+        // The ray is capped at 100 units and hits only colliders on itemLayer.
+        if (Physics.Raycast(ray, out hit, 100, itemLayer))
+        {
+            // The hit object's LevelEndRoomItem may be null if the collider lacks one; the
+            // callback and return value then pass null along.
+            itemSelected?.Invoke(hit.collider.GetComponent<LevelEndRoomItem>(), currentSelectedItem);
+            // The callback receives the previously selected item, not the newly hit one.
+            return hit.collider.GetComponent<LevelEndRoomItem>();
+        }
+
+        return null;
+    }
+
+    public void SetCurrentSelectedItem(RoomItem item)
+    {
+        currentSelectedItem = item;
+    }
+
+    public void ClearCurrentItem()
+    {
+        currentSelectedItem = null;
+    }
+
+    private void Update()
+    {
+    }
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class MechanicTutorialScript : MonoBehaviour
+{
+	private void OnTriggerEnter(Collider other)
+	{
+		// In One_vs_One matches any PlayerChar enables hints; otherwise only Player_P1.
+		if (other.CompareTag("Player_P1") || GameManager.matchType == GameManager.MatchType.One_vs_One)
+		{
+			PlayerChar component = other.GetComponent<PlayerChar>();
+			if (component != null)
+			{
+				component.tutorialgRU = true;
+			}
+		}
+	}
+}
