@@ -1,0 +1,36 @@
+// Stand-in for the Rollic ads SDK (RollicGames.Advertisements): banners raise their shown/destroyed events; a rewarded ad answers "not shown" unless a test sets another answer.
+using System;
+using UnityEngine;
+
+namespace RollicGames.Advertisements
+{
+    public enum RLRewardedAdResult { Success, Failed }
+
+    public static class RollicAds
+    {
+        static RLRewardedAdResult rewardedAnswer = RLRewardedAdResult.Failed;
+
+        static RollicAds()
+        {
+            Engine.Resetting += () => { rewardedAnswer = RLRewardedAdResult.Failed; OnBannerShown = null; OnBannerDestroyed = null; };
+        }
+
+        public static bool DebugMode { get; set; }
+        public static float BannerWidth => Screen.width;
+
+        public static event Action<string> OnBannerShown;
+        public static event Action<string> OnBannerDestroyed;
+
+        public static void ShowBanner(string placement = "root") => OnBannerShown?.Invoke(placement);
+        public static void DestroyBanner(string placement = "root") => OnBannerDestroyed?.Invoke(placement);
+
+        // Test-only hook: the answer every following rewarded ad gives (until the engine resets).
+        public static void SetRewardedAnswer(RLRewardedAdResult result) => rewardedAnswer = result;
+
+        public static void ShowRewarded(Action<RLRewardedAdResult> onResult)
+        {
+            Debug.Log("Rewarded ad: " + rewardedAnswer);
+            onResult?.Invoke(rewardedAnswer);
+        }
+    }
+}

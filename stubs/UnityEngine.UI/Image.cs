@@ -1,0 +1,17 @@
+// Stand-in for UnityEngine.UI.Image: holds its sprite and fill amount; SetNativeSize sizes the rect to the sprite.
+namespace UnityEngine.UI
+{
+    public class Image : Graphic
+    {
+        [SerializeField] private Sprite m_Sprite;
+        [SerializeField] private float m_FillAmount = 1f;
+
+        public Sprite sprite { get => m_Sprite; set => m_Sprite = value; }
+        public float fillAmount { get => m_FillAmount; set => m_FillAmount = Mathf.Clamp01(value); }
+
+        public void SetNativeSize()
+        {
+            if (m_Sprite != null && transform is RectTransform rt) rt.sizeDelta = m_Sprite.size;
+        }
+    }
+}

@@ -1,0 +1,69 @@
+// Stand-in for UnityEngine.Object: base of engine objects (fake null once destroyed, Instantiate, Destroy, Find).
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Object
+    {
+        internal bool m_Destroyed, m_Dying;
+        internal string m_Name = "";
+        internal readonly int m_InstanceID = ++Engine.s_NextId;
+
+        public string name
+        {
+            get => this is Component c && (object)c.m_GameObject != null ? c.m_GameObject.m_Name : m_Name;
+            set { if (this is Component c && (object)c.m_GameObject != null) c.m_GameObject.m_Name = value; else m_Name = value; }
+        }
+
+        public int GetInstanceID() => m_InstanceID;
+
+        public override bool Equals(object other) => other is Object o ? this == o : other == null && m_Destroyed;
+        public override int GetHashCode() => m_InstanceID;
+        public override string ToString() => name + " (" + GetType().FullName + ")";
+
+        static bool IsNull(Object o) => (object)o == null || o.m_Destroyed;
+        public static bool operator ==(Object x, Object y) { bool xn = IsNull(x), yn = IsNull(y); return xn || yn ? xn && yn : ReferenceEquals(x, y); }
+        public static bool operator !=(Object x, Object y) => !(x == y);
+        public static implicit operator bool(Object exists) => !IsNull(exists);
+
+        public static T Instantiate<T>(T original) where T : Object => (T)Engine.Clone(original, null, false, false, null, null);
+        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Engine.Clone(original, parent, true, false, null, null);
+        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => (T)Engine.Clone(original, parent, true, worldPositionStays, null, null);
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Engine.Clone(original, null, false, false, position, rotation);
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Engine.Clone(original, parent, true, false, position, rotation);
+        public static Object Instantiate(Object original) => Engine.Clone(original, null, false, false, null, null);
+        public static Object Instantiate(Object original, Transform parent) => Engine.Clone(original, parent, true, false, null, null);
+        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) => Engine.Clone(original, parent, true, instantiateInWorldSpace, null, null);
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Engine.Clone(original, null, false, false, position, rotation);
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) => Engine.Clone(original, parent, true, false, position, rotation);
+
+        public static void Destroy(Object obj) => Destroy(obj, 0f);
+        public static void Destroy(Object obj, float t) { if (!IsNull(obj)) Engine.QueueDestroy(obj, t); }
+        public static void DestroyImmediate(Object obj) { if (!IsNull(obj)) Engine.DestroyNow(obj); }
+        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) => DestroyImmediate(obj);
+
+        public static void DontDestroyOnLoad(Object target)
+        {
+            GameObject go = target as GameObject ?? (target as Component)?.m_GameObject;
+            if (IsNull(go)) return;
+            go.transform.root.gameObject.m_DontDestroy = true;
+        }
+
+        public static T FindObjectOfType<T>() where T : Object => FindObjectOfType<T>(false);
+        public static T FindObjectOfType<T>(bool includeInactive) where T : Object
+        {
+            foreach (Object o in Engine.Live(typeof(T), includeInactive)) return (T)o;
+            return null;
+        }
+        public static Object FindObjectOfType(Type type) { foreach (Object o in Engine.Live(type, false)) return o; return null; }
+        public static T[] FindObjectsOfType<T>() where T : Object => FindObjectsOfType<T>(false);
+        public static T[] FindObjectsOfType<T>(bool includeInactive) where T : Object
+        {
+            var list = new List<T>();
+            foreach (Object o in Engine.Live(typeof(T), includeInactive)) list.Add((T)o);
+            return list.ToArray();
+        }
+        public static Object[] FindObjectsOfType(Type type) => new List<Object>(Engine.Live(type, false)).ToArray();
+    }
+}

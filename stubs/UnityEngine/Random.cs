@@ -1,0 +1,31 @@
+// Stand-in for UnityEngine.Random: Range (int max exclusive, float max inclusive), value and insideUnitSphere; reseeded on engine reset.
+namespace UnityEngine
+{
+    public static class Random
+    {
+        static System.Random rng = new System.Random();
+
+        static Random() { Engine.Resetting += () => rng = new System.Random(0); }
+
+        public static void InitState(int seed) => rng = new System.Random(seed);
+
+        public static int Range(int minInclusive, int maxExclusive) =>
+            maxExclusive <= minInclusive ? minInclusive : rng.Next(minInclusive, maxExclusive);
+
+        public static float Range(float minInclusive, float maxInclusive) =>
+            minInclusive + (float)rng.NextDouble() * (maxInclusive - minInclusive);
+
+        public static float value => (float)rng.NextDouble();
+
+        public static Vector3 insideUnitSphere
+        {
+            get
+            {
+                Vector3 v;
+                do v = new Vector3(Range(-1f, 1f), Range(-1f, 1f), Range(-1f, 1f));
+                while (v.x * v.x + v.y * v.y + v.z * v.z > 1f);
+                return v;
+            }
+        }
+    }
+}

@@ -1,0 +1,28 @@
+// Stand-in for UnityEngine.ScriptableObject: data asset objects created with CreateInstance.
+using System;
+
+namespace UnityEngine
+{
+    public class ScriptableObject : Object
+    {
+        public static T CreateInstance<T>() where T : ScriptableObject => (T)CreateInstance(typeof(T));
+
+        public static ScriptableObject CreateInstance(Type type)
+        {
+            var so = (ScriptableObject)Activator.CreateInstance(type, true);
+            Engine.CallMessage(so, "Awake", null);
+            Engine.CallMessage(so, "OnEnable", null);
+            return so;
+        }
+
+        public static ScriptableObject CreateInstance(string className)
+        {
+            foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type t = asm.GetType(className);
+                if (t != null && typeof(ScriptableObject).IsAssignableFrom(t)) return CreateInstance(t);
+            }
+            return null;
+        }
+    }
+}
