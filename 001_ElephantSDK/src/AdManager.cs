@@ -1,4 +1,5 @@
 using System;
+using DG.Tweening;
 using RollicGames;
 using RollicGames.Advertisements;
 using UnityCommon.Modules;
@@ -41,8 +42,17 @@ public class AdManager : SingletonBehaviour<AdManager>
 #endif
     }
 
+    // The ads SDK here is ready at once.
+    private void Start()
+    {
+        OnRollicAdsSdkInitialized();
+    }
+
     private void OnRollicAdsSdkInitialized()
     {
+        sdkInitialized.value = true;
+        if (AdsOn)
+            RollicAds.ShowBanner();
     }
     
     public void SetLastInterstitialTime()
@@ -70,6 +80,10 @@ public class AdManager : SingletonBehaviour<AdManager>
     
     public void ShowInterstitial()
     {
+        // Only with ads on, from the activation level on, once the wait since the last one is over.
+        if (!AdsOn || levelCount.Value < RCW.INTERSTITIAL_ACTIVATION_LEVEL || Time.time - lastInterstitialTime < RCW.INTERSTITIAL_WAIT_TIME)
+            return;
+        RollicAds.ShowInterstitial(OnInterstitialClosed);
     }
     
     public bool IsRewardedVideoAvailable()
@@ -80,12 +94,22 @@ public class AdManager : SingletonBehaviour<AdManager>
 
     public bool TryShowRewarded(Action onSuccess, Action onFail, System.Action onTimeout, float timeout = 3f)
     {
+        // No ad comes while ads are skipped, so the request times out.
+        if (!IsRewardedVideoAvailable())
+        {
+            DOVirtual.DelayedCall(timeout, onTimeout.Invoke);
+            return false;
+        }
+        onRwSuccess = onSuccess;
+        onRwFail = onFail;
+        ShowRewardedNow();
         return true;
     }
 
     private void ShowRewardedNow()
     {
         SendAdjustLevelEvent("ADJUST_TOKEN_REWARDED_SHOWN");
+        RollicAds.ShowRewarded(OnRewardedResult);
     }
 
     private void OnRewardedResult(RLRewardedAdResult result)
@@ -137,5 +161,6 @@ public class AdManager : SingletonBehaviour<AdManager>
 
     private void SendAdjustLevelEvent(string token)
     {
+        Debug2.Log("Adjust event: " + token);
     }
 }

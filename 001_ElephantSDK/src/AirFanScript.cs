@@ -1,5 +1,4 @@
 using MoreMountains.NiceVibrations;
-using UnityCommon.Events;
 using UnityEngine;
 
 public class AirFanScript : MonoBehaviour

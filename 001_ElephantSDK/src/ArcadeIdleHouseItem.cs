@@ -27,9 +27,8 @@ public class ArcadeIdleHouseItem : ScriptableObject
 
     public bool CheckItemPurchased()
     {
-        // Always returns false as written.
         bool result;
-        result = false;
+        result = purchased.Value;
 
         return result;
     }

@@ -49,8 +49,7 @@ public class ArcadeIdleMoneyPile : MonoBehaviour
                 .OnComplete(() =>
                 {
                     copyObj.transform.DOScale(0f, .075f);
-                    // Adds a fixed 250 regardless of the pile's amount field.
-                    FindObjectOfType<ArcadeIdleMoneyManager>().allMoney += 250;
+                    FindObjectOfType<ArcadeIdleMoneyManager>().allMoney += amount;
                     if (areaCol.GetComponent<ArcadeIdlePickableMoneyActivator>())
                         areaCol.GetComponent<ArcadeIdlePickableMoneyActivator>().activated = false;
                     // Listeners are told only after the total has changed.

@@ -16,9 +16,7 @@ public class ArcadeIdleMoneyPopUp : MonoBehaviour
 
     public void SetMoneyAmountText(int amount)
     {
-        // Appends to the existing text rather than replacing it, so repeated calls accumulate
-        // digits.
-        moneyAmountText.text += amount;
+        moneyAmountText.text = amount.ToString();
     }
 
     #endregion Money

@@ -14,10 +14,12 @@ public class ArcadeIdlePriceSetter : MonoBehaviour
 
     void GetPriceItems()
     {
+        items = new List<ArcadeIdleHouseItem>(generator.Items());
+        SetPrices();
     }
 
     /// <summary>
-    /// Finds the item the generator picked. Throws if items is null.
+    /// Finds the item the generator picked.
     /// </summary>
     void SetPrices()
     {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Rendering;
 using UnityEngine.UI;
 
 /// <summary>
@@ -12,6 +11,7 @@ public class ButtonVibrator : MonoBehaviour
     {
         this.button.onClick.AddListener(delegate
         {
+            VibrationManager.VibrateHeavy();
         });
     }
 

@@ -20,6 +20,7 @@ public class CSInitializer : SingletonBehaviour<CSInitializer>
 
     void Start()
     {
+        sessionFirstLevel.Value++;
     }
 
     void OnSceneLoaded(Scene scene, LoadSceneMode mode)

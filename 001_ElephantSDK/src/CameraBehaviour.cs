@@ -2,16 +2,6 @@ using UnityEngine;
 using DG.Tweening;
 using Cinemachine;
 
-/// <summary>
-/// Camera modes; NONE means no mode selected.
-/// </summary>
-public enum MyVCam
-{
-    NONE,
-    FIRSTPERSON,
-    THIRDPERSON
-}
-
 public class CameraBehaviour : MonoBehaviour
 {
     public Camera mainCam;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityCommon.Events;
 
 /// <summary>
 /// Holds a ChoiceType and separate price and rewarded actions, matching the two unlock paths in

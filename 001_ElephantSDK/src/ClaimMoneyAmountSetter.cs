@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityCommon.Variables;
-using UnityEngine.Rendering;
 using UnityEngine.UI;
 
 public class ClaimMoneyAmountSetter : MonoBehaviour

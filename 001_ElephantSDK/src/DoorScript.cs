@@ -1,7 +1,6 @@
 using DG.Tweening;
 using TMPro;
 using UnityEngine;
-using UnityEngine.Serialization;
 using UnityEngine.UI;
 
 public class DoorScript : MonoBehaviour
@@ -31,6 +30,7 @@ public class DoorScript : MonoBehaviour
 
 	private void Start()
 	{
+		InitializeDoor();
 		if (movingDoor)
 		{
 			MotionLoop();
@@ -74,7 +74,7 @@ public class DoorScript : MonoBehaviour
 
 		foreach (var environment in EnvironmentController.Instance.myEnvironment)
 		{
-			if (environment.environmentHolder.activeSelf)
+			if (environment.objects.activeSelf)
 				currentEnvironment = environment;
 		}
 
@@ -88,8 +88,8 @@ public class DoorScript : MonoBehaviour
 					goldDoor = (!gambleDoor && !shieldDoor && !lotteryDoor) &&
 					           3 < Mathf.Abs(value) && Mathf.Abs(value) < 9 && Random.Range(0, 100) > 50;
 
-					// Sizes above 28 make the door oscillate; Start reads movingDoor, so this must
-					// run before Start to take effect.
+					// Sizes above 28 make the door oscillate; Start runs this before it reads
+					// movingDoor.
 					if (Mathf.Abs(value) > 28)
 						movingDoor = true;
 
@@ -161,7 +161,7 @@ public class DoorScript : MonoBehaviour
 					else if (shieldDoor)
 					{
 						iconDoor = true;
-						SetDoorCanvas("icon", new[] {"-" + value + "%"}, currentEnvironment.shieldSprites);
+						SetDoorCanvas("icon", new[] {value + "%"}, currentEnvironment.shieldSprites);
 					}
 
 					else if (lotteryDoor) 

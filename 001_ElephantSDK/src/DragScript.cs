@@ -8,22 +8,22 @@ public class DragScript : MonoBehaviour
 
 	private float targetX;
 	private float smoothX;
-	private readonly float smoothTime;
+	[SerializeField] private float smoothTime;
 	private float refSpeed;
-	private readonly float dragSensitivity;
+	[SerializeField] private float dragSensitivity;
 	public bool canDrag;
 
 
 	private void Awake()
 	{
-		LevelManager.OnLevelEnd += LevelEndEvent;
-		LevelManager.OnLevelStart += LevelStartEvent;
+		LevelManager.Instance.LevelEndEvent += LevelEndEvent;
+		LevelManager.Instance.LevelStartEvent += LevelStartEvent;
 	}
 
 	private void LevelEndEvent(object sender, EventArgs e) 
 	{
 		// On level 0 dragging stays on after a level ends.
-		if (GameManager.Instance.currentLevel == 0) 
+		if (LevelManager.Instance.level == 0) 
 		{
 			return;
 		}

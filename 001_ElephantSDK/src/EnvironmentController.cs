@@ -25,9 +25,9 @@ public class EnvironmentController : SingletonBehaviour<EnvironmentController>
 		{
 			// The enum value follows the array index, so myEnvironment order must match
 			// MyEnvironments, and the array needs one entry per index reached.
-			environmentDict.Add((MyEnvironments)i, myEnvironment[i].environmentHolder);
+			environmentDict.Add((MyEnvironments)i, myEnvironment[i].objects);
 			
-			myEnvironment[i].environmentHolder.SetActive(false);
+			myEnvironment[i].objects.SetActive(false);
 		}
 
 		SetEnvironment(currentEnvironment);
@@ -39,8 +39,8 @@ public class EnvironmentController : SingletonBehaviour<EnvironmentController>
 		var d = GameManager.Instance.GetSavedValue(SaveKey.PREV_LEVEL.ToString(), 0);
 		
 		// Initialize Environment Once when Level is Resumed or Level First Loaded.
-		if (Mathf.FloorToInt((d - 1) / environmentChangePerLevel) ==
-		    Mathf.FloorToInt((GameManager.Instance.currentLevel - 1) / environmentChangePerLevel))
+		if (activeObjects != null && Mathf.FloorToInt((d - 1) / environmentChangePerLevel) ==
+		    Mathf.FloorToInt((LevelManager.Instance.level - 1) / environmentChangePerLevel))
 		{
 			return;
 		}
@@ -63,12 +63,11 @@ public class EnvironmentController : SingletonBehaviour<EnvironmentController>
 	{
 		var d = GameManager.Instance.GetSavedValue(SaveKey.PREV_LEVEL.ToString(), 0);
 
-		// The comparison uses LevelManager's level, but the index uses GameManager's currentLevel.
 		if (Mathf.FloorToInt((d - 1) / environmentChangePerLevel) !=
 		    Mathf.FloorToInt((LevelManager.Instance.level - 1) / environmentChangePerLevel))
 		{
 			// Active Environment Index
-			var activeEnvironmentIndex = Mathf.FloorToInt((GameManager.Instance.currentLevel - 1) / environmentChangePerLevel);
+			var activeEnvironmentIndex = Mathf.FloorToInt((LevelManager.Instance.level - 1) / environmentChangePerLevel);
 
 			// For example, previous level 6 gives block 0 and level 7 gives block 1, so
 			// environment 0 is hidden and environment 1 is shown.

@@ -8,7 +8,7 @@ public class FinalCamScript : MonoBehaviour
 
 	private void Awake()
 	{
-		LevelManager.OnLevelLoad += LevelLoadEvent;
+		LevelManager.Instance.LevelLoadEvent += LevelLoadEvent;
 	}
 
 	private void LevelLoadEvent(object sender, EventArgs e) 

@@ -31,6 +31,11 @@ public class GameLoadingBar : MonoBehaviour
 		GameManager.Instance.LoadGame();
 	}
 
+	private void Update()
+	{
+		if (fillLoading) FillLoadingBar();
+	}
+
 	public void FillLoadingBar()
 	{
 		passedTime += Time.deltaTime;
@@ -42,6 +47,7 @@ public class GameLoadingBar : MonoBehaviour
 		{
 			targetFillAmount = fillAmount;
 		}
+		fillImage.fillAmount = targetFillAmount;
 
 		// Once the image is at least 90% full, running tweens are killed and the last step tweens
 		// to full over 1 s, then Transition runs.
@@ -52,8 +58,7 @@ public class GameLoadingBar : MonoBehaviour
 			transitionImage.DOKill();
 			fillBarImage.DOKill();
 			
-			// Nothing in this block stops it from being reached again on a later call while the
-			// bar stays at or above the limit.
+			fillLoading = false;
 			DOTween.To(() => startAmount,
 				x => startAmount = x,
 				1,
@@ -135,6 +140,7 @@ public class GameLoadingBar : MonoBehaviour
 	private void StartLoadingBar()
 	{
 		// The transition image fills after a 0.5 s delay, while LoadGame starts at once.
+		fillLoading = true;
 		DOTween.To(() => startAmount,
 					x => startAmount = x,
 					1,

@@ -33,6 +33,26 @@ public class GameManager : Singleton<GameManager>
     public event EventHandler<LotteryEventArgs> LotteryEvent;
     public event EventHandler<SetMoneySkinEventArgs> SetMoneySkinEvent;
     public event EventHandler<SetCharacterSkinEventArgs> SetCharacterSkinEvent;
+    public static Action OnStartGame;
+    public static EventHandler onStack = (sender, e) => Instance.OnStack();
+
+    public enum MatchType { One_vs_One }
+    public static MatchType matchType;
+    public static bool KATSU;
+    public const string setName = "setName";
+    public static PlayerChar localPlayerChar => PlayerChar.LeftPlayerChar;
+    public static PlayerChar rightPlayerChar => PlayerChar.RightPlayerChar;
+    public static P3ScreenBLL P3ScreenBLL = new P3ScreenBLL();
+
+    public Level currentLevel;
+    public VideoIconShake VideoIconShakeSuccess;
+    public ExitDoor exit;
+    public PlayerBehaviour playerBehaviour;
+    public bool entryEnergyTutorial;
+    public PlayerLevelData playerCurrentLevel;
+    public CameraSplitterScript cameraSplitterScript;
+    public DollarPool DollarPool;
+    [SerializeField] DollarImagePool dollarImagePool;
 
     public Transform finishLine;
     public Transform finalPoint, finalPointEnd, finalCam;
@@ -123,9 +143,29 @@ public class GameManager : Singleton<GameManager>
     #endregion
 
     #region Init
+    public void LoadGame()
+    {
+        LevelManager.Instance.CreateLevel();
+    }
+
+    public int GetSavedValue(string key, int defaultValue)
+    {
+        return PlayerPrefs.GetInt(key, defaultValue);
+    }
+
+    // The dollar image of the active money skin.
+    public int GetDollarValueFX(out DollarImagePool pool)
+    {
+        pool = dollarImagePool;
+        return activeMoneyIndex.Value;
+    }
+
     void Start()
     {
         SetStartStackCount();
+        // The run hands out the start stacks and holds the game on from level start to level end.
+        LevelManager.Instance.LevelStartEvent += (sender, e) => { gameOn = true; ShareStartStack(); };
+        LevelManager.Instance.LevelEndEvent += (sender, e) => gameOn = false;
     }
 
     /// <summary>
@@ -230,10 +270,11 @@ public class GameManager : Singleton<GameManager>
 
         leftCharacter.transform.GetChild(0).GetChild(0).GetComponent<SkinnedMeshRenderer>().sharedMesh = characterSkin.mainMesh;
         rightCharacter.transform.GetChild(0).GetChild(0).GetComponent<SkinnedMeshRenderer>().sharedMesh = characterSkin.mainMesh;
+        SetCharacterSkinEvent?.Invoke(this, new SetCharacterSkinEventArgs { CharacterSkin = characterSkin });
     }
 
     /// <summary>
-    /// Clears every hand child except "PrivovioSet" from both hands.
+    /// Clears every hand child except "PrivovioSet" from both hands, then tells the stacks the new skin.
     /// </summary>
     public void SetMoneySkin(MoneySkin moneySkin)
     {
@@ -245,6 +286,7 @@ public class GameManager : Singleton<GameManager>
                     Destroy(t.GetChild(i).gameObject);
             }
         }
+        SetMoneySkinEvent?.Invoke(this, new SetMoneySkinEventArgs { MoneySkin = moneySkin });
     }
     #endregion
 
@@ -360,9 +402,8 @@ public class GameManager : Singleton<GameManager>
         {
             if (hand.gameObject.transform.childCount == 1)
             {
-                // The int Range excludes its upper bound, so r is 1, 2 or 3. Index 0 is never
-                // picked, and foodCollection needs at least 4 entries.
-                int r = UnityEngine.Random.Range(1, 4); //3 type of different food
+                // The int Range excludes its upper bound, so r is 0, 1 or 2.
+                int r = UnityEngine.Random.Range(0, 3); //3 type of different food
 
                 GameObject foodPref = Instantiate(prefabContainer.foodCollection[r], hand.transform);
 
@@ -464,8 +505,7 @@ public class GameManager : Singleton<GameManager>
 
     /// <summary>
     /// Advances both stack levels by one, clamped to the last index of stackPrefabs. It then clears
-    /// both hands and puts a single stack of the new left level on the left hand. The right hand is
-    /// left empty.
+    /// both hands and puts a single stack of each hand's new level on that hand.
     /// </summary>
     public void CreateStacks(int leftQuantity, int rightQuantity, bool instant)
     {
@@ -499,6 +539,16 @@ public class GameManager : Singleton<GameManager>
         }
 
         leftS.Add(s);
+
+        Stack r = Instantiate(prefabContainer.stackPrefabs[rightlist], rightHand).GetComponent<Stack>();
+        r.transform.localPosition = Vector3.zero;
+        r.transform.localEulerAngles = localEulerAngles;
+        if (instant)
+        {
+            r.transform.localScale = s.transform.localScale;
+            r.transform.DOScale(1, 0.3f).SetEase(Ease.InOutSine);
+        }
+        rightS.Add(r);
     }
 
     /// <summary>
@@ -591,6 +641,7 @@ public class HapticManager : MonoBehaviour
 
     private void Start()
     {
+        isHapticOn.SetValue(Preferences.GetBool(Preferences.Haptic, true));
         SetVibrationImage();
     }
 
@@ -609,6 +660,7 @@ public class HapticManager : MonoBehaviour
     {
         bool isHaptic = isHapticOn.Value;
         isHapticOn.SetValue(!isHaptic);
+        PlayerPrefs.SetInt(Preferences.Haptic, isHaptic ? 0 : 1);
         SetVibrationImage();
     }
 

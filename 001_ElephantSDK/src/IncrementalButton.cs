@@ -32,9 +32,9 @@ public class IncrementalButton : MonoBehaviour
     
     [SerializeField] public int currentPrice;
 
-    private int incrementValue;
+    [SerializeField] private int incrementValue;
 
-    private int startPrice;
+    [SerializeField] private int startPrice;
     private Action<int,bool,bool> OnButtonPressed;
     public bool stack;
     [HideInInspector] public bool disabled;
@@ -68,12 +68,10 @@ public class IncrementalButton : MonoBehaviour
     }
 
     /// <summary>
-    /// The stored value is written both as the level and as the price, so both labels show the same
-    /// number.
+    /// Shows the stored price beside the level held in the variable.
     /// </summary>
     public void SetPriceText(int price)
     {
-        propertyValue.value = price;
         currentPrice = price;
         priceText.SetText(currentPrice.ToString());
         levelText.SetText($"Level {propertyValue.value}");

@@ -16,7 +16,7 @@ public class InputManager : Singleton<InputManager>
     private int mySwipe;
 
     public bool swipeOn;
-    public readonly float swipeFrequency;
+    public float swipeFrequency;
     public bool inputOn;
 
     public bool isSwiping;
@@ -39,6 +39,7 @@ public class InputManager : Singleton<InputManager>
     public class SwipeEventArgs : EventArgs
     {
         public int swipe;
+        public int Direction => swipe == (int)SwipeDirection.Right ? 1 : -1;
     }
 
     /// <summary>
@@ -67,7 +68,7 @@ public class InputManager : Singleton<InputManager>
         swipeConditional = new Conditional(() => SwipeCoroutine == null);
         swipeConditional.OnTrue += (s,e)=> { SwipeCoroutine = StartCoroutine(SwipeRepetation()); };
 
-        GameEvent.LevelStartHandler += LevelStartEvent;
+        LevelManager.Instance.LevelStartEvent += LevelStartEvent;
     }
 
     public void InputDown()
@@ -122,7 +123,7 @@ public class InputManager : Singleton<InputManager>
                 
                 distance = 0;
                 maxDistance = 0;
-                swipeDirection = SwipeDirection.NoSwipe;
+                swipeDirection = SwipeDirection.None;
                 isSwiping = false;
             }
     }
@@ -154,8 +155,9 @@ public class InputManager : Singleton<InputManager>
 
             // The immediate swipe event fires only on the frame a swipe is first recognised; later
             // repeats come from the coroutine.
-            if (swipeDirection == SwipeDirection.NoSwipe)
+            if (swipeDirection == SwipeDirection.None)
             {
+                MySwipe = (int)(startXPos - currentXPos > 0 ? SwipeDirection.Left : SwipeDirection.Right);
                 Conditional.Manage(swipeConditional);
                 SwipeEvent?.Invoke(this, new SwipeEventArgs { swipe = MySwipe });
             }
@@ -172,7 +174,7 @@ public class InputManager : Singleton<InputManager>
         else
         {
             distance = 0f;
-            swipeDirection = SwipeDirection.NoSwipe;
+            swipeDirection = SwipeDirection.None;
         }
     }
 }

@@ -31,11 +31,10 @@ public class ItemSelector : MonoBehaviour
         // The ray is capped at 100 units and hits only colliders on itemLayer.
         if (Physics.Raycast(ray, out hit, 100, itemLayer))
         {
-            // The hit object's LevelEndRoomItem may be null if the collider lacks one; the
-            // callback and return value then pass null along.
-            itemSelected?.Invoke(hit.collider.GetComponent<LevelEndRoomItem>(), currentSelectedItem);
-            // The callback receives the previously selected item, not the newly hit one.
-            return hit.collider.GetComponent<LevelEndRoomItem>();
+            // The hit object's RoomItem names the room item it shows.
+            var roomItem = hit.collider.GetComponent<RoomItem>();
+            itemSelected?.Invoke(roomItem.levelEndRoomItem, roomItem);
+            return roomItem.levelEndRoomItem;
         }
 
         return null;
@@ -53,5 +52,6 @@ public class ItemSelector : MonoBehaviour
 
     private void Update()
     {
+        if (isEnable && Input.GetMouseButtonDown(0)) SelectItem();
     }
 }

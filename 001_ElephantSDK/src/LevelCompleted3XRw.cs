@@ -1,14 +1,13 @@
 using DG.Tweening;
 using UnityCommon.Variables;
 using UnityEngine;
-using UnityEngine.Rendering;
 using UnityEngine.UI;
 
 public class LevelCompleted3XRw : MonoBehaviour
 {
     /// <summary>
     /// Adds level coins times the slider multiplier to the stored coins, e.g. 500 + 40 × 3 = 620.
-    /// The multiplier stays 0 unless StopPin parsed one, which would add nothing.
+    /// The multiplier stays 0 until StopPin picks one, which would add nothing.
     /// </summary>
     public void GiveReward()
     {

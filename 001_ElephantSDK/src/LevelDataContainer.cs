@@ -4,7 +4,7 @@ using UnityEngine;
 /// This appears as "Level Data" in the Create menu, with the default file name.
 /// </summary>
 [CreateAssetMenu(menuName = "Level Data")]
-public class LevelDataContainer : ScriptableObject
+public partial class LevelDataContainer : ScriptableObject
 {
     public GameObject environmentPrefab;
 }

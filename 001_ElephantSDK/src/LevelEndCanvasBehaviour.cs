@@ -79,7 +79,8 @@ public class LevelEndCanvasBehaviour : MonoBehaviour
 
     private void OnLevelCompleted(object obj)
     {
-        
+        Init();
+        Signals.EventManager.Trigger(EventID.PLAYER_WON);
     }
 
     public void Init()
@@ -87,7 +88,7 @@ public class LevelEndCanvasBehaviour : MonoBehaviour
         HideAllTexts();
         // GameManager reads the video icon through this reference, so Init must run before
         // anything uses it.
-        GameManager.ins.VideoIconShakeSuccess = videoIconShakeSuccess;
+        GameManager.Instance.VideoIconShakeSuccess = videoIconShakeSuccess;
 
         // Reset each run because CheckRoom and GetNextRoom only ever set it to true.
         noRoom = false;
@@ -158,9 +159,9 @@ public class LevelEndCanvasBehaviour : MonoBehaviour
 
         AudioController.instance.PlaySound(AudioController.instance.SuccessClip);
 
-        if(GameManager.ins.exit)
+        if(GameManager.Instance.exit)
         {
-            GameManager.ins.exit.Open();
+            GameManager.Instance.exit.Open();
             // Found by name in the scene; if no active object carries this exact name, the result
             // is null and the next lines throw.
             GameObject exitConfetti = GameObject.Find("EXIT_CONFETTI");
@@ -189,8 +190,7 @@ public class LevelEndCanvasBehaviour : MonoBehaviour
             }
 
             // After 3 seconds the first two children take alpha 0 in their start colour, so only
-            // particles emitted after that are invisible. Both copy their RGB from child 0, so the
-            // exit confetti needs at least two children.
+            // particles emitted after that are invisible. The exit confetti needs at least two children.
             DOVirtual.DelayedCall(3f, () =>
             {
                 exitConfetti.transform.GetChild(0).GetComponent<ParticleSystem>().startColor = new Color(exitConfetti.transform.GetChild(0).GetComponent<ParticleSystem>().startColor.r,
@@ -198,22 +198,22 @@ public class LevelEndCanvasBehaviour : MonoBehaviour
                                                                                                          exitConfetti.transform.GetChild(0).GetComponent<ParticleSystem>().startColor.b,
                                                                                                          0f);
 
-                exitConfetti.transform.GetChild(1).GetComponent<ParticleSystem>().startColor = new Color(exitConfetti.transform.GetChild(0).GetComponent<ParticleSystem>().startColor.r,
-                                                                                                         exitConfetti.transform.GetChild(0).GetComponent<ParticleSystem>().startColor.g,
-                                                                                                         exitConfetti.transform.GetChild(0).GetComponent<ParticleSystem>().startColor.b,
+                exitConfetti.transform.GetChild(1).GetComponent<ParticleSystem>().startColor = new Color(exitConfetti.transform.GetChild(1).GetComponent<ParticleSystem>().startColor.r,
+                                                                                                         exitConfetti.transform.GetChild(1).GetComponent<ParticleSystem>().startColor.g,
+                                                                                                         exitConfetti.transform.GetChild(1).GetComponent<ParticleSystem>().startColor.b,
                                                                                                          0f);
             });
         }
 
-        GameManager.ins.playerBehaviour.DisableAnimations();
-        GameManager.ins.playerBehaviour.animator.SetTrigger("Danceboys");
+        GameManager.Instance.playerBehaviour.DisableAnimations();
+        GameManager.Instance.playerBehaviour.animator.SetTrigger("Danceboys");
 
         // The loop runs over armyManager's count but checks armyMembers at the same index, so both
         // lists have to stay index-aligned and armyMembers must be at least as long.
-        for (int i = 0; i < GameManager.ins.currentLevel.armyManager.Count; i++)
+        for (int i = 0; i < GameManager.Instance.currentLevel.armyManager.Count; i++)
         {
-            if(GameManager.ins.currentLevel.armyMembers[i].activeInHierarchy == true)
-                GameManager.ins.currentLevel.armyManager[i].animator.SetTrigger("Danceboys");
+            if(GameManager.Instance.currentLevel.armyMembers[i].activeInHierarchy == true)
+                GameManager.Instance.currentLevel.armyManager[i].animator.SetTrigger("Danceboys");
         }
 
         LevelEndManager.ins.gameObject.SetActive(true);
@@ -246,19 +246,19 @@ public class LevelEndCanvasBehaviour : MonoBehaviour
             levelRatio = 4 + LevelManager.CurrentLevelIndex;
         }
         // A global ratio above 15 replaces all the row-based values: a ratio of 20 gives 24.
-        if (GameManager.ins.currentLevel.globalLevelRatio > 15)
+        if (GameManager.Instance.currentLevel.globalLevelRatio > 15)
         {
-            levelRatio = 4 + GameManager.ins.currentLevel.globalLevelRatio;
+            levelRatio = 4 + GameManager.Instance.currentLevel.globalLevelRatio;
         }
 
-        if (GameManager.ins.entryEnergyTutorial == false)
+        if (GameManager.Instance.entryEnergyTutorial == false)
         {
-            if (GameManager.ins.currentLevel.isSuperLevel == true)
+            if (GameManager.Instance.currentLevel.isSuperLevel == true)
             {
                 // A super level with life zone 20 or more adds a flat 200. With 10 points, 5 level
                 // coins and a multiplier of 3 the result is (10 + 5) * 3 + 200 = 245, and triple
                 // shows 735.
-                if (GameManager.ins.playerCurrentLevel.CurrentLifeZone.Value >= 20)
+                if (GameManager.Instance.playerCurrentLevel.CurrentLifeZone.Value >= 20)
                 {
                     var result = (int)((PlayerController.ins.generatedPointsAtFinish + initialAmount) * levelRatio + 20 * 10);
 
@@ -272,9 +272,9 @@ public class LevelEndCanvasBehaviour : MonoBehaviour
                 }
                 else
                 {
-                    // Below life zone 20 the stored level coins are left out and the bonus is zone
-                    // * 10: 10 points, multiplier 3 and zone 12 give 30 + 120 = 150.
-                    var result = (int)((PlayerController.ins.generatedPointsAtFinish) * levelRatio + GameManager.ins.playerCurrentLevel.CurrentLifeZone.Value * 10);
+                    // Below life zone 20 the bonus is zone * 10: 10 points, 5 level coins,
+                    // multiplier 3 and zone 12 give 45 + 120 = 165.
+                    var result = (int)((PlayerController.ins.generatedPointsAtFinish + initialAmount) * levelRatio + GameManager.Instance.playerCurrentLevel.CurrentLifeZone.Value * 10);
 
                     earnedCoinAmountText.text = result.ToString();
                     earnedCoinAmountText.transform.parent.gameObject.GetComponent<RectTransform>().anchoredPosition = new Vector2(0f, earnedCoinAmountText.transform.parent.gameObject.GetComponent<RectTransform>().anchoredPosition.y);
@@ -300,7 +300,8 @@ public class LevelEndCanvasBehaviour : MonoBehaviour
 
     private IEnumerator ShowContinueCR()
     {
-        yield return null;
+        yield return new WaitForSeconds(continueTimer);
+        successButton.SetActive(true);
     }
 
     void CheckRoom()

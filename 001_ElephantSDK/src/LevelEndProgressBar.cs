@@ -95,15 +95,9 @@ public class LevelEndProgressBar : MonoBehaviour
 
     public void UpdatePercentage(float ratio, System.Action action = null)
     {
-        // The start value is read before the fill is overwritten just below, so the counter runs
-        // from the old percentage to the new one.
+        // The counter, fill and shine run from the old percentage to the new one.
         var start = (int) (fillImage.fillAmount * 100);
         var end = (int) (ratio * 100);
-        
-        // The fill and shine jump straight to the target, so the tweens after this start at the
-        // end value and only the text counter visibly moves.
-        fillImage.fillAmount = ratio;
-        shineImage.localPosition = new Vector3(ratio * 420 - 10, -6.5f, 0);
         
         Activate();
         

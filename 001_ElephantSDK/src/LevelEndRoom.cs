@@ -11,6 +11,8 @@ public class LevelEndRoom : ScriptableObject
     [SerializeField] public GameObject roomBasePrefab;
     public int unlockedItemIndex;
     public string roomName;
+    public List<LevelEndRoomItem> roomItems = new List<LevelEndRoomItem>();
+    public GameObject room;
 
     [SerializeField] public BoolVariable roomCompleted;
 

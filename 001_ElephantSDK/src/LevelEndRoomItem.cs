@@ -2,7 +2,6 @@ using System.Linq;
 using DG.Tweening;
 using UnityCommon.Variables;
 using UnityEngine;
-using UnityEngine.Serialization;
 using Random = UnityEngine.Random;
 
 [CreateAssetMenu]
@@ -21,6 +20,13 @@ public class LevelEndRoomItem : ScriptableObject, IRoomItem
     [SerializeField] public BoolVariable rewardedWatched;
 
     [SerializeField] public IntVariable activeItemIndex;
+
+    [SerializeField] public int itemId;
+    [SerializeField] public int itemCount;
+    [SerializeField] public string itemIntro;
+    [SerializeField] public GameObject item;
+    [SerializeField] public GameObject roomBase;
+    [SerializeField] public GameObject roomItem;
 
 
     public void SetPlaced()
@@ -82,7 +88,7 @@ public class LevelEndRoomItem : ScriptableObject, IRoomItem
         
         // The shadow is created under the player's pivot keeping its world pose, then moved under
         // the item and reset to local origin at unit scale.
-        var shadow = Instantiate(VisualManager.ins.shadowEffect, GameManager.ins.playerBehaviour.shadowEffectPivot, true);
+        var shadow = Instantiate(VisualManager.ins.shadowEffect, GameManager.Instance.playerBehaviour.shadowEffectPivot, true);
         shadow.transform.parent = finalPrefab.transform;
         shadow.transform.localScale = Vector3.one;
         shadow.transform.localPosition = Vector3.zero;

@@ -52,11 +52,8 @@ public partial class LevelManager : Singleton<LevelManager>
     }
     private void SwipeEvent(object sender, InputManager.SwipeEventArgs e)
     {
-        // The sensitivity field itself is overwritten with the signed value, so its sign carries
-        // over into the next swipe.
         var swipeValue = playerMovement.swipeSensitivity;
-        playerMovement.swipeSensitivity = e.Direction * swipeValue;
-        playerMovement.targetRotation += new Vector3(0, playerMovement.swipeSensitivity, 0);
+        playerMovement.targetRotation += new Vector3(0, e.Direction * swipeValue, 0);
         if (!leftSwipeTutorial) return;
         leftSwipeTutorial = false;
         playerMovement.GetComponent<QuickOutline.Scripts.Outline>().enabled = false;
@@ -82,7 +79,7 @@ public partial class LevelManager : Singleton<LevelManager>
         // The flag keeps SwipeEvent from being subscribed more than once. LevelEnd removes both
         // handlers.
         if (subToSwipeEvent) return;
-        InputManager.Instance.OnSwipe += SwipeEvent;
+        InputManager.Instance.SwipeEvent += SwipeEvent;
         subToSwipeEvent = true;
       
     }
@@ -107,9 +104,9 @@ public partial class LevelManager : Singleton<LevelManager>
                 // 4 uses index 0. Every container that matches instantiates, and the last one to
                 // match is kept in createdLevel.
                 createdLevel = Instantiate(levelDataContainers[i].levelPrefabs[
-                        (level.variable - 1) % levelDataContainers[i].levelPrefabs.Length], Vector3.zero,
+                        Mathf.Max(level.variable - 1, 0) % levelDataContainers[i].levelPrefabs.Length], Vector3.zero,
                     Quaternion.identity);
-                createdLevel.name = (level.variable - 1) % levelDataContainers[i].levelPrefabs.Length + "";
+                createdLevel.name = Mathf.Max(level.variable - 1, 0) % levelDataContainers[i].levelPrefabs.Length + "";
             }
         }
         
@@ -117,6 +114,8 @@ public partial class LevelManager : Singleton<LevelManager>
         // it in that position.
         finishLine = createdLevel.transform.GetChild(createdLevel.transform.childCount-1);
         GetLevelItems();
+        environmentController.InitializeEnvironments();
+        environmentController.AutoEnvironmentChange();
         LevelLoadEvent?.Invoke(this, new EventArgs());
     }
 
@@ -209,14 +208,14 @@ public partial class LevelManager : Singleton<LevelManager>
         // Invoke finds the method by name, so renaming StartArcadeIdle silently stops the run from
         // starting. The delay is 1.5 seconds.
         Invoke("StartArcadeIdle", 1.5f);
-        InputManager.Instance.inputDown += OnInputDown;
+        InputManager.Instance.OnInputDown += OnInputDown;
         LevelStartEvent?.Invoke(this, new EventArgs());
     }
 
     public void LevelEnd()
     {
-        InputManager.Instance.inputDown -= OnInputDown;
-        InputManager.Instance.OnSwipe -= SwipeEvent;
+        InputManager.Instance.OnInputDown -= OnInputDown;
+        InputManager.Instance.SwipeEvent -= SwipeEvent;
         LevelEndEvent?.Invoke(this, new EventArgs());
     }
 
@@ -224,7 +223,7 @@ public partial class LevelManager : Singleton<LevelManager>
     {
         isLevelCompleted = true; 
         var currentLevelIndex = GetCurrentLevelIndex(level.variable - 1);
-        playerMovement.acceleration = GetLevelMovementSpeed(currentLevelIndex);
+        playerMovement.SetMovementSpeed(GetLevelMovementSpeed(currentLevelIndex));
         // This tweens the shared material, so every renderer using platformMat turns red over 3
         // seconds.
         var tweener = DOTween.To(()=> platformMat.color, x=> platformMat.color = x, Color.red, 3f);
@@ -292,7 +291,7 @@ public partial class LevelManager : Singleton<LevelManager>
     private void StartArcadeIdle()
     {
         var currentLevelIndex = GetCurrentLevelIndex(level.variable - 1);
-        playerMovement.acceleration = GetLevelMovementSpeed(currentLevelIndex);
+        playerMovement.SetMovementSpeed(GetLevelMovementSpeed(currentLevelIndex));
         arcadeIdleStartedEvent.Raise();
     }
 
@@ -376,16 +375,15 @@ public partial class LevelManager : Singleton<LevelManager>
     }
     private void SetNextItem()
     {
-        // At the last item the current item is kept, so the index never runs past the end of the
-        // list.
-        if (items.IndexOf(currentItem) == items.Count -1) return;
+        // After the last item there is none left to pass, so the check stops.
+        if (items.IndexOf(currentItem) == items.Count -1) { currentItem = null; return; }
             currentItem = items[items.IndexOf(currentItem) + 1];
     }
 
 }
   
 [Serializable]
-public class LevelDataContainer
+public partial class LevelDataContainer
 {
     [SerializeField]
     public GameObject[] levelPrefabs;

@@ -1,18 +1,18 @@
 using DG.Tweening;
-using UnityCommon.Events;
 using UnityCommon.Variables;
 using UnityEngine;
-using UnityEngine.Rendering;
 using UnityEngine.UI;
 
 public class MoneyEarnListener : MonoBehaviour
 {
     private void OnEnable()
     {
+        GeneralEvents.OnMoneyEarned.Listeners += this.OnMoneyEarned;
     }
 
     private void OnDisable()
     {
+        GeneralEvents.OnMoneyEarned.Listeners -= this.OnMoneyEarned;
     }
 
     /// <summary>

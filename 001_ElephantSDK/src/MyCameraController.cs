@@ -2,7 +2,7 @@ using Cinemachine;
 using ElephantSDK;
 using UnityEngine;
 
-public enum MyVCam { Main, FinalCam, StartCam,NameCam,LeftNameCam,RightNameCam }
+public enum MyVCam { Main, FinalCam, StartCam,NameCam,LeftNameCam,RightNameCam, NONE, FIRSTPERSON, THIRDPERSON }
 
 /// <summary>
 /// None is last, so an unset field defaults to Skyscrapper, not None.
@@ -16,4 +16,5 @@ public class MyEnvironment
     public GameObject objects;
     public bool fogOn;
     public Color fogColor;
+    public Sprite[] gambleSprites, shieldSprites, lotterySprites, doorPlusSprites, doorMinusSprites, goldSprites, doorDivisionSprites, doorPercentageSprites;
 }

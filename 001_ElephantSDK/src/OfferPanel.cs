@@ -31,7 +31,17 @@ public class OfferPanel : MonoBehaviour
     /// </summary>
     private float continueButtonWaitTime { get; }
 
-    public void Init() { }
+    public void Init(string itemName)
+    {
+        typeTitleText.text = itemName;
+        shaker.ShakeIcon();
+    }
+
+    public void Show()
+    {
+        gameObject.SetActive(true);
+    }
+
     public void SetCoupleImage(Sprite sprite) { }
     public void SetMoneyImage(Sprite sprite) { }
     private void ShowLoseItButton() { }

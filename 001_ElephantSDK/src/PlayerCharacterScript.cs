@@ -1,13 +1,9 @@
 using System;
 using Cinemachine;
 using DG.Tweening;
-using ElephantSDK;
 using TMPro;
 using UnityEngine;
-using UnityEngine.Serialization;
 using UnityEngine.UI;
-using Irrelevant;
-using UnityCommon.Extensions;
 using UnityCommon.Variables;
 using Logger = UnityCommon.Logger;
 /// <summary>
@@ -36,7 +32,9 @@ public class PlayerCharacterScript : MonoBehaviour
 	/// while this is true.
 	/// </summary>
 	public static bool shieldOn;
-	private readonly float shieldDuration;
+	private readonly float shieldDuration = 5f;
+	public Transform shootPosition;
+	public float scaleValue = 1f;
 	[SerializeField] private GameObject shield;
 	[SerializeField] private GameObject shieldUI;
 	[SerializeField] private Image shieldFill;
@@ -59,15 +57,14 @@ public class PlayerCharacterScript : MonoBehaviour
 		stumbleHash = Animator.StringToHash("Stumble");
 		
 	    
-	    // GameManager.instance and InputManager.instance must already exist when this Awake runs.
-	    GameManager.instance.setCharacterSkinEvent += SetCharacterSkinEvent;
-	    InputManager.instance.swipeEvent += SwipeEvent;
-	    GameManager.instance.levelEndEvent += LevelEnd;
-	    GameManager.instance.levelSuccessEvent += LevelEnd;
-	    GameManager.instance.levelFailEvent += LevelEnd;
-	    GameManager.instance.levelStartEvent += LevelStart;
-	    GameManager.instance.levelLoadEvent += LevelLoad;
+	    // GameManager, InputManager and LevelManager are looked up here if their Awake has not run yet.
+	    GameManager.Instance.SetCharacterSkinEvent += SetCharacterSkinEvent;
+	    InputManager.Instance.SwipeEvent += SwipeEvent;
+	    LevelManager.Instance.LevelEndEvent += LevelEnd;
+	    LevelManager.Instance.LevelStartEvent += LevelStart;
+	    LevelManager.Instance.LevelLoadEvent += LevelLoad;
 	    
+	    SetCharacterSkin();
 	    UpdateName();
 	}
 

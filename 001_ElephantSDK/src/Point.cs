@@ -1,7 +1,5 @@
 using UnityEngine;
 
-using UnityCommon.Extensions;
-using UnityCommon.DataStructure;
 
 public class Point : MonoBehaviour {
 	

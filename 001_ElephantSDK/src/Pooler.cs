@@ -38,11 +38,11 @@ public class Pooler : SingletonBehaviour<Pooler>
             else
             {
                 Logger.LogError($"Error: Queue is empty!");
+                return null;
             }
         }
 
-        // Objects come out inactive; the caller activates them. Without expansion an empty queue
-        // still reaches Dequeue, which throws.
+        // Objects come out inactive; the caller activates them.
         var gameObject = myQueue.Dequeue();
 
         return gameObject;

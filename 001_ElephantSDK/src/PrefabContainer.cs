@@ -40,4 +40,8 @@ public class PrefabContainer : ScriptableObject
 
     public GameObject doorChangeEffect;
     public GameObject shieldImpact;
+
+    public GameObject stackMoneyPref;
+    public GameObject[] stackPrefabs;
+    public GameObject[] foodCollection;
 }

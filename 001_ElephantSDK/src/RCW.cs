@@ -2,7 +2,6 @@ using Cinemachine;
 using DG.Tweening;
 using ElephantSDK;
 using UnityEngine;
-using Irrelevant;
 using Random = UnityEngine.Random;
 /// <summary>
 /// Every property queries the remote config again on each access. The second argument is used when

@@ -6,6 +6,7 @@ public class ReporterGUI : MonoBehaviour {
 	private Reporter reporter;
 
 	private void Awake() {
+		reporter = GetComponent<Reporter>();
 	}
 
 	private void OnGUI() {

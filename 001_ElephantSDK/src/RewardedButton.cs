@@ -2,7 +2,6 @@ using DG.Tweening;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Events;
-using UnityEngine.Rendering;
 using UnityEngine.UI;
 
 public class RewardedButton : MonoBehaviour
@@ -13,14 +12,13 @@ public class RewardedButton : MonoBehaviour
     }
 
     /// <summary>
-    /// Starts a looping pulse that scales to 1.2 and back over 0.4 seconds. A new sequence is made
-    /// on every call while the old one is never killed, so repeated resets stack loops on the same
-    /// transform.
+    /// Starts a looping pulse that scales to 1.2 and back over 0.4 seconds, replacing the previous one.
     /// </summary>
     private void ResetButton(bool activate = true)
     {
         this.button.interactable = true;
         this.imgVideo.gameObject.SetActive(activate);
+        this.scaleSeq?.Kill();
         this.scaleSeq = DOTween.Sequence();
         this.scaleSeq.SetEase(Ease.Linear).Append(this.imgProgress.transform.DOScale(1.2f, 0.2f).SetEase(Ease.OutBack)).Append(this.imgProgress.transform.DOScale(1f, 0.2f).SetEase(Ease.InBack)).SetLoops(-1);
     }

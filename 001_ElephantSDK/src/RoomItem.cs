@@ -1,3 +1,4 @@
+using System;
 using DG.Tweening;
 using UnityCommon.Variables;
 using UnityEngine;
@@ -5,6 +6,24 @@ using UnityEngine;
 public class RoomItem : MonoBehaviour
 {
     public LevelEndRoomItem levelEndRoomItem;
+    public Transform doorParent;
+    private Action onClick;
+
+    public void Init(Action onClickAction)
+    {
+        onClick = onClickAction;
+    }
+
+    private void OnMouseDown()
+    {
+        onClick?.Invoke();
+    }
+
+    // The item bounces, then the action runs.
+    public void SimpleAction(Action action)
+    {
+        transform.DOPunchScale(Vector3.one * 0.2f, 0.25f).OnComplete(action.Invoke);
+    }
 
     public void Selected()
     {
@@ -12,7 +31,7 @@ public class RoomItem : MonoBehaviour
         transform.DOMoveY(-1.7f, 0.25f).SetRelative().SetEase(Ease.OutCubic);
         
         // Room slot "A" is used when activeIndex is 0, and "B" for any other value.
-        IntVariable activeRoomId = GameManager.ins.playerCurrentLevel.GetActiveRoomIndex(LevelEndManager.ins.activeIndex == 0 ? "A" : "B");
+        IntVariable activeRoomId = GameManager.Instance.playerCurrentLevel.GetActiveRoomIndex(LevelEndManager.ins.activeIndex == 0 ? "A" : "B");
 
         transform.DOScale(Vector3.one * LevelConstants.GetRoomItemParameter(levelEndRoomItem.itemTitle, activeRoomId.Value).Scale, 0.25f);
 
@@ -37,7 +56,7 @@ public class RoomItem : MonoBehaviour
 
     public void Reset()
     {
-        IntVariable activeRoomId = GameManager.ins.playerCurrentLevel.GetActiveRoomIndex(LevelEndManager.ins.activeIndex == 0 ? "A" : "B");
+        IntVariable activeRoomId = GameManager.Instance.playerCurrentLevel.GetActiveRoomIndex(LevelEndManager.ins.activeIndex == 0 ? "A" : "B");
 
         transform.DOScale(Vector3.one * LevelConstants.GetRoomItemParameter(levelEndRoomItem.itemTitle, activeRoomId.Value).Scale, 0.25f);
 
@@ -53,7 +72,7 @@ public class RoomItem : MonoBehaviour
 
     public void Appear()
     {
-        IntVariable activeRoomId = GameManager.ins.playerCurrentLevel.GetActiveRoomIndex(LevelEndManager.ins.activeIndex == 0 ? "A" : "B");
+        IntVariable activeRoomId = GameManager.Instance.playerCurrentLevel.GetActiveRoomIndex(LevelEndManager.ins.activeIndex == 0 ? "A" : "B");
 
         // From() grows the item up from 0.01 of its size. The start is delayed 0.1 s plus 0.15 s
         // per sibling index of its room base: index 2 starts at 0.4 s. The shadow and the model
@@ -70,7 +89,7 @@ public class RoomItem : MonoBehaviour
 
     public void Deselected()
     {
-        IntVariable activeRoomId = GameManager.ins.playerCurrentLevel.GetActiveRoomIndex(LevelEndManager.ins.activeIndex == 0 ? "A" : "B");
+        IntVariable activeRoomId = GameManager.Instance.playerCurrentLevel.GetActiveRoomIndex(LevelEndManager.ins.activeIndex == 0 ? "A" : "B");
 
         transform.DOScale(Vector3.one * LevelConstants.GetRoomItemParameter(levelEndRoomItem.itemTitle, activeRoomId.Value).Scale, 0.25f);
 

@@ -26,7 +26,7 @@ public class RoomManager : MonoBehaviour
     [SerializeField] private TextMeshProUGUI moneyAmountText;
     [SerializeField] private GameObject ChoiceCanvas;
     [SerializeField] private BoolVariable itemUnlocked;
-    private List<RoomItem> currentRoomItems;
+    private List<LevelEndRoomItem> currentRoomItems;
     [SerializeField] private Transform roomHolder;
     [SerializeField] private RoomSelector roomSelector;
     [SerializeField] private ItemSelector itemSelector;
@@ -45,7 +45,7 @@ public class RoomManager : MonoBehaviour
         // instead of flashing.
         transitionImage.color = new Color(0, 0, 0, 0);
         
-        ScreenOutTransition();
+        ScreenOutTransition(itemSelector.ActivateItemSelector);
         
         // Order matters: availableRooms must be set before GenerateRooms instantiates them, and
         // GetCurrentRoom must run first so activeRoomIndex and currentRoom are ready when the
@@ -171,6 +171,7 @@ public class RoomManager : MonoBehaviour
                     }
 
                     moneyAmount -= itemPurchasable.priceDependant;
+                    SaveLoad.instance.playerSaveData.playerGardenData.money = moneyAmount;
                     SetMoneyAmount();
                 });
             }
@@ -189,10 +190,7 @@ public class RoomManager : MonoBehaviour
                         choiceManager.InitPuzzle(itemPuzzle.questionDependant, itemPuzzle.answerChoices,
                             index =>
                             {
-                                // Only the first entry of answerDependant counts as correct in the
-                                // choice callback, even though the check above accepts any of
-                                // them.
-                                if (index == itemPuzzle.answerDependant[0])
+                                if (itemPuzzle.answerDependant.Contains(index))
                                 {
                                     itemPuzzle.answerUser.Add(index);
                                     ChoiceCanvas.SetActive(false);
@@ -212,8 +210,7 @@ public class RoomManager : MonoBehaviour
                 roomItem.Init(() => { Debug.Log("yenr"); });
             }
         }
-        // Clearing here also empties currentRoom.roomItems, since currentRoomItems is the same
-        // list, so a second call spawns nothing.
+        // currentRoomItems is a copy, so clearing it leaves currentRoom.roomItems as configured.
         currentRoomItems.Clear();
     }
 
@@ -320,7 +317,7 @@ public class RoomManager : MonoBehaviour
             var savedRooms = SaveLoad.instance.playerSaveData.roomData.levelInfoData;
 
             // Throws if the active room or the item id has no saved entry yet.
-            savedRooms[activeRoomIndex].roomItems[item.itemId].doneStoryText = true;
+            savedRooms[activeRoomIndex + 1].roomItems[item.itemId].doneStoryText = true;
         });
     }
 
@@ -369,11 +366,9 @@ public class RoomManager : MonoBehaviour
             overridedTransform.position.y,
             overridedTransform.position.z);
 
-        currentRoomItems = currentRoom.roomItems;
+        currentRoomItems = new List<LevelEndRoomItem>(currentRoom.roomItems);
 
-        // Uses activeRoomIndex to index the room's item list, so the room needs more items than
-        // that index.
-        currentRoom.roomItems[activeRoomIndex].itemCount = 0;
+        currentRoomItems.ForEach(item => item.itemCount = 0);
         CheckRoomCompleted();
     }
     

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Rotate : MonoBehaviour {
 
-	private Vector3 angle;
+	[SerializeField] private Vector3 angle;
 
 	private void Start() {
 	}

@@ -1,5 +1,3 @@
-using Firebase.Analytics;
-using UnityCommon.Events;
 using UnityCommon.Variables;
 using UnityEngine;
 using UnityEngine.Events;
@@ -19,5 +17,8 @@ public class ShopItem : ScriptableObject
     public Sprite itemButtonSprite;
     public Sprite itemButtonClosedSprite;
 
-    public void SetUnlocked() { }
+    public bool isLocked { get => !unlocked.Value; set { if (!value) SetUnlocked(); } }
+    public bool isOffered { get; set; }
+
+    public void SetUnlocked() { unlocked.Value = true; }
 }

@@ -1,7 +1,6 @@
 using UnityCommon.Variables;
 using UnityEngine;
 using UnityEngine.UI;
-using Firebase.Analytics;
 
 public class ShopItemBehaviour : MonoBehaviour
 {
@@ -17,10 +16,31 @@ public class ShopItemBehaviour : MonoBehaviour
     /// </summary>
     public Image coupleImage;
     public Image lockImage;
+    [SerializeField]
+    private ShopItem item;
+    public int buttonPrice;
 
-    public void Activate() { }
-    public void Deactivate() { }
-    public void SetItemImage(Sprite coupleSprite) { }
+    public bool isLocked { set { lockImage.gameObject.SetActive(value); } }
+
+    public void Init(int index)
+    {
+        isLocked = item.isLocked;
+        SetItemImage(item.isLocked ? item.itemButtonClosedSprite : item.itemButtonSprite);
+    }
+
+    public void CloseItem()
+    {
+        SetItemImage(item.itemButtonClosedSprite);
+    }
+
+    public void RevealItem()
+    {
+        SetItemImage(item.itemButtonSprite);
+    }
+
+    public void Activate() { selectedImage.SetActive(true); }
+    public void Deactivate() { selectedImage.SetActive(false); }
+    public void SetItemImage(Sprite coupleSprite) { coupleImage.sprite = coupleSprite; }
     public void OnItemSelected() { }
     public void ReleaseItem() { }
 }

@@ -5,8 +5,6 @@ using System.Linq;
 using Cinemachine;
 using TMPro;
 using DG.Tweening;
-using UnityEngine.Serialization;
-using VolumeBox.Toolbox;
 using UnityEngine.UI;
 using UnityEngine.Events;
 using UnityCommon.Variables;
@@ -61,6 +59,8 @@ public class ShopManager : MonoBehaviour
     TabType activeTabType;
 
     int buttonPrice;
+
+    public static int speedPrice;
     #endregion
 
     #region Unity Functions
@@ -102,8 +102,8 @@ public class ShopManager : MonoBehaviour
         DactivateAllItem();
         
         // The active indexes must be within both button arrays, or this throws.
-        coupleButtons[activeCoupleIndex.Value].ActivateItem();
-        moneyButtons[activeMoneyIndex.Value].ActivateItem();
+        coupleButtons[activeCoupleIndex.Value].Activate();
+        moneyButtons[activeMoneyIndex.Value].Activate();
 
         activeTabType = TabType.Couple;
 
@@ -132,12 +132,12 @@ public class ShopManager : MonoBehaviour
     {
         for (var i = 0; i < coupleButtons.Length; i++)
         {
-            coupleButtons[i].DeactivateItem();
+            coupleButtons[i].Deactivate();
         }
         
         for (var i = 0; i < moneyButtons.Length; i++)
         {
-            moneyButtons[i].DeactivateItem();
+            moneyButtons[i].Deactivate();
         }
     }
 
@@ -186,8 +186,8 @@ public class ShopManager : MonoBehaviour
             else if (coupleItems[activeCoupleIndex.Value].isLocked)
             {
                 coupleButtons[activeCoupleIndex.Value].Init(activeCoupleIndex.Value);
-                coupleButtons[activeCoupleIndex.Value].ActivateItem();
-                moneyButtons[activeMoneyIndex.Value].DeactivateItem();
+                coupleButtons[activeCoupleIndex.Value].Activate();
+                moneyButtons[activeMoneyIndex.Value].Deactivate();
             }
             else
             {
@@ -203,8 +203,8 @@ public class ShopManager : MonoBehaviour
             else if (moneyItems[activeMoneyIndex.Value].isLocked)
             {
                 moneyButtons[activeMoneyIndex.Value].Init(activeMoneyIndex.Value);
-                moneyButtons[activeMoneyIndex.Value].ActivateItem();
-                coupleButtons[activeCoupleIndex.Value].DeactivateItem();     
+                moneyButtons[activeMoneyIndex.Value].Activate();
+                coupleButtons[activeCoupleIndex.Value].Deactivate();     
             }
             else
             {  
@@ -221,8 +221,8 @@ public class ShopManager : MonoBehaviour
         {
             activeCoupleIndex.SetValue(index);
             
-            coupleButtons[index].ActivateItem();
-            moneyButtons[activeMoneyIndex.Value].DeactivateItem();
+            coupleButtons[index].Activate();
+            moneyButtons[activeMoneyIndex.Value].Deactivate();
         }
         else if (!coupleItems[index].isLocked)
         {
@@ -236,8 +236,8 @@ public class ShopManager : MonoBehaviour
         {
             activeMoneyIndex.SetValue(index);
             
-            moneyButtons[index].ActivateItem();
-            coupleButtons[activeCoupleIndex.Value].DeactivateItem();
+            moneyButtons[index].Activate();
+            coupleButtons[activeCoupleIndex.Value].Deactivate();
         }
         else if (!moneyItems[index].isLocked)
         {
@@ -438,6 +438,16 @@ public class ShopManager : MonoBehaviour
         moneyAmountText.text = PlayerDataManager.Ins.GetMoney().ToString();
     }
     
+    // An upgrade bought with coins costs its price; the speed bonus follows the price paid or watched for.
+    public void CalculatePrice(int price, bool fromRw, ref int speedPrice)
+    {
+        if (!fromRw)
+        {
+            MoneyVariable.Instance.moneyVariable.Value -= price;
+        }
+        speedPrice = price;
+    }
+
     public void CloseShop()
     {
         // offerIndex is reset each time the shop closes.

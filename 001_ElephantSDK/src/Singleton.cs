@@ -9,13 +9,15 @@ public partial class Singleton<T> : MonoBehaviour where T : Component
     static bool applicationIsQuitting = false; // prevent from accessing destroyed instance.
 
     /// <summary>
-    /// The getter always returns null as written, so Unlock.Instance calls dereference that value.
+    /// The live instance, set in Awake and looked up once if asked for before that; null while quitting.
     /// </summary>
     public static T Instance
     {
         get
         {
-            return null;
+            if (applicationIsQuitting) return null;
+            if (_instance == null) _instance = FindObjectOfType<T>();
+            return _instance;
         }
     }
 

@@ -1,7 +1,7 @@
 using DG.Tweening;
 using System.Collections.Generic;
+using System.Linq;
 using TMPro;
-using UnityCommon.Events;
 using UnityCommon.Variables;
 using UnityEngine;
 using UnityEngine.UI;
@@ -64,10 +64,7 @@ public class SliderPinMove : MonoBehaviour
             if ((int)position <= (int)this.rewardAmount.gameObject.GetComponent<RectTransform>().localPosition.x)
             {
                 GeneralValues.lastLevelCompleted3XRwMoneyMultiplier = this.rewardAmount.gameObject.GetComponent<RectTransform>().GetComponent<TextMeshProUGUI>().text;
-                // Takes the multiplier from the label text by dropping its first character, so "
-                // x600" turns into "x600" and int.Parse throws a FormatException. Parsing only
-                // works if the first character is the only one that is not a digit.
-                this.multiplier = int.Parse(GeneralValues.lastLevelCompleted3XRwMoneyMultiplier.Remove(0, 1));
+                this.multiplier = this.GetMultiplierUnderPin();
                 this.rewardAmount.SetText(this.multiplier);
             }
         }
@@ -77,10 +74,16 @@ public class SliderPinMove : MonoBehaviour
             if ((int)position <= (int)this.rewardAmount.gameObject.GetComponent<RectTransform>().localPosition.x)
             {
                 GeneralValues.lastLevelCompleted3XRwMoneyMultiplier = this.rewardAmount.gameObject.GetComponent<RectTransform>().GetComponent<TextMeshProUGUI>().text;
-                this.multiplier = int.Parse(GeneralValues.lastLevelCompleted3XRwMoneyMultiplier.Remove(0, 1));
+                this.multiplier = this.GetMultiplierUnderPin();
                 this.rewardAmount.SetText(this.multiplier);
             }
         }
+    }
+
+    // The slot whose centre is nearest the pin gives the multiplier.
+    private int GetMultiplierUnderPin()
+    {
+        return this.targets.OrderBy(t => Mathf.Abs(t.transform.localPosition.x - this.rectTransform.localPosition.x)).First().xAmount;
     }
 
     public int GetMultiplier()
@@ -94,6 +97,9 @@ public class SliderPinMove : MonoBehaviour
 
     [SerializeField]
     private RewardAmountSetter rewardAmount;
+
+    [SerializeField]
+    private LevelCompleted3XTarget[] targets;
 
     private RectTransform rectTransform;
 

@@ -95,28 +95,26 @@ public abstract partial class StackHandler : MonoBehaviour
 		tr = transform;
 		rend = GetComponent<Renderer>();
 		col = GetComponent<Collider>();
-		// The Stack is looked up among the parent's children, so this handler must sit under the
-		// same parent as exactly the Stack it drives.
-		st = base.transform.parent.GetComponentInChildren<Stack>();
+		st = GetComponent<Stack>();
 		if (stackIndex == 0)
 		{
 			st.toBeTakenFromLeft = true;
 		}
-		// A P2 right-hand stack is added here and may be added again below unless the local player
-		// has a bot tag, so the same Stack can appear twice in a list.
+		// A P2 right-hand stack is added here once.
 		if (gameObject.tag == "Right_MainHandStack_P2")
 		{
-			(gameObject.layer == GameManager.gameManager.cameraSplitterScript.viewerLayer0
+			(gameObject.layer == GameManager.Instance.cameraSplitterScript.viewerLayer0
 				? rightHandStackList
 				: leftHandStackList
 			).Add(st);
+			return;
 		}
-		// Bot-controlled players stop here and are never added to a hand list a second time.
+		// Bot-controlled players stop here and are not added to a hand list.
 		if (localPlayerChar.botTag != string.Empty)
 		{
 			return;
 		}
-		((gameObject.layer == GameManager.gameManager.cameraSplitterScript.viewerLayer0
+		((gameObject.layer == GameManager.Instance.cameraSplitterScript.viewerLayer0
 			? rightHandStackList
 			: leftHandStackList
 		)).Add(st);
@@ -167,8 +165,8 @@ public abstract partial class StackHandler : MonoBehaviour
 		st.hasStacked += OnStackEvent;
 		if (tag == "Right_MainHandStack_P2")
 		{
-			InputManager.inputManager.OnInputUp += OnInputUp;
-			InputManager.inputManager.OnSwipe += SwipeEvent;
+			InputManager.Instance.OnInputUp += OnInputUp;
+			InputManager.Instance.SwipeEvent += SwipeEvent;
 			rightHandStackList.Add(st);
 		}
 		else if (tag == "Left_MainHandStack")
@@ -176,12 +174,12 @@ public abstract partial class StackHandler : MonoBehaviour
 			leftHandStackList.Add(st);
 		}
 		RePosition();
-		GameManager.gameManager.SetMoneySkin += ChangeMoneySkinEvent;
+		GameManager.Instance.SetMoneySkinEvent += ChangeMoneySkinEvent;
 	}
 
 	private void ChangeMoneySkinEvent(object sender, GameManager.SetMoneySkinEventArgs e)
 	{
-		SetMoneySkin((MoneySkin)e.moneySkinIndex);
+		SetMoneySkin(e.MoneySkin);
 	}
 
 	/// <summary>
@@ -192,14 +190,14 @@ public abstract partial class StackHandler : MonoBehaviour
 	{
 		if (tag == "Right_MainHandStack_P2")
 		{
-			InputManager.inputManager.OnInputUp -= OnInputUp;
-			InputManager.inputManager.OnSwipe -= SwipeEvent;
+			InputManager.Instance.OnInputUp -= OnInputUp;
+			InputManager.Instance.SwipeEvent -= SwipeEvent;
 		}
 		if (swipeDirection != SwipeDirection.None)
 		{
 			playerChar.swipeDirection = SwipeDirection.None;
 		}
-		GameManager.gameManager.SetMoneySkin -= ChangeMoneySkinEvent;
+		GameManager.Instance.SetMoneySkinEvent -= ChangeMoneySkinEvent;
 		rend.enabled = false;
 		col.enabled = false;
 		isHided = true;
@@ -257,8 +255,8 @@ public abstract partial class StackHandler : MonoBehaviour
 
 	private void SwipeEventMethod(int swipe)
 	{
-		// A swipe is taken when no direction is set, or when it reverses the current one (4
-		// against Left, 8 against Right).
+		// A swipe is taken when no direction is set, or when it repeats the current one (4 is
+		// Left, 8 is Right).
 		if (swipeDirection == SwipeDirection.None || (swipeDirection == SwipeDirection.Left && swipe == 4) || (swipeDirection == SwipeDirection.Right && swipe == 8))
 		{
 			// The player's direction is set opposite to the raw swipe code: 4 gives Right, 8 gives
@@ -337,7 +335,7 @@ public abstract partial class StackHandler : MonoBehaviour
 		swipeDirection = SwipeDirection.None;
 		if (tag == "Right_MainHandStack_P2" && playerChar.inForeground)
 		{
-			GameManager.gameManager.cameraSplitterScript.splitterChar = playerChar;
+			GameManager.Instance.cameraSplitterScript.splitterChar = playerChar;
 		}
 	}
 

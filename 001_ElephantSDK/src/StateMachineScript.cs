@@ -5,16 +5,15 @@ public class StateMachineScript : StateMachineBehaviour
 	public int layerIndex;
 
 	/// <summary>
-	/// Turns the layer fully on while the state plays and off on exit; the layerIndex argument is
-	/// used, not the serialized field.
+	/// Turns the serialized layer fully on while the state plays and off on exit.
 	/// </summary>
 	public override void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
 	{
-		animator.SetLayerWeight(layerIndex, 1f);
+		animator.SetLayerWeight(this.layerIndex, 1f);
 	}
 
 	public override void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
 	{
-		animator.SetLayerWeight(layerIndex, 0f);
+		animator.SetLayerWeight(this.layerIndex, 0f);
 	}
 }

@@ -1,4 +1,4 @@
 /// <summary>
 /// None is zero, so default(SwipeDirection) means no swipe.
 /// </summary>
-public enum SwipeDirection { Left = -1, Right = 1, None = 0 }
+public enum SwipeDirection { Left = 4, Right = 8, None = 0 }

@@ -2,10 +2,6 @@ using UnityEngine;
 
 using Facebook.Unity;
 
-using Firebase;
-
-using UnityCommon.NotificationManager;
-using UnityCommon.AudioManager;
 using UnityCommon.Singletons;
 
 [DefaultExecutionOrder(-15)]

@@ -68,9 +68,9 @@ public class VacuumScript : MonoBehaviour
 			// units of a spot 2 units behind the trap.
 			for (int i = 0; i < 10; i++)
 			{
-				GameObject gameObject = GameManager.gameManager.DollarPool.RequestToEmpty();
+				GameObject gameObject = GameManager.Instance.DollarPool.RequestToEmpty();
 				Transform child = gameObject.transform.GetChild(0);
-				int dollarValueFX = GameManager.gameManager.GetDollarValueFX(out var pool);
+				int dollarValueFX = GameManager.Instance.GetDollarValueFX(out var pool);
 				child.GetComponent<SpriteRenderer>().sprite = pool.images[dollarValueFX];
 				gameObject.SetActive(value: true);
 				gameObject.transform.SetParent(base.transform.parent.parent);

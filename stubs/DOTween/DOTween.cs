@@ -37,7 +37,7 @@ namespace DG.Tweening
                 catch (Exception e)
                 {
                     t.active = false;
-                    Debug.LogError("DOTween: tween callback failed: " + e);
+                    Engine.Report(e);
                 }
             }
             tweens.RemoveAll(t => !t.active || t.parent != null);

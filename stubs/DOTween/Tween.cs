@@ -65,7 +65,7 @@ namespace DG.Tweening
             }
             Render(idx, t);
             onUpdate?.Invoke();
-            if (done && !completed)
+            if (done && !completed && active)
             {
                 completed = true;
                 onComplete?.Invoke();

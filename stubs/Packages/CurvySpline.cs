@@ -1,4 +1,4 @@
-// Stand-in for Curvy's CurvySpline: a path through control points (its child transforms, else the listed world points), straight between points.
+// Stand-in for Curvy's CurvySpline: a path through its control points (its child transforms, in order), straight between points.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -6,41 +6,39 @@ namespace FluffyUnderware.Curvy
 {
     public class CurvySpline : MonoBehaviour
     {
-        public List<Vector3> points = new List<Vector3>();
-
-        public List<Vector3> ControlPoints
+        public List<Transform> ControlPointsList
         {
             get
             {
-                if (transform.childCount == 0) return points;
-                var list = new List<Vector3>();
-                for (int i = 0; i < transform.childCount; i++) list.Add(transform.GetChild(i).position);
+                var list = new List<Transform>();
+                for (int i = 0; i < transform.childCount; i++) list.Add(transform.GetChild(i));
                 return list;
             }
         }
 
-        public float Length => DistanceOf(ControlPoints.Count - 1);
+        public int ControlPointCount => transform.childCount;
+        public Transform LastVisibleControlPoint => ControlPointCount > 0 ? transform.GetChild(ControlPointCount - 1) : null;
+        public float Length => DistanceOf(ControlPointCount - 1);
 
         // Distance along the spline from its start to control point `index`.
         public float DistanceOf(int index)
         {
-            var p = ControlPoints;
             float d = 0f;
-            for (int i = 1; i <= index && i < p.Count; i++) d += Vector3.Distance(p[i - 1], p[i]);
+            for (int i = 1; i <= index && i < ControlPointCount; i++) d += Vector3.Distance(transform.GetChild(i - 1).position, transform.GetChild(i).position);
             return d;
         }
 
         public Vector3 InterpolateByDistance(float distance)
         {
-            var p = ControlPoints;
-            if (p.Count == 0) return transform.position;
-            for (int i = 1; i < p.Count; i++)
+            if (ControlPointCount == 0) return transform.position;
+            for (int i = 1; i < ControlPointCount; i++)
             {
-                float seg = Vector3.Distance(p[i - 1], p[i]);
-                if (distance <= seg && seg > 0f) return Vector3.Lerp(p[i - 1], p[i], distance / seg);
+                Vector3 a = transform.GetChild(i - 1).position, b = transform.GetChild(i).position;
+                float seg = Vector3.Distance(a, b);
+                if (distance <= seg && seg > 0f) return Vector3.Lerp(a, b, distance / seg);
                 distance -= seg;
             }
-            return p[p.Count - 1];
+            return LastVisibleControlPoint.position;
         }
     }
 }

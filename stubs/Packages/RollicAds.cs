@@ -9,14 +9,16 @@ namespace RollicGames.Advertisements
     public static class RollicAds
     {
         static RLRewardedAdResult rewardedAnswer = RLRewardedAdResult.Failed;
+        static float? bannerWidth;
 
         static RollicAds()
         {
-            Engine.Resetting += () => { rewardedAnswer = RLRewardedAdResult.Failed; OnBannerShown = null; OnBannerDestroyed = null; };
+            Engine.Resetting += () => { rewardedAnswer = RLRewardedAdResult.Failed; bannerWidth = null; OnBannerShown = null; OnBannerDestroyed = null; };
         }
 
         public static bool DebugMode { get; set; }
-        public static float BannerWidth => Screen.width;
+        // The banner spans the screen unless a test sets another width.
+        public static float BannerWidth { get => bannerWidth ?? Screen.width; set => bannerWidth = value; }
 
         public static event Action<string> OnBannerShown;
         public static event Action<string> OnBannerDestroyed;
@@ -26,6 +28,12 @@ namespace RollicGames.Advertisements
 
         // Test-only hook: the answer every following rewarded ad gives (until the engine resets).
         public static void SetRewardedAnswer(RLRewardedAdResult result) => rewardedAnswer = result;
+
+        public static void ShowInterstitial(Action onClosed)
+        {
+            Debug.Log("Interstitial ad shown");
+            onClosed?.Invoke();
+        }
 
         public static void ShowRewarded(Action<RLRewardedAdResult> onResult)
         {

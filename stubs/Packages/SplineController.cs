@@ -1,4 +1,4 @@
-// Stand-in for Curvy's SplineController: each frame moves its object along its spline at Speed (units/s), raising OnControlPointReached when passing a point and OnEndReached at the end.
+// Stand-in for Curvy's SplineController: while playing, each frame moves its object along its spline at Speed (units/s), raising OnControlPointReached for each point it passes.
 using System;
 using UnityEngine;
 using UnityEngine.Events;
@@ -11,7 +11,7 @@ namespace FluffyUnderware.Curvy.Controllers
     {
         public SplineController Sender;
         public CurvySpline Spline;
-        public int ControlPointIndex;
+        public Transform ControlPoint;
         public float Position;
     }
 
@@ -22,9 +22,7 @@ namespace FluffyUnderware.Curvy.Controllers
     {
         public CurvySpline Spline;
         public float Speed;
-        public bool PlayAutomatically = true;
         public CurvySplineMoveEvent OnControlPointReached = new CurvySplineMoveEvent();
-        public CurvySplineMoveEvent OnEndReached = new CurvySplineMoveEvent();
 
         float position;
 
@@ -34,7 +32,7 @@ namespace FluffyUnderware.Curvy.Controllers
         public float Position
         {
             get => position;
-            set { position = Spline != null ? Mathf.Clamp(value, 0f, Spline.Length) : value; Place(); }
+            set { position = Spline != null ? Mathf.Clamp(value, 0f, Spline.Length) : value; if (Spline != null) transform.position = Spline.InterpolateByDistance(position); }
         }
 
         public float RelativePosition
@@ -45,27 +43,19 @@ namespace FluffyUnderware.Curvy.Controllers
 
         public void Play() => PlayState = CurvyControllerState.Playing;
         public void Pause() { if (PlayState == CurvyControllerState.Playing) PlayState = CurvyControllerState.Paused; }
-        public void Stop() { PlayState = CurvyControllerState.Stopped; Position = 0f; }
-
-        void Start() { if (PlayAutomatically) Play(); }
+        public void Stop() => PlayState = CurvyControllerState.Stopped;
 
         void Update()
         {
             if (PlayState != CurvyControllerState.Playing || Spline == null) return;
-            float from = position, length = Spline.Length;
+            float from = position;
             Position = from + Speed * Time.deltaTime;
-            int count = Spline.ControlPoints.Count;
-            for (int i = 1; i < count; i++)
+            for (int i = 0; i < Spline.ControlPointCount; i++)
             {
                 float d = Spline.DistanceOf(i);
-                if (d > from && d <= position) OnControlPointReached.Invoke(Args(i));
+                if (d > from && d <= position)
+                    OnControlPointReached.Invoke(new CurvySplineMoveEventArgs { Sender = this, Spline = Spline, ControlPoint = Spline.ControlPointsList[i], Position = position });
             }
-            if (from < length && position >= length) OnEndReached.Invoke(Args(count - 1));
         }
-
-        CurvySplineMoveEventArgs Args(int index) =>
-            new CurvySplineMoveEventArgs { Sender = this, Spline = Spline, ControlPointIndex = index, Position = position };
-
-        void Place() { if (Spline != null) transform.position = Spline.InterpolateByDistance(position); }
     }
 }

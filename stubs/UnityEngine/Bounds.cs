@@ -9,7 +9,7 @@ namespace UnityEngine
 
         public Vector3 center { get; set; }
         public Vector3 size { get; set; }
-        public Vector3 extents { get => size * 0.5f; set => size = value * 2f; }
+        public Vector3 extents => size * 0.5f;
         public Vector3 min => center - extents;
         public Vector3 max => center + extents;
 
@@ -25,8 +25,6 @@ namespace UnityEngine
             return a.x <= d.x && b.x >= c.x && a.y <= d.y && b.y >= c.y && a.z <= d.z && b.z >= c.z;
         }
 
-        public bool IntersectRay(Ray ray) => IntersectRay(ray, out _);
-
         public bool IntersectRay(Ray ray, out float distance)
         {
             float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity;
@@ -39,22 +37,11 @@ namespace UnityEngine
                     continue;
                 }
                 float t1 = (a[i] - o[i]) / dir[i], t2 = (b[i] - o[i]) / dir[i];
-                if (t1 > t2) { float s = t1; t1 = t2; t2 = s; }
-                tmin = Math.Max(tmin, t1);
-                tmax = Math.Min(tmax, t2);
+                tmin = Math.Max(tmin, Math.Min(t1, t2));
+                tmax = Math.Min(tmax, Math.Max(t1, t2));
             }
-            distance = tmin < 0f ? 0f : tmin;
-            return tmax >= Math.Max(tmin, 0f);
+            distance = Math.Max(tmin, 0f);
+            return tmax >= distance;
         }
-
-        public void Encapsulate(Vector3 point)
-        {
-            Vector3 a = Vector3.Min(min, point), b = Vector3.Max(max, point);
-            center = (a + b) * 0.5f;
-            size = b - a;
-        }
-
-        public Vector3 ClosestPoint(Vector3 point) => Vector3.Max(min, Vector3.Min(max, point));
-        public override string ToString() => "Center: " + center + ", Extents: " + extents;
     }
 }

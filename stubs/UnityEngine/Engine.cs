@@ -15,7 +15,6 @@ namespace UnityEngine
         public static event Action Resetting;
 
         internal static int s_NextId;
-        static long s_Seq;
         static bool s_Loading, s_InReset;
         internal static readonly List<GameObject> s_Objects = new List<GameObject>();
         static readonly List<MonoBehaviour> s_Behaviours = new List<MonoBehaviour>();
@@ -33,7 +32,7 @@ namespace UnityEngine
         static readonly object Keep = new object();
         static readonly MethodInfo s_MemberwiseClone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
 
-        class InvokeEntry { public MonoBehaviour owner; public string name; public double at; public float rate; public int frame; public bool done; }
+        class InvokeEntry { public MonoBehaviour owner; public string name; public double at; public int frame; public bool done; }
 
         // ---- host API ----
         public static void RegisterScene(int index, string name, Action build) => s_Scenes[index] = new KeyValuePair<string, Action>(name, build);
@@ -57,7 +56,6 @@ namespace UnityEngine
             foreach (GameObject go in s_Objects.ToArray())
                 if (!go.m_Destroyed && (object)go.m_Transform.m_Parent == null && !go.m_DontDestroy) DestroyNow(go);
             s_ActiveScene = new Scene(index, scene.Key);
-            Time.s_LevelLoadTime = Time.s_Time;
             s_Loading = true;
             try { scene.Value?.Invoke(); }
             finally { s_Loading = false; }
@@ -77,13 +75,16 @@ namespace UnityEngine
                     {
                         any = true;
                         mb.m_Started = true;
-                        if (CallMessage(mb, "Start", null) is IEnumerator e) StartCoroutine(mb, e, null);
+                        if (CallMessage(mb, "Start", null) is IEnumerator e) StartCoroutine(mb, e);
                     }
                 if (!any) break;
             }
+            // OnMouseDown goes to the collider under the pointer, seen from the main camera.
+            if (Input.GetMouseButtonDown(0) && Camera.main != null && Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out RaycastHit mouseHit))
+                mouseHit.collider.gameObject.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
             RunPhase("FixedUpdate");
             RunPhase("Update");
-            RunCoroutines(false);
+            RunCoroutines();
             RunInvokes();
             if (Updated != null)
                 foreach (Action a in Updated.GetInvocationList())
@@ -91,7 +92,6 @@ namespace UnityEngine
             RunPhase("LateUpdate");
             CheckTriggers();
             RunPhase("OnGUI");
-            RunCoroutines(true);
             for (int pass = 0; pass < 10; pass++)
             {
                 var due = s_DestroyQueue.FindAll(p => p.Key.m_Destroyed || Time.s_Time >= p.Value - 1E-06);
@@ -134,7 +134,6 @@ namespace UnityEngine
             if (c is MonoBehaviour mb)
             {
                 mb.m_Order = mb.GetType().GetCustomAttribute<DefaultExecutionOrder>(false)?.order ?? 0;
-                mb.m_Seq = ++s_Seq;
                 int i = s_Behaviours.Count;
                 while (i > 0 && s_Behaviours[i - 1].m_Order > mb.m_Order) i--;
                 s_Behaviours.Insert(i, mb);
@@ -162,9 +161,9 @@ namespace UnityEngine
                 if (!go.m_Destroyed && !go.IsPrefab && (includeInactive || go.activeInHierarchy)) yield return go;
         }
 
-        internal static IEnumerable<Object> Live(Type type, bool includeInactive)
+        internal static IEnumerable<Object> Live(Type type)
         {
-            foreach (GameObject go in SceneObjects(includeInactive))
+            foreach (GameObject go in SceneObjects(false))
             {
                 if (type.IsInstanceOfType(go)) yield return go;
                 foreach (Component c in go.m_Components.ToArray())
@@ -212,9 +211,11 @@ namespace UnityEngine
         {
             MethodInfo[] ms = FindMethods(target.GetType(), name);
             if (ms.Length == 0) return null;
-            MethodInfo m = ms[0];
+            MethodInfo m = null;
             foreach (MethodInfo c in ms)
                 if (c.GetParameters().Length == (arg == null ? 0 : 1)) { m = c; break; }
+            if (m == null && arg != null) m = Array.Find(ms, c => c.GetParameters().Length == 0);
+            if (m == null) return null;
             object[] args = m.GetParameters().Length == 1 ? new[] { arg } : null;
             try { return m.Invoke(target, args); }
             catch (TargetInvocationException e) { Report(e.InnerException ?? e); }
@@ -242,27 +243,39 @@ namespace UnityEngine
         }
 
         // ---- coroutines and Invoke ----
-        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string name)
+        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
             if (routine == null || owner.m_Destroyed || !owner.m_GameObject.activeInHierarchy) return null;
-            var c = new Coroutine { m_Owner = owner, m_Routine = routine, m_MethodName = name };
+            var c = new Coroutine { m_Owner = owner, m_Routine = routine };
             s_Coroutines.Add(c);
             Advance(c);
             return c;
         }
 
+        // Runs the routine to its next yield; a nested routine or coroutine that has already ended lets it go on at once, and one that ends resumes its waiters.
         static void Advance(Coroutine c)
         {
-            c.m_Frame = Time.frameCount;
-            c.m_Wait = null;
-            bool more;
-            try { more = c.m_Routine.MoveNext(); }
-            catch (Exception e) { c.m_Done = true; Report(e); return; }
-            if (!more || c.m_Done) { c.m_Done = true; return; }
-            object y = c.m_Routine.Current;
-            if (y is WaitForSeconds w) { c.m_Wait = w; c.m_ResumeAt = Time.s_Time + w.m_Seconds; }
-            else if (y is CustomYieldInstruction || y is Coroutine || y is WaitForEndOfFrame) c.m_Wait = y;
-            else if (y is IEnumerator e) c.m_Wait = StartCoroutine(c.m_Owner, e, null);
+            while (true)
+            {
+                c.m_Frame = Time.frameCount;
+                c.m_Wait = null;
+                bool more;
+                try { more = c.m_Routine.MoveNext(); }
+                catch (Exception e) { c.m_Done = true; Report(e); return; }
+                if (!more || c.m_Done)
+                {
+                    c.m_Done = true;
+                    foreach (Coroutine w in s_Coroutines.ToArray())
+                        if (!w.m_Done && w.m_Wait == c && !w.m_Owner.m_Destroyed && w.m_Owner.m_GameObject.activeInHierarchy) Advance(w);
+                    return;
+                }
+                object y = c.m_Routine.Current;
+                if (y is WaitForSeconds s) { c.m_Wait = s; c.m_ResumeAt = Time.s_Time + s.m_Seconds; }
+                else if (y is CustomYieldInstruction) c.m_Wait = y;
+                else if (y is IEnumerator e) y = StartCoroutine(c.m_Owner, e);
+                if (y is Coroutine co) { c.m_Wait = co; if (co.m_Done) continue; }
+                return;
+            }
         }
 
         static bool Ready(Coroutine c)
@@ -277,13 +290,13 @@ namespace UnityEngine
             }
         }
 
-        static void RunCoroutines(bool endOfFrame)
+        static void RunCoroutines()
         {
             foreach (Coroutine c in s_Coroutines.ToArray())
             {
                 if (c.m_Done) continue;
                 if (c.m_Owner.m_Destroyed || !c.m_Owner.m_GameObject.activeInHierarchy) { c.m_Done = true; continue; }
-                if (endOfFrame ? c.m_Wait is WaitForEndOfFrame : !(c.m_Wait is WaitForEndOfFrame) && Ready(c)) Advance(c);
+                if (Ready(c)) Advance(c);
             }
             s_Coroutines.RemoveAll(c => c.m_Done);
         }
@@ -293,16 +306,13 @@ namespace UnityEngine
             foreach (Coroutine c in s_Coroutines) if (ReferenceEquals(c.m_Owner, owner) && match(c)) c.m_Done = true;
         }
 
-        internal static void AddInvoke(MonoBehaviour owner, string name, float time, float rate) =>
-            s_Invokes.Add(new InvokeEntry { owner = owner, name = name, at = Time.s_Time + time, rate = rate, frame = Time.frameCount });
+        internal static void AddInvoke(MonoBehaviour owner, string name, float time) =>
+            s_Invokes.Add(new InvokeEntry { owner = owner, name = name, at = Time.s_Time + time, frame = Time.frameCount });
 
-        internal static void CancelInvoke(MonoBehaviour owner, string name)
+        internal static void CancelInvoke(MonoBehaviour owner)
         {
-            foreach (InvokeEntry e in s_Invokes) if (ReferenceEquals(e.owner, owner) && (name == null || e.name == name)) e.done = true;
+            foreach (InvokeEntry e in s_Invokes) if (ReferenceEquals(e.owner, owner)) e.done = true;
         }
-
-        internal static bool IsInvoking(MonoBehaviour owner, string name) =>
-            s_Invokes.Exists(e => !e.done && ReferenceEquals(e.owner, owner) && (name == null || e.name == name));
 
         static void RunInvokes()
         {
@@ -311,7 +321,7 @@ namespace UnityEngine
                 if (e.done) continue;
                 if (e.owner.m_Destroyed) { e.done = true; continue; }
                 if (Time.frameCount <= e.frame || Time.s_Time < e.at - 1E-05) continue;
-                if (e.rate > 0f) e.at += e.rate; else e.done = true;
+                e.done = true;
                 CallMessage(e.owner, e.name, null);
             }
             s_Invokes.RemoveAll(e => e.done);

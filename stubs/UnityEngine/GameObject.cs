@@ -33,7 +33,6 @@ namespace UnityEngine
         public int layer { get; set; }
         public bool activeSelf => m_ActiveSelf;
         public bool activeInHierarchy => m_ActiveSelf && ((object)m_Transform?.m_Parent == null || m_Transform.m_Parent.m_GameObject.activeInHierarchy);
-        public SceneManagement.Scene scene => Engine.s_ActiveScene;
         internal bool IsPrefab => m_Prefab || ((object)m_Transform?.m_Parent != null && m_Transform.m_Parent.m_GameObject.IsPrefab);
 
         public void SetActive(bool value)
@@ -72,8 +71,6 @@ namespace UnityEngine
             foreach (Component c in m_Components) if (type.IsInstanceOfType(c)) return c;
             return null;
         }
-
-        public bool TryGetComponent<T>(out T component) { component = GetComponent<T>(); return component != null; }
 
         public T[] GetComponents<T>()
         {
@@ -123,28 +120,12 @@ namespace UnityEngine
             return default;
         }
 
-        public T[] GetComponentsInParent<T>(bool includeInactive = false)
-        {
-            var list = new List<T>();
-            for (Transform t = m_Transform; (object)t != null; t = t.m_Parent)
-                if (includeInactive || t.m_GameObject.activeInHierarchy) list.AddRange(t.m_GameObject.GetComponents<T>());
-            return list.ToArray();
-        }
-
-        public void SendMessage(string methodName) => SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
-        public void SendMessage(string methodName, object value) => SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
-        public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
-        public void SendMessage(string methodName, object value, SendMessageOptions options)
+        public void SendMessage(string methodName) => SendMessage(methodName, null);
+        public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null);
+        public void SendMessage(string methodName, object value)
         {
             foreach (Component c in m_Components.ToArray())
                 if (c is MonoBehaviour mb && !mb.m_Destroyed) Engine.CallMessage(mb, methodName, value);
-        }
-
-        public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            SendMessage(methodName, parameter, options);
-            foreach (Transform child in m_Transform.m_Children.ToArray())
-                if (child.m_GameObject.activeInHierarchy) child.m_GameObject.BroadcastMessage(methodName, parameter, options);
         }
 
         public static GameObject Find(string name)
@@ -169,13 +150,6 @@ namespace UnityEngine
         {
             foreach (GameObject go in Engine.SceneObjects(false)) if (go.m_Tag == tag) return go;
             return null;
-        }
-
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            var list = new List<GameObject>();
-            foreach (GameObject go in Engine.SceneObjects(false)) if (go.m_Tag == tag) list.Add(go);
-            return list.ToArray();
         }
     }
 }

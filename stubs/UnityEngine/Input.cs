@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Input, Touch and TouchPhase: one pointer set by the host (Input.SetPointer) read as a touch and as mouse button 0.
+// Stand-in for UnityEngine.Input, Touch and TouchPhase: one pointer set by the host (Input.SetPointer), read as touch 0 and as mouse button 0.
 namespace UnityEngine
 {
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
@@ -7,10 +7,7 @@ namespace UnityEngine
     {
         public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 rawPosition { get; set; }
         public Vector2 deltaPosition { get; set; }
-        public float deltaTime { get; set; }
-        public int tapCount { get; set; }
         public TouchPhase phase { get; set; }
     }
 
@@ -20,6 +17,7 @@ namespace UnityEngine
         static bool s_HostDown, s_PendingPress, s_Down, s_PrevDown;
         static Touch[] s_Touches = new Touch[0];
 
+        // Host: the pointer's screen position and whether it is pressed; a press released before the next frame still shows for one frame.
         public static void SetPointer(Vector2 pos, bool down)
         {
             if (down && !s_HostDown && !s_Down) s_PendingPress = true;
@@ -36,7 +34,7 @@ namespace UnityEngine
             s_Pos = s_HostPos;
             if (!s_Down && !s_PrevDown) { s_Touches = new Touch[0]; return; }
             TouchPhase phase = !s_PrevDown ? TouchPhase.Began : !s_Down ? TouchPhase.Ended : s_Pos != s_PrevPos ? TouchPhase.Moved : TouchPhase.Stationary;
-            s_Touches = new[] { new Touch { position = s_Pos, rawPosition = s_Pos, deltaPosition = phase == TouchPhase.Began ? Vector2.zero : s_Pos - s_PrevPos, deltaTime = Time.deltaTime, tapCount = 1, phase = phase } };
+            s_Touches = new[] { new Touch { position = s_Pos, deltaPosition = phase == TouchPhase.Began ? Vector2.zero : s_Pos - s_PrevPos, phase = phase } };
         }
 
         internal static void Reset()
@@ -46,28 +44,15 @@ namespace UnityEngine
             s_Touches = new Touch[0];
         }
 
-        public static bool touchSupported => true;
-        public static bool multiTouchEnabled { get; set; } = true;
         public static int touchCount => s_Touches.Length;
         public static Touch[] touches => (Touch[])s_Touches.Clone();
-        public static Touch GetTouch(int index) => s_Touches[index];
         public static Vector3 mousePosition => new Vector3(s_Pos.x, s_Pos.y, 0f);
         public static bool GetMouseButton(int button) => button == 0 && s_Down;
         public static bool GetMouseButtonDown(int button) => button == 0 && s_Down && !s_PrevDown;
         public static bool GetMouseButtonUp(int button) => button == 0 && !s_Down && s_PrevDown;
-        public static bool anyKey => s_Down;
-        public static bool anyKeyDown => s_Down && !s_PrevDown;
 
-        public static float GetAxis(string axisName)
-        {
-            switch (axisName)
-            {
-                case "Mouse X": return (s_Pos.x - s_PrevPos.x) * 0.1f;
-                case "Mouse Y": return (s_Pos.y - s_PrevPos.y) * 0.1f;
-                default: return 0f;
-            }
-        }
-
-        public static float GetAxisRaw(string axisName) => GetAxis(axisName);
+        // "Mouse X"/"Mouse Y": the pointer's movement since the last frame in pixels times 0.1 (Unity's default sensitivity).
+        public static float GetAxis(string axisName) =>
+            axisName == "Mouse X" ? (s_Pos.x - s_PrevPos.x) * 0.1f : axisName == "Mouse Y" ? (s_Pos.y - s_PrevPos.y) * 0.1f : 0f;
     }
 }

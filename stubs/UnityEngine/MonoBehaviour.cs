@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.MonoBehaviour: script component; coroutines, Invoke and the life-cycle messages run by Engine.
+// Stand-in for UnityEngine.MonoBehaviour: script component; coroutines and Invoke run by Engine, which also sends the life-cycle messages.
 using System.Collections;
 
 namespace UnityEngine
@@ -7,30 +7,13 @@ namespace UnityEngine
     {
         internal bool m_Awoken, m_Started, m_EnabledState;
         internal int m_Order;
-        internal long m_Seq;
 
-        public bool useGUILayout { get; set; } = true;
-
-        public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine, null);
-
-        public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
-        public Coroutine StartCoroutine(string methodName, object value)
-        {
-            var routine = Engine.CallMessage(this, methodName, value) as IEnumerator;
-            return routine == null ? null : Engine.StartCoroutine(this, routine, methodName);
-        }
-
+        public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
         public void StopCoroutine(Coroutine routine) => Engine.StopCoroutines(this, c => c == routine);
         public void StopCoroutine(IEnumerator routine) => Engine.StopCoroutines(this, c => c.m_Routine == routine);
-        public void StopCoroutine(string methodName) => Engine.StopCoroutines(this, c => c.m_MethodName == methodName);
         public void StopAllCoroutines() => Engine.StopCoroutines(this, c => true);
-
-        public void Invoke(string methodName, float time) => Engine.AddInvoke(this, methodName, time, -1f);
-        public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.AddInvoke(this, methodName, time, repeatRate);
-        public void CancelInvoke() => Engine.CancelInvoke(this, null);
-        public void CancelInvoke(string methodName) => Engine.CancelInvoke(this, methodName);
-        public bool IsInvoking() => Engine.IsInvoking(this, null);
-        public bool IsInvoking(string methodName) => Engine.IsInvoking(this, methodName);
+        public void Invoke(string methodName, float time) => Engine.AddInvoke(this, methodName, time);
+        public void CancelInvoke() => Engine.CancelInvoke(this);
 
         public static void print(object message) => System.Console.WriteLine(message ?? "Null");
     }

@@ -1,5 +1,4 @@
 // Stand-in for UnityEngine.Object: base of engine objects (fake null once destroyed, Instantiate, Destroy, Find).
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -32,16 +31,10 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => (T)Engine.Clone(original, parent, true, worldPositionStays, null, null);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Engine.Clone(original, null, false, false, position, rotation);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Engine.Clone(original, parent, true, false, position, rotation);
-        public static Object Instantiate(Object original) => Engine.Clone(original, null, false, false, null, null);
-        public static Object Instantiate(Object original, Transform parent) => Engine.Clone(original, parent, true, false, null, null);
-        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) => Engine.Clone(original, parent, true, instantiateInWorldSpace, null, null);
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Engine.Clone(original, null, false, false, position, rotation);
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) => Engine.Clone(original, parent, true, false, position, rotation);
 
         public static void Destroy(Object obj) => Destroy(obj, 0f);
         public static void Destroy(Object obj, float t) { if (!IsNull(obj)) Engine.QueueDestroy(obj, t); }
         public static void DestroyImmediate(Object obj) { if (!IsNull(obj)) Engine.DestroyNow(obj); }
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) => DestroyImmediate(obj);
 
         public static void DontDestroyOnLoad(Object target)
         {
@@ -50,20 +43,17 @@ namespace UnityEngine
             go.transform.root.gameObject.m_DontDestroy = true;
         }
 
-        public static T FindObjectOfType<T>() where T : Object => FindObjectOfType<T>(false);
-        public static T FindObjectOfType<T>(bool includeInactive) where T : Object
+        public static T FindObjectOfType<T>() where T : Object
         {
-            foreach (Object o in Engine.Live(typeof(T), includeInactive)) return (T)o;
+            foreach (Object o in Engine.Live(typeof(T))) return (T)o;
             return null;
         }
-        public static Object FindObjectOfType(Type type) { foreach (Object o in Engine.Live(type, false)) return o; return null; }
-        public static T[] FindObjectsOfType<T>() where T : Object => FindObjectsOfType<T>(false);
-        public static T[] FindObjectsOfType<T>(bool includeInactive) where T : Object
+
+        public static T[] FindObjectsOfType<T>() where T : Object
         {
             var list = new List<T>();
-            foreach (Object o in Engine.Live(typeof(T), includeInactive)) list.Add((T)o);
+            foreach (Object o in Engine.Live(typeof(T))) list.Add((T)o);
             return list.ToArray();
         }
-        public static Object[] FindObjectsOfType(Type type) => new List<Object>(Engine.Live(type, false)).ToArray();
     }
 }

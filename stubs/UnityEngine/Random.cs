@@ -1,9 +1,9 @@
-// Stand-in for UnityEngine.Random: Range (int max exclusive, float max inclusive), value and insideUnitSphere; reseeded on engine reset.
+// Stand-in for UnityEngine.Random: Range (int max exclusive, float max inclusive), value and insideUnitSphere; seeded alike at start and on engine reset, so runs repeat.
 namespace UnityEngine
 {
     public static class Random
     {
-        static System.Random rng = new System.Random();
+        static System.Random rng = new System.Random(0);
 
         static Random() { Engine.Resetting += () => rng = new System.Random(0); }
 

@@ -11,24 +11,15 @@ namespace UnityEngine.SceneManagement
         internal Scene(int buildIndex, string name) { this.buildIndex = buildIndex; this.name = name; }
         public int buildIndex { get; }
         public string name { get; }
-        public bool isLoaded => buildIndex >= 0;
-        public bool IsValid() => buildIndex >= 0;
-        public static bool operator ==(Scene a, Scene b) => a.buildIndex == b.buildIndex;
-        public static bool operator !=(Scene a, Scene b) => a.buildIndex != b.buildIndex;
-        public override bool Equals(object other) => other is Scene s && s == this;
-        public override int GetHashCode() => buildIndex;
     }
 
     public static class SceneManager
     {
         public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
 
-        public static int sceneCountInBuildSettings => Engine.s_Scenes.Count;
         public static Scene GetActiveScene() => Engine.s_ActiveScene;
         public static void LoadScene(int sceneBuildIndex) => Engine.QueueScene(sceneBuildIndex);
         public static void LoadScene(string sceneName) => Engine.QueueScene(Engine.SceneIndex(sceneName));
-        public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode) => LoadScene(sceneBuildIndex);
-        public static void LoadScene(string sceneName, LoadSceneMode mode) => LoadScene(sceneName);
 
         internal static void RaiseLoaded(Scene scene)
         {

@@ -5,8 +5,7 @@ namespace UnityEngine
     {
         public static int width { get; set; } = 1080;
         public static int height { get; set; } = 1920;
-        public static float dpi { get; set; } = 440f;
 
-        internal static void Reset() { width = 1080; height = 1920; dpi = 440f; }
+        internal static void Reset() { width = 1080; height = 1920; }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.ScriptableObject: data asset objects created with CreateInstance.
+// Stand-in for UnityEngine.ScriptableObject: data asset objects created with CreateInstance (Awake and OnEnable run on creation).
 using System;
 
 namespace UnityEngine
@@ -13,16 +13,6 @@ namespace UnityEngine
             Engine.CallMessage(so, "Awake", null);
             Engine.CallMessage(so, "OnEnable", null);
             return so;
-        }
-
-        public static ScriptableObject CreateInstance(string className)
-        {
-            foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
-            {
-                Type t = asm.GetType(className);
-                if (t != null && typeof(ScriptableObject).IsAssignableFrom(t)) return CreateInstance(t);
-            }
-            return null;
         }
     }
 }

@@ -3,21 +3,16 @@ namespace UnityEngine
 {
     public static class Time
     {
-        internal static double s_Time, s_UnscaledTime, s_LevelLoadTime;
+        internal static double s_Time, s_UnscaledTime;
         static float s_TimeScale = 1f;
 
         public static float timeScale { get => s_TimeScale; set => s_TimeScale = value < 0f ? 0f : value; }
         public static float deltaTime => s_TimeScale / 60f;
         public static float unscaledDeltaTime => 1f / 60f;
-        public static float smoothDeltaTime => deltaTime;
         public static float fixedDeltaTime { get; set; } = 1f / 60f;
-        public static float fixedUnscaledDeltaTime => 1f / 60f;
         public static float time => (float)s_Time;
-        public static float fixedTime => (float)s_Time;
         public static float unscaledTime => (float)s_UnscaledTime;
-        public static float realtimeSinceStartup => (float)s_UnscaledTime;
-        public static float timeSinceLevelLoad => (float)(s_Time - s_LevelLoadTime);
-        public static int frameCount { get; internal set; }
+        public static int frameCount { get; private set; }
 
         internal static void Advance()
         {
@@ -28,7 +23,7 @@ namespace UnityEngine
 
         internal static void Reset()
         {
-            s_Time = s_UnscaledTime = s_LevelLoadTime = 0;
+            s_Time = s_UnscaledTime = 0;
             s_TimeScale = 1f;
             fixedDeltaTime = 1f / 60f;
             frameCount = 0;

@@ -1,10 +1,9 @@
 // Stand-in for UnityEngine.Transform: position, rotation and scale in a parent/child tree.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform m_Parent;
         internal readonly List<Transform> m_Children = new List<Transform>();
@@ -32,11 +31,9 @@ namespace UnityEngine
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 lossyScale => (object)m_Parent == null ? m_LocalScale : Vector3.Scale(m_Parent.lossyScale, m_LocalScale);
 
-        public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
-        public Vector3 right { get => rotation * Vector3.right; set => rotation = Quaternion.FromToRotation(Vector3.right, value); }
-        public Vector3 up { get => rotation * Vector3.up; set => rotation = Quaternion.FromToRotation(Vector3.up, value); }
-
-        public Matrix4x4 localToWorldMatrix => (object)m_Parent == null ? Matrix4x4.TRS(m_LocalPosition, m_LocalRotation, m_LocalScale) : m_Parent.localToWorldMatrix * Matrix4x4.TRS(m_LocalPosition, m_LocalRotation, m_LocalScale);
+        public Vector3 forward => rotation * Vector3.forward;
+        public Vector3 right => rotation * Vector3.right;
+        public Vector3 up => rotation * Vector3.up;
 
         public Transform parent { get => m_Parent; set => SetParent(value, true); }
         public Transform root { get { Transform t = this; while ((object)t.m_Parent != null) t = t.m_Parent; return t; } }
@@ -50,7 +47,7 @@ namespace UnityEngine
             if (ReferenceEquals(parent, m_Parent) || ((object)parent != null && parent.IsChildOf(this))) return;
             Vector3 wp = position, ws = lossyScale;
             Quaternion wr = rotation;
-            bool wasActive = m_GameObject.activeInHierarchy;
+            bool wasActive = m_GameObject.activeInHierarchy, wasPrefab = m_GameObject.IsPrefab;
             m_Parent?.m_Children.Remove(this);
             m_Parent = parent;
             parent?.m_Children.Add(this);
@@ -61,12 +58,10 @@ namespace UnityEngine
                 Vector3 ps = (object)parent == null ? Vector3.one : parent.lossyScale;
                 m_LocalScale = new Vector3(Div(ws.x, ps.x), Div(ws.y, ps.y), Div(ws.z, ps.z));
             }
-            if (wasActive != m_GameObject.activeInHierarchy) Engine.RefreshTree(m_GameObject);
+            if (wasActive != m_GameObject.activeInHierarchy || (wasPrefab && !m_GameObject.IsPrefab)) Engine.RefreshTree(m_GameObject);
         }
 
         internal static float Div(float a, float b) => b == 0f ? 0f : a / b;
-
-        public void SetPositionAndRotation(Vector3 position, Quaternion rotation) { this.position = position; this.rotation = rotation; }
 
         public Vector3 TransformPoint(Vector3 p)
         {
@@ -81,50 +76,8 @@ namespace UnityEngine
             return new Vector3(Div(p.x, m_LocalScale.x), Div(p.y, m_LocalScale.y), Div(p.z, m_LocalScale.z));
         }
 
-        public Vector3 TransformDirection(Vector3 d) => rotation * d;
-        public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
-        public Vector3 TransformVector(Vector3 v) => TransformPoint(v) - TransformPoint(Vector3.zero);
-        public Vector3 InverseTransformVector(Vector3 v) => InverseTransformPoint(v) - InverseTransformPoint(Vector3.zero);
-
-        public void Translate(Vector3 translation) => Translate(translation, Space.Self);
-        public void Translate(Vector3 translation, Space relativeTo) => position += relativeTo == Space.Self ? TransformDirection(translation) : translation;
-        public void Translate(float x, float y, float z, Space relativeTo = Space.Self) => Translate(new Vector3(x, y, z), relativeTo);
-
-        public void Rotate(Vector3 eulers) => Rotate(eulers, Space.Self);
-        public void Rotate(Vector3 eulers, Space relativeTo)
-        {
-            Quaternion q = Quaternion.Euler(eulers);
-            if (relativeTo == Space.Self) localRotation = m_LocalRotation * q;
-            else rotation = q * rotation;
-        }
-        public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo = Space.Self) => Rotate(new Vector3(xAngle, yAngle, zAngle), relativeTo);
-        public void Rotate(Vector3 axis, float angle, Space relativeTo = Space.Self)
-        {
-            if (relativeTo == Space.Self) localRotation = m_LocalRotation * Quaternion.AngleAxis(angle, axis);
-            else rotation = Quaternion.AngleAxis(angle, axis) * rotation;
-        }
-
-        public void RotateAround(Vector3 point, Vector3 axis, float angle)
-        {
-            Quaternion q = Quaternion.AngleAxis(angle, axis);
-            position = point + q * (position - point);
-            rotation = q * rotation;
-        }
-
-        public void LookAt(Transform target) => LookAt(target.position, Vector3.up);
-        public void LookAt(Transform target, Vector3 worldUp) => LookAt(target.position, worldUp);
-        public void LookAt(Vector3 worldPosition) => LookAt(worldPosition, Vector3.up);
-        public void LookAt(Vector3 worldPosition, Vector3 worldUp)
-        {
-            Vector3 d = worldPosition - position;
-            if (d.sqrMagnitude > 1E-10f) rotation = Quaternion.LookRotation(d, worldUp);
-        }
-
-        public Transform GetChild(int index)
-        {
-            if (index < 0 || index >= m_Children.Count) throw new UnityException("Transform child out of bounds");
-            return m_Children[index];
-        }
+        public void Rotate(Vector3 eulers) => localRotation = m_LocalRotation * Quaternion.Euler(eulers);
+        public Transform GetChild(int index) => m_Children[index];
 
         public Transform Find(string n)
         {
@@ -145,11 +98,9 @@ namespace UnityEngine
             return false;
         }
 
-        List<Transform> Siblings => (object)m_Parent != null ? m_Parent.m_Children : null;
-
         public int GetSiblingIndex()
         {
-            if (Siblings != null) return Siblings.IndexOf(this);
+            if ((object)m_Parent != null) return m_Parent.m_Children.IndexOf(this);
             int i = 0;
             foreach (GameObject go in Engine.s_Objects)
             {
@@ -158,28 +109,5 @@ namespace UnityEngine
             }
             return 0;
         }
-
-        public void SetSiblingIndex(int index)
-        {
-            List<Transform> s = Siblings;
-            if (s == null) return;
-            s.Remove(this);
-            s.Insert(Mathf.Clamp(index, 0, s.Count), this);
-        }
-
-        public void SetAsFirstSibling() => SetSiblingIndex(0);
-        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-
-        public void DetachChildren() { foreach (Transform c in m_Children.ToArray()) c.SetParent(null, true); }
-
-        public IEnumerator GetEnumerator() => m_Children.ToArray().GetEnumerator();
-    }
-
-    public enum Space { World, Self }
-
-    public class UnityException : System.Exception
-    {
-        public UnityException() { }
-        public UnityException(string message) : base(message) { }
     }
 }

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ArcadeIdleMoneyManager : MonoBehaviour
+{
+    public int allMoney;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ArcadeIdlePickableMoneyActivator : MonoBehaviour
+{
+    public bool activated;
+}

@@ -1,0 +1,4 @@
+// Names the arcade-idle asset menu.
+public static class ArcadeIdleScript
+{
+}

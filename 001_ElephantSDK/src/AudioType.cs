@@ -1,0 +1,2 @@
+// Sound ids for SoundManager, indexing SoundResourceManager.audioTypeClips.
+public enum AudioType { SFXWinClick }

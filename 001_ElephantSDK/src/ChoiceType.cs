@@ -1,0 +1,1 @@
+public enum ChoiceType { Priced, Rewarded }

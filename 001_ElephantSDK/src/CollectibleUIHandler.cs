@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// The collectible counter on the runner's screen.
+public class CollectibleUIHandler : MonoBehaviour
+{
+}

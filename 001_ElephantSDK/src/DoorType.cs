@@ -1,0 +1,1 @@
+public enum DoorType { Plus, Minus, Divide, Multi, Percentage }

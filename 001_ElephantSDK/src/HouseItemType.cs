@@ -1,0 +1,5 @@
+public enum HouseItemType
+{
+    Main,
+    Side
+}

@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class ItemCollectible : LevelEndRoomDataItem
+{
+    public bool isCollected;
+}

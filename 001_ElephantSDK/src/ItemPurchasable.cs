@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class ItemPurchasable : LevelEndRoomDataItem
+{
+    public int priceDependant;
+}

@@ -1,0 +1,22 @@
+using System;
+using UnityEngine;
+
+public partial class LevelManager
+{
+    // A door hands its stacks to the hands: the carried ones are destroyed, `value` new ones are made.
+    public static Action<int, Vector3> OnInstantiateStack = (value, position) => GameManager.Instance.CreateStackEfficient(value, value);
+    public static Action OnDestroyCarryStacks = () => GameManager.Instance.DestroyStacksOnHand(0, 0);
+
+    public static int CurrentLevelIndex => Instance.GetCurrentLevelIndex(Instance.level.variable - 1);
+
+    public bool IsIgnored { get; set; }
+
+    // Finish level and show end screen with buttons
+    private void LevelCompledFinish()
+    {
+        LevelCompletedEvent.Raise();
+        CountMoney();
+        Win();
+        RateUs();
+    }
+}

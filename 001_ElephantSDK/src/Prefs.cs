@@ -1,0 +1,4 @@
+public static class Prefs
+{
+    public static readonly AdStatus adStatus = new AdStatus();
+}

@@ -1,0 +1,2 @@
+// Names of saved values.
+public enum SaveKey { PREV_LEVEL }
