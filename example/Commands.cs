@@ -18,6 +18,17 @@ public static class Commands
     {
         var a = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (a.Length == 0) return true;
+        try { return Run(a); }
+        catch (Exception e) when (!Engine.ThrowExceptions)
+        {
+            var inner = e is TargetInvocationException t ? t.InnerException : e;
+            Console.WriteLine($"{inner.GetType().Name}: {inner.Message}");
+            return true;
+        }
+    }
+
+    static bool Run(string[] a)
+    {
         switch (a[0])
         {
             case "quit": return false;
@@ -69,7 +80,10 @@ public static class Commands
         Frames(1);
     }
 
+    // An argument is a value, or the name of a scene object when the method takes an object.
     static object Convert(string s, Type t) =>
+        t == typeof(GameObject) ? Find(s) :
+        typeof(Component).IsAssignableFrom(t) ? Find(s)?.GetComponent(t) :
         t.IsEnum ? Enum.Parse(t, s) : System.Convert.ChangeType(s, t, Inv);
 
     static void Texts()
@@ -85,14 +99,23 @@ public static class Commands
     {
         var go = Find(name);
         if (go == null) { Console.WriteLine($"no object {name}"); return; }
-        Console.WriteLine($"{go.name}: active {go.activeSelf} (in hierarchy {go.activeInHierarchy}) position {go.transform.position}");
+        var tr = go.transform;
+        Console.WriteLine($"{go.name}: active {go.activeSelf} (in hierarchy {go.activeInHierarchy}) position {tr.position} rotation {tr.eulerAngles} scale {tr.localScale}");
         foreach (var c in go.GetComponents<Component>())
         {
             Console.WriteLine($"  {c.GetType().Name}");
-            for (var t = c.GetType(); t != null && t.Assembly != typeof(Component).Assembly; t = t.BaseType)
-                foreach (var f in t.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly))
-                    if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && Simple(f.GetValue(c), out var text))
+            const BindingFlags own = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly;
+            for (var t = c.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != typeof(Transform); t = t.BaseType)
+            {
+                bool stub = t.Assembly == typeof(Component).Assembly;
+                if (stub)
+                    foreach (var p in t.GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+                        if (p.GetIndexParameters().Length == 0 && Simple(p.GetValue(c), out var text))
+                            Console.WriteLine($"    {p.Name} = {text}");
+                foreach (var f in t.GetFields(own))
+                    if ((f.IsPublic || !stub && f.IsDefined(typeof(SerializeField))) && Simple(f.GetValue(c), out var text))
                         Console.WriteLine($"    {f.Name} = {text}");
+            }
         }
     }
 
@@ -101,6 +124,7 @@ public static class Commands
         text = v switch
         {
             null => null,
+            UnityEngine.Object o when o && o is ScriptableObject && o.GetType().GetProperty("Value") is PropertyInfo value => $"{o.name} ({value.GetValue(o)})",
             UnityEngine.Object o => o ? o.name : null,
             string s => s,
             IFormattable f => f.ToString(null, Inv),

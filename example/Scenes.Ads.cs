@@ -14,7 +14,7 @@ public static partial class Scenes
         Make<ThirdParty>("ThirdParty");
         var ads = Make<AdManager>("AdManager");
         ads.sdkInitialized = Asset<BoolVariable>("SdkInitialized");
-        Set(ads, "levelCount", Asset<IntVariable>("LevelCount"));
+        Set(ads, "levelCount", level);
 
         var ui = Make("AdsCanvas", null, typeof(RectTransform)).transform;
         var bg = Make("BannerBG", ui, typeof(RectTransform));

@@ -2,6 +2,7 @@
 // at y 26 in front of the camera, their item anchors at x -2, 0, 2 (screen x 156, 540, 924 at y 960)
 // and the unlocked-item room base at y 23 (screen 540 384).
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityCommon.Variables;
 using UnityEngine;
@@ -136,7 +137,7 @@ public static partial class Scenes
     {
         var room = Asset<LevelEndRoom>(name);
         room.roomName = name;
-        room.roomItems.AddRange(items);
+        room.roomItems = new List<LevelEndRoomItem>(items);
         room.room = RoomPrefab(name, -2f, 0f, 2f);
         return room;
     }

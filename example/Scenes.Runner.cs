@@ -105,7 +105,6 @@ public static partial class Scenes
 
         var money = Make<MoneyMoneyManager>("MoneyMoneyManager");
         Set(money, "levelMoneyAmount", levelMoney);
-        Set(money, "totalMoneyAmount", totalMoney);
         Make<InputManager>("InputManager").swipeFrequency = 0.5f;
 
         var cam = Make("Main Camera", null, typeof(Camera), typeof(CinemachineBrain), typeof(CameraBehaviour));

@@ -2,6 +2,7 @@
 // components and their serialized fields set, assets made with ScriptableObject.CreateInstance,
 // art as blank placeholders and prefabs as template objects.
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 
@@ -9,6 +10,7 @@ public static partial class Scenes
 {
     public static void Register()
     {
+        assets.Clear();
         Engine.RegisterScene(0, "Main", BuildMain);
         Engine.RegisterScene(1, "Rooms", BuildRooms);
         Engine.RegisterScene(2, "ArcadeIdle", BuildArcade);
@@ -63,10 +65,15 @@ public static partial class Scenes
         return go;
     }
 
+    // An asset outlives the scenes that use it: the same one comes back by name on every load.
     public static T Asset<T>(string name) where T : ScriptableObject
     {
+        if (assets.TryGetValue(name, out var found)) return (T)found;
         var a = ScriptableObject.CreateInstance<T>();
         a.name = name;
+        assets[name] = a;
         return a;
     }
+
+    static readonly Dictionary<string, ScriptableObject> assets = new Dictionary<string, ScriptableObject>();
 }

@@ -20,7 +20,9 @@ public class CSInitializer : SingletonBehaviour<CSInitializer>
 
     void Start()
     {
-        sessionFirstLevel.Value++;
+        // Sessions are counted across launches in the preferences.
+        sessionFirstLevel.Value = PlayerPrefs.GetInt(nameof(sessionFirstLevel)) + 1;
+        PlayerPrefs.SetInt(nameof(sessionFirstLevel), sessionFirstLevel.Value);
     }
 
     void OnSceneLoaded(Scene scene, LoadSceneMode mode)

@@ -8,7 +8,7 @@ public static class GeneralValues
     }
 
     public static GameModes gameMode;
-    public static int currentLevel;
+    public static int currentLevel => LevelManager.Instance.level;
     public static int currentSkippedLevel;
     public static int flyingAmount;
     public static int currentFlyingMoney;

@@ -28,7 +28,6 @@ public class LevelEndRoomItem : ScriptableObject, IRoomItem
     [SerializeField] public GameObject roomBase;
     [SerializeField] public GameObject roomItem;
 
-
     public void SetPlaced()
     {
         placed.Value = true;

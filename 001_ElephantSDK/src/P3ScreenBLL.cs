@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class P3ScreenBLL
 {
-    private readonly string[] comboTexts = { "NICE COMBO!", "GREAT COMBO!", "AWESOME!" };
+    private readonly string[] comboTexts = { "NICE COMBO!", "GREAT COMBO!", "SUPER COMBO!" };
 
     public string GetComboText()
     {

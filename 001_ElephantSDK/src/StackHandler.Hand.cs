@@ -14,11 +14,12 @@ public abstract partial class StackHandler
 	public event EventHandler hasStacked;
 
 	/// <summary>
-	/// Keeps the pose and scale the stack is made with; on either hand the stacks pile one
-	/// stack height apart.
+	/// Finds the character holding the stack and keeps the pose and scale the stack is made with;
+	/// on either hand the stacks pile one stack height apart.
 	/// </summary>
 	private void Start()
 	{
+		playerChar = GetComponentInParent<PlayerChar>();
 		initialRotation = tr.rotation;
 		initialScale = rend.transform.localScale;
 		stackThickness = initialScale.y;
