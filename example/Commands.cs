@@ -127,6 +127,7 @@ public static class Commands
             UnityEngine.Object o when o && o is ScriptableObject && o.GetType().GetProperty("Value") is PropertyInfo value => $"{o.name} ({value.GetValue(o)})",
             UnityEngine.Object o => o ? o.name : null,
             string s => s,
+            ICollection c => $"{c.Count} items",
             IFormattable f => f.ToString(null, Inv),
             ValueType vt => vt.ToString(),
             _ => null

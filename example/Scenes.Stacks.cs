@@ -51,11 +51,8 @@ public static partial class Scenes
         var bank = Make<PrivovioCoinsManager>("CoinBank");
         bank.finalTransform = Make("BankPoint", bank.transform).transform;
         bank.finalTransform.position = new Vector3(0, 5, 10);
-        var coin = Make("Coin", null, typeof(BoxCollider));
-        coin.GetComponent<BoxCollider>().enabled = false;
-        Button("BankButton", canvas, "Bank", () => gm.TransferToBank(coin.transform));
+        Make("Coin", null, typeof(BoxCollider)).GetComponent<BoxCollider>().enabled = false;
         Button("FoodButton", canvas, "Food", () => { gm.UpgradeDollars(gm.leftS); gm.UpgradeDollars(gm.rightS); });
-        Button("ReArrangeButton", canvas, "More stacks", () => gm.ReArrangeStacks(PlayerChar.LeftPlayerChar));
         Button("EmojiButton", canvas, "Emoji", () => gm.leftCharacter.CreateEmojiPopUp(gm.positiveEmojies));
 
         Make<EffectManager>("EffectManager");

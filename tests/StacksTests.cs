@@ -38,7 +38,7 @@ public class StacksTests
         Assert.DoesNotContain(StackHandler.leftHandStackList, x => ReferenceEquals(x, s));
 
         var coin = Find("Coin");
-        World.Run("press BankButton", "frames 18");
+        World.Run("call GameManager GameManager.TransferToBank Coin", "frames 17");
         Assert.True(coin.GetComponent<Collider>().enabled);
         Assert.Equal(10f, coin.transform.position.z, 2);
         World.Run("frames 10");
