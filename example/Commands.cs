@@ -36,10 +36,10 @@ public static class Commands
             case "touch": Input.SetPointer(new Vector2(F(a[1]), F(a[2])), true); Frames(1); break;
             case "move": Input.SetPointer(new Vector2(F(a[1]), F(a[2])), true); Frames(1); break;
             case "release": Input.SetPointer(Input.mousePosition, false); Frames(1); break;
-            case "press": Press(a[1]); break;
+            case "press": Press(string.Join(" ", a.Skip(1))); break;
             case "call": Call(a[1], a[2], a.Skip(3).ToArray()); break;
             case "texts": Texts(); break;
-            case "show": Show(a[1]); break;
+            case "show": Show(string.Join(" ", a.Skip(1))); break;
             case "prefs": foreach (var e in PlayerPrefs.Entries) Console.WriteLine($"{e.Key} = {e.Value}"); break;
             default: Console.WriteLine($"unknown command: {a[0]}"); break;
         }

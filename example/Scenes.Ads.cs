@@ -10,7 +10,11 @@ public static partial class Scenes
 {
     static partial void BuildAds()
     {
-        Make<ElephantCore>("ElephantCore");
+        // The config the game holds offline: the interstitial from level 2 (3 without the key).
+        var config = new RemoteParameters();
+        config.keys.Add("INTERSTITIAL_ACTIVATION_LEVEL");
+        config.values.Add("2");
+        Set(Make<ElephantCore>("ElephantCore"), "localParameters", config);
         Make<ThirdParty>("ThirdParty");
         var ads = Make<AdManager>("AdManager");
         ads.sdkInitialized = Asset<BoolVariable>("SdkInitialized");

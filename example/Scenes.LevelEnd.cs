@@ -2,6 +2,7 @@
 // the shop (three characters and three money skins, item 0 of each unlocked) with its offer panel, the
 // level-end screen with the reward slider (slots x2 x3 x5 x3 x2), the skip button and countdown, the
 // level's crowd, exit and player visual, one level-end room item (Lamp) and the money-earned listener.
+// The rewarded buttons (x3 claim, skip level, unlock, upgrades) give their reward only after a shown ad.
 using TMPro;
 using UnityCommon.Variables;
 using UnityEngine;
@@ -98,8 +99,8 @@ public static partial class Scenes
         Set(shop, "moneyButtons", moneyButtons);
         var unlock = Ui("UnlockButton", t, typeof(Button), typeof(BuyButton)).GetComponent<Button>();
         unlock.onClick.AddListener(shop.OnItemUnlock);
-        var unlockRw = Ui("UnlockRwButton", t, typeof(Button), typeof(BuyButton)).GetComponent<Button>();
-        unlockRw.onClick.AddListener(shop.OnRewardedItemUnlock);
+        var unlockRw = Ui("UnlockRwButton", t, typeof(Button), typeof(BuyButton), typeof(Image)).GetComponent<Button>();
+        Rewarded(unlockRw.gameObject, Ui("UnlockRwVideoIcon", unlockRw.transform, typeof(Image)).GetComponent<Image>(), shop.OnRewardedItemUnlock);
         Set(shop, "purchaseButtons", new[] { unlock, unlockRw });
         Set(shop, "closedCouple", Art("ClosedCharacter"));
         Set(shop, "closedMoney", Art("ClosedMoney"));
@@ -187,7 +188,7 @@ public static partial class Scenes
         Set(rw, "buttonImage", Art("VideoButton"));
         Set(rw, "disabledButtonImage", Art("DisabledButton"));
         Set(rw, "levelRewardedSpent", Asset<BoolVariable>(name + "RewardedSpent"));
-        rw.rewardedButton.onClick.AddListener(up.IncreasePropertyLevelRw);
+        Rewarded(rwGo, video.GetComponent<Image>(), up.IncreasePropertyLevelRw);
         return up;
     }
 
@@ -241,38 +242,40 @@ public static partial class Scenes
         end.successButton = Button("NextButton", t, "Next", levelManager.OnContinue).gameObject;
         end.successText.SetActive(false);
         end.successButton.SetActive(false);
-        var earned = Ui("EarnedPanel", t);
+        // The success panel, hidden until ShowSuccess: coins, reward slider, room progress and room item.
+        var claimx3 = BuildRewardSlider(t);
+        var earned = Ui("EarnedPanel", claimx3.transform);
         Ui("CoinIcon", earned.transform);
         end.earnedCoinAmountText = Tmp("EarnedCoins", earned.transform);
-        end.claimx3CoinAmountText = Tmp("Claimx3Coins", t);
-        Set(end, "claimx3", BuildRewardSlider(t));
+        end.claimx3CoinAmountText = Tmp("Claimx3Coins", claimx3.transform);
+        Set(end, "claimx3", claimx3);
         Set(end, "skipLevel", Ui("SkipButton", t, typeof(Button)));
         Set(end, "levelCoinAmount", levelMoney);
         Set(end, "videoIconShakeSuccess", Shaker("SuccessVideoIcon", t));
         Set(end, "continueTimer", 1f);
-        var bar = Ui("RoomProgress", t, typeof(LevelEndProgressBar)).GetComponent<LevelEndProgressBar>();
+        var bar = Ui("RoomProgress", claimx3.transform, typeof(LevelEndProgressBar)).GetComponent<LevelEndProgressBar>();
         bar.bgImage = Ui("RoomProgressBg", bar.transform, typeof(Image)).GetComponent<Image>();
         bar.fillImage = Ui("RoomProgressFill", bar.transform, typeof(Image)).GetComponent<Image>();
         Set(bar, "shineImage", Ui("RoomProgressShine", bar.transform).transform);
         Set(bar, "percentageText", Tmp("RoomPercentage", bar.transform));
         Set(bar, "unlockedText", Tmp("RoomUnlocked", bar.transform, "UNLOCKED"));
         bar.transform.Find("RoomUnlocked").gameObject.SetActive(false);
-        Set(end, "progressBar", bar);
-        Set(end, "rooms", new LevelEndRoom[0]);
         Set(end, "levelCompletedEvent", levelCompleted);
         Set(end, "arcadeIdleStartedEvent", arcadeIdleStarted);
         var confetti = Make("Confetti", t);
         Confetti(confetti.transform, 3);
         Set(end, "confettiPS", confetti);
-        Button("ShowLampButton", t, "Show lamp", lamp.ShowItem);
-        Button("CollectButton", t, "Collect", () => levelManager.GainMoney(1));
+        // Nothing in the game calls ShowItem (the level end's room choice is not there); the button stands in.
+        Button("ShowLampButton", claimx3.transform, "Show lamp", lamp.ShowItem);
+        Button("CollectButton", claimx3.transform, "Collect", () => levelManager.GainMoney(1));
 
-        var skip = Ui("SkipLevelRw", t, typeof(Button), typeof(SkipLevelRw));
+        var skip = Ui("SkipLevelRw", canvas, typeof(Button), typeof(Image), typeof(SkipLevelRw));
         Set(skip.GetComponent<SkipLevelRw>(), "levelManager", levelManager);
-        skip.GetComponent<Button>().onClick.AddListener(skip.GetComponent<SkipLevelRw>().SkipLevel);
         var countdown = Ui("SkipCountdown", skip.transform, typeof(Image), typeof(SkipCountdown));
+        var skipVideo = Ui("SkipVideoIcon", countdown.transform, typeof(Image));
+        Rewarded(skip, skipVideo.GetComponent<Image>(), skip.GetComponent<SkipLevelRw>().SkipLevel);
         Set(countdown.GetComponent<SkipCountdown>(), "counterImage", countdown.GetComponent<Image>());
-        Set(countdown.GetComponent<SkipCountdown>(), "videoImage", Ui("SkipVideoIcon", countdown.transform));
+        Set(countdown.GetComponent<SkipCountdown>(), "videoImage", skipVideo);
         Set(countdown.GetComponent<SkipCountdown>(), "counterText", Tmp("SkipCounter", countdown.transform));
     }
 
@@ -293,7 +296,7 @@ public static partial class Scenes
         pin.transform.localPosition = new Vector3(-250, 0, 0);
         var label = Ui("RewardAmount", panel.transform, typeof(TextMeshProUGUI), typeof(RewardAmountSetter));
         label.transform.localPosition = new Vector3(300, 0, 0);
-        var claim = Ui("ClaimButton", panel.transform, typeof(Button), typeof(LevelCompleted3XRw)).GetComponent<LevelCompleted3XRw>();
+        var claim = Ui("ClaimButton", panel.transform, typeof(Button), typeof(Image), typeof(LevelCompleted3XRw)).GetComponent<LevelCompleted3XRw>();
         claim.coinAmount = totalMoney;
         claim.levelCoinAmount = levelMoney;
         Set(claim, "pinMove", pin);
@@ -302,12 +305,27 @@ public static partial class Scenes
         Set(pin, "rewardAmount", label.GetComponent<RewardAmountSetter>());
         Set(pin, "targets", targets);
         claim.GetComponent<Button>().onClick.AddListener(pin.StopPin);
-        claim.GetComponent<Button>().onClick.AddListener(claim.GiveReward);
+        Rewarded(claim.gameObject, Ui("ClaimVideoIcon", claim.transform, typeof(Image)).GetComponent<Image>(), claim.GiveReward);
         var amount = Ui("ClaimAmount", panel.transform, typeof(Text), typeof(ClaimMoneyAmountSetter)).GetComponent<ClaimMoneyAmountSetter>();
         amount.levelMoney = levelMoney;
         amount.moneyAmountText = amount.GetComponent<Text>();
         panel.SetActive(false);
         return panel;
+    }
+
+    // A rewarded button: the click asks for an ad (the button pulses), and only a shown ad gives the reward.
+    static void Rewarded(GameObject button, Image video, UnityAction reward)
+    {
+        var rw = button.AddComponent<RewardedButton>();
+        rw.button = button.GetComponent<Button>();
+        rw.imgVideo = video;
+        rw.imgProgress = button.GetComponent<Image>();
+        rw.id = button.name;
+        rw.onSuccess = new UnityEvent();
+        rw.onSuccess.AddListener(reward);
+        rw.onFail = new UnityEvent();
+        rw.onTimeout = new UnityEvent();
+        rw.button.onClick.AddListener(rw.TryShowRewarded);
     }
 
     static void Confetti(Transform parent, int count)

@@ -1,6 +1,7 @@
 // Scene 1: the rooms browser. Rooms and their items are assets with template prefabs; the rooms sit
 // at y 26 in front of the camera, their item anchors at x -2, 0, 2 (screen x 156, 540, 924 at y 960)
-// and the unlocked-item room base at y 23 (screen 540 384).
+// and the unlocked-item room base at y 23 (screen 540 384). The rooms are spawned 20 apart towards -x
+// and the camera sits in the room holder, which the arrows move 20 a room.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,36 +12,18 @@ using TMPro;
 
 public static partial class Scenes
 {
-    static BoolVariable itemUnlocked;
-    static IntVariable lastRoomIndex;
-
-    // The level end's unlock flag, one asset for scenes 0 and 1; a host started on scene 1 finds an
-    // item unlocked.
-    public static BoolVariable ItemUnlocked
-    {
-        get
-        {
-            if (itemUnlocked != null) return itemUnlocked;
-            Engine.Resetting -= ForgetRoomAssets;
-            Engine.Resetting += ForgetRoomAssets;
-            itemUnlocked = Asset<BoolVariable>("ItemUnlocked");
-            itemUnlocked.Value = true;
-            return itemUnlocked;
-        }
-    }
-
-    static void ForgetRoomAssets()
-    {
-        itemUnlocked = null;
-        lastRoomIndex = null;
-    }
+    // The level end's unlock flag, one asset for scenes 0 and 1.
+    public static BoolVariable ItemUnlocked => Asset<BoolVariable>("ItemUnlocked");
 
     static partial void BuildRoomsScene()
     {
+        // A host started on scene 1 finds an item unlocked.
+        var firstLoad = !assets.ContainsKey("ItemUnlocked");
         var unlocked = ItemUnlocked;
-        lastRoomIndex ??= Asset<IntVariable>("LastRoomIndex");
+        if (firstLoad) unlocked.Value = true;
 
-        var cam = Make<Camera>("Main Camera");
+        var holder = Make("RoomHolder").transform;
+        var cam = Make<Camera>("Main Camera", holder);
         cam.tag = "MainCamera";
         cam.transform.position = new Vector3(0, 26, -10);
 
@@ -114,10 +97,10 @@ public static partial class Scenes
         Set(manager, "moneyAmountText", Make<TextMeshProUGUI>("Coins", canvas));
         Set(manager, "ChoiceCanvas", choiceCanvas);
         Set(manager, "itemUnlocked", unlocked);
-        Set(manager, "roomHolder", Make("RoomHolder").transform);
+        Set(manager, "roomHolder", holder);
         Set(manager, "roomSelector", selector);
         Set(manager, "itemSelector", itemSelector);
-        Set(manager, "lastRoomIndex", lastRoomIndex);
+        Set(manager, "lastRoomIndex", Asset<IntVariable>("LastRoomIndex"));
         Set(manager, "roomTitleText", Make<TextMeshProUGUI>("RoomTitle", canvas));
         Set(manager, "transitionImage", Make<Image>("Transition", canvas));
         RoomsButton("Purchase", canvas, manager.PurchaseAction);

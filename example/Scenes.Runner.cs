@@ -90,7 +90,6 @@ public static partial class Scenes
 
         levelManager = Make<LevelManager>("LevelManager");
         levelManager.canvasHandler = canvasHandler;
-        levelManager.collectibleUIHandler = Make<CollectibleUIHandler>("Collectibles", canvas);
         levelManager.level = level;
         Set(levelManager, "levelDataContainers", containers);
         Set(levelManager, "itemUnlocked", ItemUnlocked);
@@ -118,8 +117,6 @@ public static partial class Scenes
         finalItem.transform.position = new Vector3(0, 14, 70);
 
         gameManager = Make<GameManager>("GameManager");
-        gameManager.cameraBehaviour = cam.GetComponent<CameraBehaviour>();
-        gameManager.finalItem = finalItem.gameObject;
         Set(gameManager, "startStackCount", startStackCount);
         Set(gameManager, "activeMoneyIndex", activeMoneyIndex);
         Set(gameManager, "transitionImage", Make<Image>("ScreenFade", canvas));

@@ -33,7 +33,6 @@ public static partial class Scenes
         for (var i = 0; i < 7; i++) gm.moneyTextureHolder.moneyTextures[i] = new Texture2D { name = "Money" + i };
         gm.positiveEmojies = new[] { new Sprite { name = "Smile" }, new Sprite { name = "Heart" } };
         gm.cameraSplitterScript = Make<CameraSplitterScript>("CameraSplitter");
-        gm.cameraSplitterScript.viewerLayer0 = 8;
 
         gm.leftCharacter = Character("Left", -1.5f, out gm.leftHand);
         gm.rightCharacter = Character("Right", 1.5f, out gm.rightHand);
@@ -136,10 +135,12 @@ public static partial class Scenes
         return pcs;
     }
 
+    // A money stack. Both hands take the same prefab; its tag is the player's (P2), the one under which
+    // StackHandler follows swipes, and on the default layer (player 0's view) it files in the right list.
     static GameObject StackPrefab(string name)
     {
         var stack = Make(name, null, typeof(MeshRenderer), typeof(BoxCollider), typeof(Stack), typeof(MoneyAnimation0));
-        stack.tag = "Left_MainHandStack";
+        stack.tag = "Right_MainHandStack_P2";
         stack.GetComponent<MeshRenderer>().sharedMaterial = new Material { name = "Money" };
         Make("Bills", stack.transform);
         return Prefab(stack);
@@ -147,7 +148,7 @@ public static partial class Scenes
 
     // Doors and obstacles on the level's platform (the path rises 1 in 5): a +5 door in the middle at
     // z 8 and the other kinds beside the path, then the tutorial hint, a stumble bar, a bank, a jump
-    // pad, a fan, a spinning axe and, last, the vacuum.
+    // pad, a fan with spinning blades, a spinning axe and, last, the vacuum.
     static void Track(Transform platform)
     {
         Door(platform, "PlusDoor", DoorType.Plus, 5, 0, 8);
@@ -164,7 +165,8 @@ public static partial class Scenes
         Obstacle(platform, "StumbleBar", 20, typeof(StumbleScript), typeof(ELRAttackReposition));
         Obstacle(platform, "Bank", 25, typeof(BankScript));
         Obstacle(platform, "JumpPad", 28, typeof(Animator), typeof(JumpTrigger));
-        Obstacle(platform, "AirFan", 35, typeof(ObstacleRotateScript), typeof(AirFanScript));
+        var fan = Obstacle(platform, "AirFan", 35, typeof(ObstacleRotateScript), typeof(AirFanScript));
+        Set(Make<Rotate>("FanBlades", fan.transform), "angle", new Vector3(0, 0, 360));
         Obstacle(platform, "Axe", 40, typeof(AxeScript)).GetComponent<AxeScript>().speed = 1;
         var trap = Make("VacuumTrap", platform);
         Make("Cash", trap.transform).transform.position = new Vector3(0, 9, 46);

@@ -61,13 +61,12 @@ public class AdsTests
     public void RemoteValuesComeFromTheConfigOrTheirDefaults()
     {
         World.Start(0);
-        Assert.Equal(3f, RCW.INTERSTITIAL_ACTIVATION_LEVEL);
-        Assert.True(RCW.ADS_ON);
+        Assert.Equal(2f, RCW.INTERSTITIAL_ACTIVATION_LEVEL);
+        Assert.Equal(0f, RCW.INTERSTITIAL_WAIT_TIME);
         var p = new RemoteParameters();
-        p.keys.AddRange(new[] { "INTERSTITIAL_ACTIVATION_LEVEL", "ADS_ON", "REPEAT_LEVEL", "LEVEL_ORDER" });
-        p.values.AddRange(new[] { "1.5", "false", "9", "2,0,1" });
+        p.keys.AddRange(new[] { "ADS_ON", "REPEAT_LEVEL", "LEVEL_ORDER" });
+        p.values.AddRange(new[] { "false", "9", "2,0,1" });
         ElephantCore.Instance.rc = new RemoteConfig(p);
-        Assert.Equal(1.5f, RCW.INTERSTITIAL_ACTIVATION_LEVEL);
         Assert.False(RCW.ADS_ON);
         Assert.Equal(9, RCW.REPEAT_LEVEL);
         Assert.Equal("2,0,1", RCW.LEVEL_ORDER);

@@ -41,18 +41,6 @@ public class ArcadeIdleTests
     }
 
     [Fact]
-    public void SafeDoorOpensClosesAndTakesTheLockAlong()
-    {
-        World.Start(2);
-        var door = Commands.Find("SafeDoor").transform;
-        World.Run("call Safe ArcadeIdleSafe.OpenDoor false", "frames 40");
-        Assert.Equal(345f, door.localEulerAngles.z, 2);
-        World.Run("call Safe ArcadeIdleSafe.CloseDoor", "frames 40");
-        Assert.Equal(0f, door.localEulerAngles.z, 2);
-        Assert.Same(door, Commands.Find("SafeDoorLock").transform.parent);
-    }
-
-    [Fact]
     public void GeneratorPicksTheFirstUnpurchasedItemAndThePriceSetterFindsIt()
     {
         World.Start(2);

@@ -107,6 +107,7 @@ public class CharactersTests
         Assert.Equal(2, Gm.leftCharacter.GetComponent<BalloonDamage>().health);
         Assert.Equal(3, Gm.rightCharacter.GetComponent<BalloonDamage>().health);
         Assert.NotEqual(0f, Find("Axe").transform.localEulerAngles.z);
+        Assert.NotEqual(0f, Find("FanBlades").transform.localEulerAngles.z);
         Assert.True(Find("VacuumParticle").activeSelf);
         var cash = Find("Cash").transform;
         Assert.EndsWith("Pole", cash.parent.name);

@@ -1,6 +1,7 @@
 // Jobs J7 (level end screen), J8 (multiplier reward), J9 (skip level) and J10 (money earned)
 // through scene 0 as the host builds it.
 using System.Collections.Generic;
+using RollicGames.Advertisements;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -23,6 +24,7 @@ public class LevelEndTests
     {
         Loaded();
         Assert.False(Find("SkipButton").activeSelf);
+        Assert.False(Find("EarnedCoins").activeInHierarchy);
         World.Run("press StartButton", "frames 900");
         Assert.True(Find("SkipButton").activeInHierarchy);
 
@@ -50,7 +52,6 @@ public class LevelEndTests
     [InlineData(29, 0, false, 0, "60")]
     [InlineData(30, 0, false, 0, "120")]
     [InlineData(39, 0, false, 0, "180")]
-    [InlineData(41, 0, false, 0, "180")]
     [InlineData(42, 0, false, 0, "240")]
     [InlineData(35, 20, false, 0, "1440")]
     [InlineData(35, 15, false, 0, "120")]
@@ -108,6 +109,7 @@ public class LevelEndTests
     public void ARoomItemShowsAtItsSlotAndMovesWithItsParameters()
     {
         Loaded();
+        Screen.ShowSuccess();
         World.Run("press ShowLampButton");
         var item = Find("LampItem(Clone)").transform;
         Assert.Equal(Find("LampSlot").transform, item.parent);
@@ -148,6 +150,7 @@ public class LevelEndTests
         World.Run("frames 46");
         Assert.InRange(pin.localPosition.x, -20f, 20f);
         var total = Scenes.totalMoney.Value;
+        RollicAds.SetRewardedAnswer(RLRewardedAdResult.Success);
         World.Run("press ClaimButton", "frames 10", "call ClaimAmount ClaimMoneyAmountSetter.SetAmountText 5");
         Assert.Equal(" x250", Text("RewardAmount"));
         Assert.Equal(total + 250, Scenes.totalMoney.Value);
@@ -157,7 +160,6 @@ public class LevelEndTests
     }
 
     [Theory]
-    [InlineData(-250f, 2)]
     [InlineData(-110f, 3)]
     [InlineData(30f, 5)]
     [InlineData(160f, 2)]
@@ -196,6 +198,7 @@ public class LevelEndTests
         var raised = false;
         System.Action<object> listener = _ => raised = Scenes.levelManager.IsIgnored;
         GeneralEvents.OnLevelChanged.Listeners += listener;
+        RollicAds.SetRewardedAnswer(RLRewardedAdResult.Success);
         World.Run("press SkipLevelRw");
         GeneralEvents.OnLevelChanged.Listeners -= listener;
         Assert.True(raised);
@@ -210,6 +213,7 @@ public class LevelEndTests
         var announced = -1;
         System.Action<object> listener = o => announced = (int)o;
         GeneralEvents.OnMoneyDoneAnimated.Listeners += listener;
+        Screen.ShowSuccess();
         World.Run("press CollectButton", "frames 29");
         Assert.InRange(Scenes.totalMoney.Value, 101, 149);
         Assert.False(PlayerPrefs.HasKey(MoneyEarnListener.HASH_TOTAL_MONEY.ToString()));

@@ -35,6 +35,7 @@ public class RoomsTests
         Assert.False(Enabled("RightArrow"));
         World.Run("press LeftArrow", "frames 70");
         Assert.Equal("Living Room", Text("RoomTitle"));
+        Assert.Equal(Commands.Find("Living Room(Clone)").transform.position.x, Commands.Find("Main Camera").transform.position.x);
         Assert.Equal(1, Save.roomData.currentRoomIndex);
         World.Run("press Purchase");
         Assert.Equal(0, SceneManager.GetActiveScene().buildIndex);

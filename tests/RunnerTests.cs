@@ -21,13 +21,14 @@ public class RunnerTests
     }
 
     [Fact]
-    public void LoadingBarFillsOverFiveSecondsThenTheLevelAndStartScreenShow()
+    public void LoadingBarFillsOverFiveSecondsThenTheSavedLevelAndStartScreenShow()
     {
         World.Start(0);
+        PlayerPrefs.SetInt("level", 2);
         var fill = Find("LoadingFill").GetComponent<Image>();
         World.Run("frames 150");
         Assert.InRange(fill.fillAmount, 0.45f, 0.55f);
-        Assert.NotNull(Find("0"));
+        Assert.NotNull(Find("1"));
         World.Run("frames 250");
         Assert.Null(Find("LoadingHolder"));
         Assert.Equal(1f, fill.fillAmount);
@@ -46,12 +47,9 @@ public class RunnerTests
         Assert.InRange(player.eulerAngles.y, 89.5f, 90.5f);
         World.Run("touch 900 900", "move 700 900", "release", "frames 1", "touch 900 900", "move 700 900", "release", "frames 1");
         Assert.Equal(new Vector3(0, -90, 0), player.GetComponent<MoveScript>().targetRotation);
+        var multiplier = Scenes.Asset<UnityCommon.Variables.IntVariable>("LevelMoneyMultiplier");
         // 10 units a second along a path rising 12 over 60.
         var z = player.position.z;
-
-        var multiplier = (UnityCommon.Variables.IntVariable)typeof(LevelManager)
-            .GetField("levelMoneyMultiplier", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-            .GetValue(Scenes.levelManager);
         World.Run("frames 60");
         Assert.Equal(10f * 60f / new Vector3(0, 12, 60).magnitude, player.position.z - z, 2);
         Assert.Equal(2, multiplier.Value);

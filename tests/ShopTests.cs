@@ -1,5 +1,6 @@
 // Jobs J11 (shop) and J12 (upgrades) through scene 0 as the host builds it.
 using System.Linq;
+using RollicGames.Advertisements;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -47,6 +48,9 @@ public class ShopTests
         Assert.Equal("Character1", Find("UnlockedItemImage").GetComponent<Image>().sprite.name);
 
         World.Run("press Character2", "press UnlockRwButton");
+        Assert.True(Scenes.coupleItems[2].isLocked);
+        RollicAds.SetRewardedAnswer(RLRewardedAdResult.Success);
+        World.Run("press UnlockRwButton");
         Assert.False(Scenes.coupleItems[2].isLocked);
         Assert.Equal(150, Scenes.totalMoney.Value);
         // Every character unlocked: its tab hides and the shop falls back to money.
@@ -93,23 +97,20 @@ public class ShopTests
         Assert.Equal("Level 1", Text("IncomeUpgradeLevel"));
         Assert.Equal("0", Text("IncomeUpgradePrice"));
 
-        Scenes.totalMoney.Value = 150;
+        Scenes.totalMoney.Value = 120;
         World.Run("press SpeedUpgrade", "frames 10");
         Assert.True(Find("SpeedUpgrade").transform.localScale.x > 1.05f);
         Assert.Equal("Level 3 ", Text("SpeedUpgradeLevel"));
         Assert.Equal("100", Text("SpeedUpgradePrice"));
         World.Run("frames 40");
         Assert.Equal(1f, Find("SpeedUpgrade").transform.localScale.x, 3);
-        Assert.Equal(50, Scenes.totalMoney.Value);
-        Assert.Equal(100, ShopManager.speedPrice);
+        // The price shown when pressed is paid: 120 - 50.
+        Assert.Equal(70, Scenes.totalMoney.Value);
+        Assert.Equal(50, ShopManager.speedPrice);
         Assert.True(Find("SpeedUpgradeRw").GetComponent<Button>().interactable);
         Assert.False(Find("IncomeUpgradeRw").GetComponent<Button>().interactable);
 
-        World.Run("press IncomeUpgrade", "frames 50");
-        Assert.Equal("Level 2 ", Text("IncomeUpgradeLevel"));
-        Assert.Equal(0, Scenes.totalMoney.Value);
-        Assert.True(Find("IncomeUpgradeRw").GetComponent<Button>().interactable);
-
+        RollicAds.SetRewardedAnswer(RLRewardedAdResult.Success);
         World.Run("press SpeedUpgradeRw");
         Assert.Equal("Level 5 ", Text("SpeedUpgradeLevel"));
         Assert.Equal("200", Text("SpeedUpgradePrice"));

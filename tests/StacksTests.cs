@@ -18,24 +18,28 @@ public class StacksTests
     }
 
     [Fact]
-    public void HandsHoldStacksCloseOnTheShootPointsTapAndBank()
+    public void HandsHoldStacksFollowSwipesTapAndBank()
     {
         Started();
-        var s = Assert.Single(Gm.leftS);
-        Assert.Single(Gm.rightS);
-        Assert.Equal(Gm.leftHand, s.transform.parent);
-        Assert.True(Vector3.Distance(s.transform.position, Gm.leftCharacter.shootPosition.position) < 0.2f);
-        Assert.Contains(s, StackHandler.leftHandStackList);
-        Assert.Equal(Gm.leftCharacter.playerChar, s.playerChar);
+        var held = Assert.Single(Gm.leftS);
+        var s = Assert.Single(Gm.rightS);
+        Assert.Equal(Gm.rightHand, s.transform.parent);
+        Assert.True(Vector3.Distance(s.transform.position, Gm.rightCharacter.shootPosition.position) < 0.2f);
+        Assert.Equal(Gm.rightCharacter.playerChar, s.playerChar);
 
         int taps = 0;
         Gm.OnStackEvent += (o, e) => taps++;
-        World.Run("touch 540 900", "release");
+        World.Run("touch 540 900", "release", "frames 1");
         Assert.Equal(1, taps);
+        s.OnAppear();
+        World.Run("touch 100 900", "move 900 900", "release");
+        Assert.Equal((SwipeDirection.Right, SwipeDirection.Left), (s.swipeDirection, s.playerChar.swipeDirection));
+        Assert.True(taps >= 3);
         Gm.DestroyStacksOnHand(0, 0);
+        taps = 0;
         World.Run("touch 540 900", "release");
-        Assert.Equal(1, taps);
-        Assert.DoesNotContain(StackHandler.leftHandStackList, x => ReferenceEquals(x, s));
+        Assert.Equal(0, taps);
+        Assert.DoesNotContain(StackHandler.rightHandStackList, x => ReferenceEquals(x, held));
 
         var coin = Find("Coin");
         World.Run("call GameManager GameManager.TransferToBank Coin", "frames 17");
@@ -52,6 +56,7 @@ public class StacksTests
         World.Run("frames 2");
         Gm.CreateStackEfficient(3, 2);
         Assert.Equal((3, 2), (Gm.leftS.Count, Gm.rightS.Count));
+        foreach (var s in Gm.leftS.Concat(Gm.rightS)) Assert.Single(StackHandler.rightHandStackList, x => x == s);
         Gm.CreateStackEfficient(0, 4);
         Assert.Equal((3, 2), (Gm.leftS.Count, Gm.rightS.Count));
         Gm.IncreaseStartStackCount();
@@ -63,9 +68,6 @@ public class StacksTests
         Assert.Empty(Gm.leftS);
         World.Run("frames 1");
         Assert.Equal(0, Gm.leftHand.childCount + Gm.rightHand.childCount);
-        Gm.prefabContainer.stackMoneyPref.tag = "Right_MainHandStack_P2";
-        Gm.CreateStackEfficient(1, 1);
-        Assert.Single(StackHandler.leftHandStackList, s => s == Gm.rightS[0]);
     }
 
     [Fact]

@@ -50,6 +50,7 @@ public class IncrementalButton : MonoBehaviour
     /// </summary>
     public void AnimateButton()
     {
+        var price = currentPrice;
         buttonHolder.DOScale(1.2f, 0.2f).SetEase(Ease.Linear).OnComplete(() =>
         {
             buttonHolder.DOScale(1f, 0.2f).SetEase(Ease.Linear).OnComplete(() =>
@@ -58,9 +59,8 @@ public class IncrementalButton : MonoBehaviour
                 {
                     buttonHolder.DOScale(1f, 0.2f).SetEase(Ease.Linear).OnComplete(() =>
                     {
-                        // The press is reported as not rewarded, with the price as it stood when
-                        // the pulse finished.
-                        OnButtonPressed?.Invoke(currentPrice,false,stack);
+                        // The press is reported as not rewarded, with the price shown when pressed.
+                        OnButtonPressed?.Invoke(price,false,stack);
                     });
                 });
             });

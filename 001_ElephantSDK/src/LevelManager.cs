@@ -85,6 +85,8 @@ public partial class LevelManager : Singleton<LevelManager>
     }
     public void LevelLoad()
     {
+        // The level reached is kept in the preferences across launches.
+        level.variable = PlayerPrefs.GetInt(nameof(level), level.variable);
         for (var i = 0; i < levelDataContainers.Length; i++)
         {
             //special container's levels are same with number of last normal container's level
@@ -282,6 +284,7 @@ public partial class LevelManager : Singleton<LevelManager>
         // The level is incremented before the reload so LevelLoad picks the next prefab in the new
         // scene.
         level.variable++;
+        PlayerPrefs.SetInt(nameof(level), level.variable);
         SceneManager.LoadScene(0);
     }
 

@@ -50,14 +50,13 @@ namespace DG.Tweening
             tweens.Clear();
         }
 
-        // Kills the live tweens whose target is the given object; returns how many.
-        internal static int KillTarget(object target, bool complete)
+        internal static int KillTarget(object target)
         {
             int n = 0;
             foreach (Tween t in tweens.ToArray())
                 if (t.active && t.parent == null && ReferenceEquals(t.target, target))
                 {
-                    t.DoKill(complete);
+                    t.DoKill(false);
                     n++;
                 }
             return n;

@@ -5,11 +5,11 @@ namespace DG.Tweening
 {
     public enum Ease { Linear, InSine, OutSine, InOutSine, OutQuad, InOutQuad, OutCubic, InQuart, OutQuint, InExpo, OutExpo, InBack, OutBack }
 
-    public enum LoopType { Restart, Yoyo }
+    public enum LoopType { Restart }
 
     public enum PathType { Linear, CatmullRom }
 
-    public enum PathMode { Ignore, Full3D, TopDown2D, Sidescroller2D }
+    public enum PathMode { Full3D }
 
     internal static class EaseCurve
     {

@@ -8,20 +8,21 @@ namespace DG.Tweening
 {
     public static class ShortcutExtensions
     {
-        public static Tweener DOMove(this Transform target, Vector3 endValue, float duration, bool snapping = false) =>
-            Tweener.Make(target, () => target.position, x => target.position = x, endValue, duration, Snap(snapping), Tweener.AddVector3);
+        public static Tweener DOMove(this Transform target, Vector3 endValue, float duration) =>
+            Tweener.Make(target, () => target.position, x => target.position = x, endValue, duration, Tweener.LerpVector3, Tweener.AddVector3);
 
-        public static Tweener DOMoveX(this Transform target, float endValue, float duration, bool snapping = false) =>
-            Tweener.Make(target, () => target.position.x, x => { var p = target.position; p.x = x; target.position = p; }, endValue, duration, Snap1(snapping), Tweener.AddFloat);
+        public static Tweener DOMoveX(this Transform target, float endValue, float duration) =>
+            Tweener.Make(target, () => target.position.x, x => { var p = target.position; p.x = x; target.position = p; }, endValue, duration, Tweener.LerpFloat, Tweener.AddFloat);
 
-        public static Tweener DOMoveY(this Transform target, float endValue, float duration, bool snapping = false) =>
-            Tweener.Make(target, () => target.position.y, y => { var p = target.position; p.y = y; target.position = p; }, endValue, duration, Snap1(snapping), Tweener.AddFloat);
+        public static Tweener DOMoveY(this Transform target, float endValue, float duration) =>
+            Tweener.Make(target, () => target.position.y, y => { var p = target.position; p.y = y; target.position = p; }, endValue, duration, Tweener.LerpFloat, Tweener.AddFloat);
 
+        // The callers never snap.
         public static Tweener DOLocalMove(this Transform target, Vector3 endValue, float duration, bool snapping = false) =>
-            Tweener.Make(target, () => target.localPosition, x => target.localPosition = x, endValue, duration, Snap(snapping), Tweener.AddVector3);
+            Tweener.Make(target, () => target.localPosition, x => target.localPosition = x, endValue, duration, Tweener.LerpVector3, Tweener.AddVector3);
 
-        public static Tweener DOLocalMoveX(this Transform target, float endValue, float duration, bool snapping = false) =>
-            Tweener.Make(target, () => target.localPosition.x, x => { var p = target.localPosition; p.x = x; target.localPosition = p; }, endValue, duration, Snap1(snapping), Tweener.AddFloat);
+        public static Tweener DOLocalMoveX(this Transform target, float endValue, float duration) =>
+            Tweener.Make(target, () => target.localPosition.x, x => { var p = target.localPosition; p.x = x; target.localPosition = p; }, endValue, duration, Tweener.LerpFloat, Tweener.AddFloat);
 
         public static Tweener DOScale(this Transform target, Vector3 endValue, float duration) =>
             Tweener.Make(target, () => target.localScale, x => target.localScale = x, endValue, duration, Tweener.LerpVector3, Tweener.AddVector3);
@@ -46,24 +47,21 @@ namespace DG.Tweening
         }
 
         // Moves to endValue while hopping numJumps times, each arc jumpPower high.
-        public static Tweener DOJump(this Transform target, Vector3 endValue, float jumpPower, int numJumps, float duration, bool snapping = false)
-        {
-            var lerp = Snap(snapping);
-            return Tweener.Make(target, () => target.position, x => target.position = x, endValue, duration, (a, b, p) =>
+        public static Tweener DOJump(this Transform target, Vector3 endValue, float jumpPower, int numJumps, float duration) =>
+            Tweener.Make(target, () => target.position, x => target.position = x, endValue, duration, (a, b, p) =>
             {
                 float f = p * Math.Max(1, numJumps) % 1f;
-                return lerp(a, b, p) + Vector3.up * (jumpPower * 4f * f * (1f - f));
+                return Vector3.LerpUnclamped(a, b, p) + Vector3.up * (jumpPower * 4f * f * (1f - f));
             });
-        }
 
-        public static Tweener DOPath(this Transform target, Vector3[] path, float duration, PathType pathType = PathType.Linear, PathMode pathMode = PathMode.Full3D, int resolution = 10, Color? gizmoColor = null) =>
-            Tweener.Make(target, () => target.position, x => target.position = x, path[path.Length - 1], duration, (a, b, p) => PathPoint(a, path, pathType, p));
+        public static Tweener DOPath(this Transform target, Vector3[] path, float duration) =>
+            Tweener.Make(target, () => target.position, x => target.position = x, path[path.Length - 1], duration, (a, b, p) => PathPoint(a, path, PathType.Linear, p));
 
-        public static Tweener DOLocalPath(this Transform target, Vector3[] path, float duration, PathType pathType = PathType.Linear, PathMode pathMode = PathMode.Full3D, int resolution = 10, Color? gizmoColor = null) =>
+        public static Tweener DOLocalPath(this Transform target, Vector3[] path, float duration, PathType pathType, PathMode pathMode, int resolution, Color? gizmoColor) =>
             Tweener.Make(target, () => target.localPosition, x => target.localPosition = x, path[path.Length - 1], duration, (a, b, p) => PathPoint(a, path, pathType, p));
 
-        public static Tweener DOAnchorPos(this RectTransform target, Vector2 endValue, float duration, bool snapping = false) =>
-            Tweener.Make(target, () => target.anchoredPosition, x => target.anchoredPosition = snapping ? new Vector2((float)Math.Round(x.x), (float)Math.Round(x.y)) : x, endValue, duration, Tweener.LerpVector2, Tweener.AddVector2);
+        public static Tweener DOAnchorPos(this RectTransform target, Vector2 endValue, float duration) =>
+            Tweener.Make(target, () => target.anchoredPosition, x => target.anchoredPosition = x, endValue, duration, Tweener.LerpVector2, Tweener.AddVector2);
 
         public static Tweener DOColor(this Image target, Color endValue, float duration) =>
             Tweener.Make(target, () => target.color, x => target.color = x, endValue, duration, Tweener.LerpColor);
@@ -71,16 +69,7 @@ namespace DG.Tweening
         public static Tweener DOFillAmount(this Image target, float endValue, float duration) =>
             Tweener.Make(target, () => target.fillAmount, x => target.fillAmount = Math.Clamp(x, 0f, 1f), Math.Clamp(endValue, 0f, 1f), duration, Tweener.LerpFloat, Tweener.AddFloat);
 
-        // Kills the tweens made on this target (complete = true sends them to their end first).
-        public static int DOKill(this Component target, bool complete = false) => DOTween.KillTarget(target, complete);
-
-        private static Func<Vector3, Vector3, float, Vector3> Snap(bool snapping) => !snapping ? Tweener.LerpVector3 : (a, b, p) =>
-        {
-            Vector3 v = Vector3.LerpUnclamped(a, b, p);
-            return new Vector3((float)Math.Round(v.x), (float)Math.Round(v.y), (float)Math.Round(v.z));
-        };
-
-        private static Func<float, float, float, float> Snap1(bool snapping) => !snapping ? Tweener.LerpFloat : (a, b, p) => (float)Math.Round(a + (b - a) * p);
+        public static int DOKill(this Component target) => DOTween.KillTarget(target);
 
         private static Vector3 LerpAngles(Vector3 a, Vector3 b, float p) =>
             a + new Vector3(Mathf.DeltaAngle(a.x, b.x), Mathf.DeltaAngle(a.y, b.y), Mathf.DeltaAngle(a.z, b.z)) * p;

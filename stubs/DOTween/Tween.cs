@@ -1,6 +1,4 @@
 // Stand-in for DOTween's Tween: the timing (delay, loops, ease) and callbacks shared by tweeners and sequences.
-using System;
-
 namespace DG.Tweening
 {
     public delegate void TweenCallback();
@@ -13,7 +11,6 @@ namespace DG.Tweening
         internal object target;
         internal float duration, delay;
         internal int loops = 1;
-        internal LoopType loopType;
         internal Ease ease;
         internal bool isRelative, ignoreTimeScale, active = true, started, completed;
         internal TweenCallback onStart, onUpdate, onComplete;
@@ -75,10 +72,7 @@ namespace DG.Tweening
 
         private void Render(int idx, float t)
         {
-            float p = duration > 0f ? t / duration : 1f;
-            if (loopType == LoopType.Yoyo && idx % 2 == 1)
-                p = 1f - p;
-            Apply(EaseCurve.Evaluate(ease, p));
+            Apply(EaseCurve.Evaluate(ease, duration > 0f ? t / duration : 1f));
         }
 
         // Back to the start of the first loop (a sequence looping over its children).

@@ -5,10 +5,7 @@ using UnityEngine;
 
 namespace Cinemachine
 {
-    public interface ICinemachineCamera
-    {
-        Transform Follow { get; set; }
-    }
+    public interface ICinemachineCamera { }
 
     public class CinemachineVirtualCamera : MonoBehaviour, ICinemachineCamera
     {
@@ -42,12 +39,9 @@ namespace Cinemachine
 
     public class CinemachineTargetGroup : MonoBehaviour
     {
-        [Serializable]
         public struct Target
         {
             public Transform target;
-            public float weight;
-            public float radius;
         }
 
         public Target[] m_Targets = new Target[0];
@@ -57,10 +51,8 @@ namespace Cinemachine
 
         public void AddMember(Transform t, float weight, float radius)
         {
-            if (Array.FindIndex(m_Targets, m => m.target == t) >= 0)
-                return;
-            var list = new List<Target>(m_Targets) { new Target { target = t, weight = weight, radius = radius } };
-            m_Targets = list.ToArray();
+            if (Array.FindIndex(m_Targets, m => m.target == t) < 0)
+                m_Targets = [.. m_Targets, new Target { target = t }];
         }
 
         public void RemoveMember(Transform t) => m_Targets = Array.FindAll(m_Targets, m => m.target != t);

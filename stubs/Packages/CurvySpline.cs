@@ -1,21 +1,10 @@
 // Stand-in for Curvy's CurvySpline: a path through its control points (its child transforms, in order), straight between points.
-using System.Collections.Generic;
 using UnityEngine;
 
 namespace FluffyUnderware.Curvy
 {
     public class CurvySpline : MonoBehaviour
     {
-        public List<Transform> ControlPointsList
-        {
-            get
-            {
-                var list = new List<Transform>();
-                for (int i = 0; i < transform.childCount; i++) list.Add(transform.GetChild(i));
-                return list;
-            }
-        }
-
         public int ControlPointCount => transform.childCount;
         public Transform LastVisibleControlPoint => ControlPointCount > 0 ? transform.GetChild(ControlPointCount - 1) : null;
         public float Length => DistanceOf(ControlPointCount - 1);

@@ -22,7 +22,7 @@ namespace Lean.Pool
             };
         }
 
-        public static GameObject Spawn(GameObject prefab, Transform parent = null, bool worldPositionStays = false)
+        public static GameObject Spawn(GameObject prefab)
         {
             if (despawned.TryGetValue(prefab, out var free))
             {
@@ -31,12 +31,12 @@ namespace Lean.Pool
                 {
                     var clone = free[free.Count - 1];
                     free.RemoveAt(free.Count - 1);
-                    clone.transform.SetParent(parent, worldPositionStays);
+                    clone.transform.SetParent(null, false);
                     clone.SetActive(true);
                     return clone;
                 }
             }
-            var made = parent != null ? Object.Instantiate(prefab, parent, worldPositionStays) : Object.Instantiate(prefab);
+            var made = Object.Instantiate(prefab);
             prefabOf[made] = prefab;
             return made;
         }

@@ -3,11 +3,11 @@ using UnityEngine;
 
 namespace MoreMountains.NiceVibrations
 {
-    public enum HapticTypes { Selection, Success, Warning, Failure, LightImpact, MediumImpact, HeavyImpact, RigidImpact, SoftImpact, None }
+    public enum HapticTypes { LightImpact, HeavyImpact }
 
     public static class MMVibrationManager
     {
-        public static void Haptic(HapticTypes type, bool defaultToRegularVibrate = false, bool alsoRumble = false, MonoBehaviour coroutineSupport = null, int controllerID = -1) =>
+        public static void Haptic(HapticTypes type, bool defaultToRegularVibrate, bool alsoRumble, MonoBehaviour coroutineSupport) =>
             Debug.Log("Haptic: " + type);
     }
 }

@@ -23,8 +23,8 @@ namespace RollicGames.Advertisements
         public static event Action<string> OnBannerShown;
         public static event Action<string> OnBannerDestroyed;
 
-        public static void ShowBanner(string placement = "root") => OnBannerShown?.Invoke(placement);
-        public static void DestroyBanner(string placement = "root") => OnBannerDestroyed?.Invoke(placement);
+        public static void ShowBanner() => OnBannerShown?.Invoke("root");
+        public static void DestroyBanner() => OnBannerDestroyed?.Invoke("root");
 
         // Test-only hook: the answer every following rewarded ad gives (until the engine resets).
         public static void SetRewardedAnswer(RLRewardedAdResult result) => rewardedAnswer = result;

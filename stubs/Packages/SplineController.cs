@@ -5,14 +5,10 @@ using UnityEngine.Events;
 
 namespace FluffyUnderware.Curvy.Controllers
 {
-    public enum CurvyControllerState { Stopped, Playing, Paused }
-
     public class CurvySplineMoveEventArgs : EventArgs
     {
-        public SplineController Sender;
         public CurvySpline Spline;
         public Transform ControlPoint;
-        public float Position;
     }
 
     [Serializable]
@@ -25,36 +21,22 @@ namespace FluffyUnderware.Curvy.Controllers
         public CurvySplineMoveEvent OnControlPointReached = new CurvySplineMoveEvent();
 
         float position;
+        bool playing;
 
-        public CurvyControllerState PlayState { get; private set; }
-
-        // Distance travelled from the spline's start.
-        public float Position
-        {
-            get => position;
-            set { position = Spline != null ? Mathf.Clamp(value, 0f, Spline.Length) : value; if (Spline != null) transform.position = Spline.InterpolateByDistance(position); }
-        }
-
-        public float RelativePosition
-        {
-            get => Spline != null && Spline.Length > 0f ? position / Spline.Length : 0f;
-            set => Position = Spline != null ? value * Spline.Length : 0f;
-        }
-
-        public void Play() => PlayState = CurvyControllerState.Playing;
-        public void Pause() { if (PlayState == CurvyControllerState.Playing) PlayState = CurvyControllerState.Paused; }
-        public void Stop() => PlayState = CurvyControllerState.Stopped;
+        public void Play() => playing = true;
+        public void Stop() => playing = false;
 
         void Update()
         {
-            if (PlayState != CurvyControllerState.Playing || Spline == null) return;
+            if (!playing || Spline == null) return;
             float from = position;
-            Position = from + Speed * Time.deltaTime;
+            position = Mathf.Clamp(from + Speed * Time.deltaTime, 0f, Spline.Length);
+            transform.position = Spline.InterpolateByDistance(position);
             for (int i = 0; i < Spline.ControlPointCount; i++)
             {
                 float d = Spline.DistanceOf(i);
                 if (d > from && d <= position)
-                    OnControlPointReached.Invoke(new CurvySplineMoveEventArgs { Sender = this, Spline = Spline, ControlPoint = Spline.ControlPointsList[i], Position = position });
+                    OnControlPointReached.Invoke(new CurvySplineMoveEventArgs { Spline = Spline, ControlPoint = Spline.transform.GetChild(i) });
             }
         }
     }

@@ -8,7 +8,7 @@ namespace TMPro
     {
         [SerializeField] private string m_text = "";
 
-        public virtual string text { get => m_text; set => m_text = value ?? ""; }
+        public string text { get => m_text; set => m_text = value ?? ""; }
 
         public void SetText(string sourceText, bool syncTextInputBox = true) => text = sourceText;
     }

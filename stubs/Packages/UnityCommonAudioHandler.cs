@@ -37,7 +37,6 @@ namespace UnityCommon.Audio
             return source;
         }
 
-        // Plays the clip at once, over whatever is playing.
         public void ProduceSoundImmediate(AudioClip clip)
         {
             if (clip != null)

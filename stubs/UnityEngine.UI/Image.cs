@@ -3,15 +3,14 @@ namespace UnityEngine.UI
 {
     public class Image : Graphic
     {
-        [SerializeField] private Sprite m_Sprite;
         [SerializeField] private float m_FillAmount = 1f;
 
-        public Sprite sprite { get => m_Sprite; set => m_Sprite = value; }
+        public Sprite sprite { get; set; }
         public float fillAmount { get => m_FillAmount; set => m_FillAmount = Mathf.Clamp01(value); }
 
         public void SetNativeSize()
         {
-            if (m_Sprite != null && transform is RectTransform rt) rt.sizeDelta = m_Sprite.size;
+            if (sprite != null && transform is RectTransform rt) rt.sizeDelta = sprite.size;
         }
     }
 }

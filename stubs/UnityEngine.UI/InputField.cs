@@ -1,10 +1,5 @@
-// Stand-in for UnityEngine.UI.InputField: a Selectable holding the typed text.
+// Stand-in for UnityEngine.UI.InputField: a Selectable the game only refers to.
 namespace UnityEngine.UI
 {
-    public class InputField : Selectable
-    {
-        [SerializeField] private string m_Text = "";
-
-        public string text { get => m_Text; set => m_Text = value ?? ""; }
-    }
+    public class InputField : Selectable { }
 }

@@ -5,6 +5,6 @@ namespace UnityEngine.UI
     {
         [SerializeField] private string m_Text = "";
 
-        public virtual string text { get => m_Text; set => m_Text = value ?? ""; }
+        public string text { get => m_Text; set => m_Text = value ?? ""; }
     }
 }

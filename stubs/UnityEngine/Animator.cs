@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Animator: records triggers, bools, floats, ints, and layer weights so they can be read back; animates nothing.
+// Stand-in for UnityEngine.Animator: records triggers, bools, floats and layer weights so they can be read back; animates nothing.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -10,12 +10,9 @@ namespace UnityEngine
         Dictionary<int, float> layerWeights;
         List<string> triggers;
 
-        public float speed = 1f;
-
         // Stand-in read-back: the triggers set, in order, and the last one.
         public List<string> Triggers => triggers ??= new List<string>();
         public string LastTrigger => Triggers.Count > 0 ? Triggers[Triggers.Count - 1] : null;
-        public bool WasTriggered(string name) => Triggers.Contains(name);
 
         Dictionary<int, object> Parameters => parameters ??= new Dictionary<int, object>();
         Dictionary<int, float> LayerWeights => layerWeights ??= new Dictionary<int, float>();
@@ -29,22 +26,13 @@ namespace UnityEngine
         }
 
         static string NameOf(int id) { lock (names) return names.TryGetValue(id, out var n) ? n : id.ToString(); }
-        T Get<T>(int id) => Parameters.TryGetValue(id, out var v) && v is T t ? t : default;
 
         public void SetTrigger(string name) => SetTrigger(StringToHash(name));
         public void SetTrigger(int id) { Parameters[id] = true; Triggers.Add(NameOf(id)); }
         public void SetBool(string name, bool value) => SetBool(StringToHash(name), value);
         public void SetBool(int id, bool value) => Parameters[id] = value;
-        public bool GetBool(string name) => GetBool(StringToHash(name));
-        public bool GetBool(int id) => Get<bool>(id);
-        public void SetFloat(string name, float value) => SetFloat(StringToHash(name), value);
-        public void SetFloat(int id, float value) => Parameters[id] = value;
-        public float GetFloat(string name) => GetFloat(StringToHash(name));
-        public float GetFloat(int id) => Get<float>(id);
-        public void SetInteger(string name, int value) => SetInteger(StringToHash(name), value);
-        public void SetInteger(int id, int value) => Parameters[id] = value;
-        public int GetInteger(string name) => GetInteger(StringToHash(name));
-        public int GetInteger(int id) => Get<int>(id);
+        public bool GetBool(string name) => Parameters.TryGetValue(StringToHash(name), out var v) && v is true;
+        public void SetFloat(string name, float value) => Parameters[StringToHash(name)] = value;
         public void SetLayerWeight(int layerIndex, float weight) => LayerWeights[layerIndex] = weight;
         public float GetLayerWeight(int layerIndex) => LayerWeights.TryGetValue(layerIndex, out var w) ? w : layerIndex == 0 ? 1f : 0f;
     }

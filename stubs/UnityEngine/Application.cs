@@ -21,5 +21,5 @@ namespace UnityEngine
         public static NetworkReachability internetReachability => NetworkReachability.NotReachable;
     }
 
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum NetworkReachability { NotReachable }
 }

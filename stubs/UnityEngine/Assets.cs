@@ -5,9 +5,6 @@ namespace UnityEngine
     {
         public Color color = Color.white;
         public Texture2D mainTexture;
-
-        public Material() { }
-        public Material(Material source) { name = source.name; color = source.color; }
     }
 
     public class Sprite : Object

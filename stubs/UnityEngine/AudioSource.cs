@@ -5,24 +5,14 @@ namespace UnityEngine
 {
     public class AudioSource : Behaviour
     {
-        public AudioClip clip;
-        public float volume = 1f;
-        public bool loop;
-        public bool isPlaying { get; private set; }
-
         // Stand-in read-back: every clip played, in order.
         public readonly List<AudioClip> Played = new List<AudioClip>();
 
-        public void Play() { isPlaying = clip != null; Record(clip); }
-        public void PlayOneShot(AudioClip clip) => Record(clip);
-        public void PlayOneShot(AudioClip clip, float volumeScale) => Record(clip);
-        public void Stop() => isPlaying = false;
-
-        void Record(AudioClip c)
+        public void PlayOneShot(AudioClip clip)
         {
-            if (c == null) return;
-            Played.Add(c);
-            Debug.Log("Sound: " + c.name);
+            if (clip == null) return;
+            Played.Add(clip);
+            Debug.Log("Sound: " + clip.name);
         }
     }
 }

@@ -3,10 +3,6 @@ namespace UnityEngine
 {
     public class Camera : Behaviour
     {
-        public float orthographicSize { get; set; } = 5f;
-        public float[] layerCullDistances { get; set; } = new float[32];
-        public bool layerCullSpherical { get; set; }
-
         public static Camera main
         {
             get
@@ -22,11 +18,11 @@ namespace UnityEngine
             }
         }
 
-        // The screen's height spans 2 * orthographicSize world units around the camera's position; the ray runs along its forward.
+        // The screen's height spans 10 world units (orthographic size 5) around the camera's position; the ray runs along its forward.
         public Ray ScreenPointToRay(Vector3 pos)
         {
             Transform t = transform;
-            float k = 2f * orthographicSize / Screen.height;
+            float k = 10f / Screen.height;
             Vector3 origin = t.position + t.right * ((pos.x - Screen.width * 0.5f) * k) + t.up * ((pos.y - Screen.height * 0.5f) * k);
             return new Ray(origin, t.forward);
         }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Collider and BoxCollider: axis-aligned bounds from the transform (world centre, lossy scale times size), used for triggers and raycasts.
+// Stand-in for UnityEngine.Collider and BoxCollider: axis-aligned bounds from the transform (centred on the transform, lossy scale times size), used for triggers and raycasts.
 namespace UnityEngine
 {
     public class Collider : Component
@@ -11,18 +11,15 @@ namespace UnityEngine
             get
             {
                 Vector3 s = Vector3.Scale(transform.lossyScale, LocalSize);
-                return new Bounds(transform.TransformPoint(LocalCenter), new Vector3(Mathf.Abs(s.x), Mathf.Abs(s.y), Mathf.Abs(s.z)));
+                return new Bounds(transform.position, new Vector3(Mathf.Abs(s.x), Mathf.Abs(s.y), Mathf.Abs(s.z)));
             }
         }
-        internal virtual Vector3 LocalCenter => Vector3.zero;
         internal virtual Vector3 LocalSize => Vector3.one;
     }
 
     public class BoxCollider : Collider
     {
-        public Vector3 center { get; set; } = Vector3.zero;
         public Vector3 size { get; set; } = Vector3.one;
-        internal override Vector3 LocalCenter => center;
         internal override Vector3 LocalSize => size;
     }
 }

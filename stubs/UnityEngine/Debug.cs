@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Debug: writes log lines to the console (warnings and errors prefixed).
+// Stand-in for UnityEngine.Debug: writes log lines to the console (errors prefixed).
 using System;
 
 namespace UnityEngine
@@ -6,7 +6,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Console.Out.WriteLine(Text(message));
-        public static void LogWarning(object message) => Console.Out.WriteLine("Warning: " + Text(message));
         public static void LogError(object message) => Console.Out.WriteLine("Error: " + Text(message));
 
         static string Text(object message) => message?.ToString() ?? "Null";

@@ -25,7 +25,7 @@ namespace UnityEngine
         static readonly List<KeyValuePair<Object, double>> s_DestroyQueue = new List<KeyValuePair<Object, double>>();
         internal static readonly SortedDictionary<int, KeyValuePair<string, Action>> s_Scenes = new SortedDictionary<int, KeyValuePair<string, Action>>();
         static int s_PendingScene = -1;
-        internal static Scene s_ActiveScene = new Scene(-1, "");
+        internal static Scene s_ActiveScene = new Scene(-1);
         static Dictionary<long, KeyValuePair<Collider, Collider>> s_Overlaps = new Dictionary<long, KeyValuePair<Collider, Collider>>();
         static readonly Dictionary<(Type, string), MethodInfo[]> s_Methods = new Dictionary<(Type, string), MethodInfo[]>();
         static readonly Dictionary<Type, FieldInfo[]> s_Fields = new Dictionary<Type, FieldInfo[]>();
@@ -55,7 +55,7 @@ namespace UnityEngine
             s_PendingScene = -1;
             foreach (GameObject go in s_Objects.ToArray())
                 if (!go.m_Destroyed && (object)go.m_Transform.m_Parent == null && !go.m_DontDestroy) DestroyNow(go);
-            s_ActiveScene = new Scene(index, scene.Key);
+            s_ActiveScene = new Scene(index);
             s_Loading = true;
             try { scene.Value?.Invoke(); }
             finally { s_Loading = false; }
@@ -81,7 +81,7 @@ namespace UnityEngine
             }
             // OnMouseDown goes to the collider under the pointer, seen from the main camera.
             if (Input.GetMouseButtonDown(0) && Camera.main != null && Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out RaycastHit mouseHit))
-                mouseHit.collider.gameObject.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
+                mouseHit.collider.gameObject.SendMessage("OnMouseDown", null);
             RunPhase("FixedUpdate");
             RunPhase("Update");
             RunCoroutines();
@@ -115,7 +115,7 @@ namespace UnityEngine
             s_Coroutines.Clear(); s_Invokes.Clear(); s_DestroyQueue.Clear(); s_Overlaps.Clear();
             s_PendingScene = -1;
             s_Loading = false;
-            s_ActiveScene = new Scene(-1, "");
+            s_ActiveScene = new Scene(-1);
             Time.Reset();
             Input.Reset();
             Screen.Reset();
@@ -308,11 +308,6 @@ namespace UnityEngine
 
         internal static void AddInvoke(MonoBehaviour owner, string name, float time) =>
             s_Invokes.Add(new InvokeEntry { owner = owner, name = name, at = Time.s_Time + time, frame = Time.frameCount });
-
-        internal static void CancelInvoke(MonoBehaviour owner)
-        {
-            foreach (InvokeEntry e in s_Invokes) if (ReferenceEquals(e.owner, owner)) e.done = true;
-        }
 
         static void RunInvokes()
         {

@@ -13,9 +13,6 @@ namespace UnityEngine
         internal bool m_DontDestroy;
         string m_Tag = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
-        public GameObject(string name) : this(name, null) { }
-
         public GameObject(string name, params Type[] components)
         {
             m_Name = name;
@@ -93,7 +90,6 @@ namespace UnityEngine
             return default;
         }
 
-        public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
             var list = new List<T>();
@@ -108,7 +104,6 @@ namespace UnityEngine
             foreach (Transform child in m_Transform.m_Children) child.m_GameObject.CollectInChildren(list, includeInactive);
         }
 
-        public T GetComponentInParent<T>() => GetComponentInParent<T>(false);
         public T GetComponentInParent<T>(bool includeInactive)
         {
             for (Transform t = m_Transform; (object)t != null; t = t.m_Parent)
@@ -120,8 +115,6 @@ namespace UnityEngine
             return default;
         }
 
-        public void SendMessage(string methodName) => SendMessage(methodName, null);
-        public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null);
         public void SendMessage(string methodName, object value)
         {
             foreach (Component c in m_Components.ToArray())
@@ -130,23 +123,11 @@ namespace UnityEngine
 
         public static GameObject Find(string name)
         {
-            if (name.Contains("/"))
-            {
-                string[] parts = name.TrimStart('/').Split(new[] { '/' }, 2);
-                foreach (GameObject go in Engine.SceneObjects(false))
-                    if ((object)go.m_Transform.m_Parent == null && go.m_Name == parts[0])
-                    {
-                        Transform t = go.m_Transform.Find(parts[1]);
-                        if ((object)t != null && t.m_GameObject.activeInHierarchy) return t.m_GameObject;
-                    }
-                return null;
-            }
             foreach (GameObject go in Engine.SceneObjects(false)) if (go.m_Name == name) return go;
             return null;
         }
 
-        public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
-        public static GameObject FindGameObjectWithTag(string tag)
+        public static GameObject FindWithTag(string tag)
         {
             foreach (GameObject go in Engine.SceneObjects(false)) if (go.m_Tag == tag) return go;
             return null;

@@ -5,9 +5,6 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId { get; set; }
-        public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
         public TouchPhase phase { get; set; }
     }
 
@@ -34,7 +31,7 @@ namespace UnityEngine
             s_Pos = s_HostPos;
             if (!s_Down && !s_PrevDown) { s_Touches = new Touch[0]; return; }
             TouchPhase phase = !s_PrevDown ? TouchPhase.Began : !s_Down ? TouchPhase.Ended : s_Pos != s_PrevPos ? TouchPhase.Moved : TouchPhase.Stationary;
-            s_Touches = new[] { new Touch { position = s_Pos, deltaPosition = phase == TouchPhase.Began ? Vector2.zero : s_Pos - s_PrevPos, phase = phase } };
+            s_Touches = new[] { new Touch { phase = phase } };
         }
 
         internal static void Reset()
@@ -49,10 +46,8 @@ namespace UnityEngine
         public static Vector3 mousePosition => new Vector3(s_Pos.x, s_Pos.y, 0f);
         public static bool GetMouseButton(int button) => button == 0 && s_Down;
         public static bool GetMouseButtonDown(int button) => button == 0 && s_Down && !s_PrevDown;
-        public static bool GetMouseButtonUp(int button) => button == 0 && !s_Down && s_PrevDown;
 
-        // "Mouse X"/"Mouse Y": the pointer's movement since the last frame in pixels times 0.1 (Unity's default sensitivity).
-        public static float GetAxis(string axisName) =>
-            axisName == "Mouse X" ? (s_Pos.x - s_PrevPos.x) * 0.1f : axisName == "Mouse Y" ? (s_Pos.y - s_PrevPos.y) * 0.1f : 0f;
+        // "Mouse X": the pointer's horizontal movement since the last frame in pixels times 0.1 (Unity's default sensitivity).
+        public static float GetAxis(string axisName) => axisName == "Mouse X" ? (s_Pos.x - s_PrevPos.x) * 0.1f : 0f;
     }
 }

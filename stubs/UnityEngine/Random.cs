@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Random: Range (int max exclusive, float max inclusive), value and insideUnitSphere; seeded alike at start and on engine reset, so runs repeat.
+// Stand-in for UnityEngine.Random: Range (int max exclusive, float max inclusive) and insideUnitSphere; seeded alike at start and on engine reset, so runs repeat.
 namespace UnityEngine
 {
     public static class Random
@@ -7,15 +7,11 @@ namespace UnityEngine
 
         static Random() { Engine.Resetting += () => rng = new System.Random(0); }
 
-        public static void InitState(int seed) => rng = new System.Random(seed);
-
         public static int Range(int minInclusive, int maxExclusive) =>
             maxExclusive <= minInclusive ? minInclusive : rng.Next(minInclusive, maxExclusive);
 
         public static float Range(float minInclusive, float maxInclusive) =>
             minInclusive + (float)rng.NextDouble() * (maxInclusive - minInclusive);
-
-        public static float value => (float)rng.NextDouble();
 
         public static Vector3 insideUnitSphere
         {

@@ -4,13 +4,12 @@ using UnityEngine.Events;
 
 namespace UnityEngine.SceneManagement
 {
-    public enum LoadSceneMode { Single, Additive }
+    public enum LoadSceneMode { Single }
 
     public struct Scene
     {
-        internal Scene(int buildIndex, string name) { this.buildIndex = buildIndex; this.name = name; }
+        internal Scene(int buildIndex) { this.buildIndex = buildIndex; }
         public int buildIndex { get; }
-        public string name { get; }
     }
 
     public static class SceneManager

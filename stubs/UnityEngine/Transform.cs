@@ -81,15 +81,8 @@ namespace UnityEngine
 
         public Transform Find(string n)
         {
-            Transform t = this;
-            foreach (string part in n.Split('/'))
-            {
-                Transform next = null;
-                foreach (Transform c in t.m_Children) if (c.m_GameObject.m_Name == part) { next = c; break; }
-                if ((object)next == null) return null;
-                t = next;
-            }
-            return t;
+            foreach (Transform c in m_Children) if (c.m_GameObject.m_Name == n) return c;
+            return null;
         }
 
         public bool IsChildOf(Transform parent)
