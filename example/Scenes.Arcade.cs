@@ -31,8 +31,8 @@ public static partial class Scenes
         popUps.upgradeHousePopUp = ArcadePopUp("UpgradeHousePopUp", ui, "Upgrade house");
         popUps.moneyPopUp.gameObject.SetActive(false);
 
-        var chair = ArcadeItem("Chair", HouseItemType.Main, 300);
-        var lamp = ArcadeItem("Lamp", HouseItemType.Side, 100);
+        var chair = ArcadeItem("Chair", 300);
+        var lamp = ArcadeItem("Lamp", 100);
         var house = Asset<ArcadeIdleHouse>("Cottage");
         house.houseTitle = "Cottage";
         house.mainItem = chair;
@@ -97,11 +97,10 @@ public static partial class Scenes
         return p;
     }
 
-    static ArcadeIdleHouseItem ArcadeItem(string name, HouseItemType type, int price)
+    static ArcadeIdleHouseItem ArcadeItem(string name, int price)
     {
         var item = Asset<ArcadeIdleHouseItem>(name);
         item.itemTitle = name;
-        item.itemType = type;
         item.price = price;
         item.itemSprite = new Sprite { name = name + "Sprite" };
         item.upgradedItemSprite = new Sprite { name = name + "UpgradedSprite" };

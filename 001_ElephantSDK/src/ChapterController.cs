@@ -1,7 +1,7 @@
 // The chapter the player is in.
 public static class ChapterController
 {
-    public enum Chapters { Chapter1, Chapter2, Chapter3 }
+    public enum Chapters { Chapter1, Chapter3 }
 
     public static Chapters getCurrentChapter;
 }

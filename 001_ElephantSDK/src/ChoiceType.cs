@@ -1,1 +1,2 @@
-public enum ChoiceType { Priced, Rewarded }
+// No value is used in this game.
+public enum ChoiceType { }

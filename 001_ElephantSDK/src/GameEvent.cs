@@ -2,10 +2,9 @@ using System;
 
 namespace GameEvents
 {
-    // Game-wide events: the jump, and the screen being tapped or released.
+    // Game-wide events: the screen being tapped or released.
     public static class GameEvent
     {
-        public static event EventHandler onJumpHandler;
         public static event Action<bool> TappingScreenHandler;
 
         public static void TriggerTappingScreen(bool isTapping)

@@ -1,5 +1,2 @@
-public enum HouseItemType
-{
-    Main,
-    Side
-}
+// No value is used in this game.
+public enum HouseItemType { }

@@ -1,5 +1,4 @@
 using System;
-using GameEvents;
 using UnityEngine;
 
 public class JumpScript : MonoBehaviour
@@ -8,7 +7,7 @@ public class JumpScript : MonoBehaviour
     {
         // Handler is never removed, so the event keeps a reference to this object after it is
         // destroyed.
-        GameEvent.onJumpHandler += JumpEvent;
+        GameManager.Instance.JumpEvent += JumpEvent;
     }
 
     private void JumpEvent(object sender, EventArgs e)
