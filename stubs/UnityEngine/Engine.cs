@@ -549,7 +549,7 @@ namespace UnityEngine
             string ns = t.Namespace ?? "";
             bool system = ns == "System" || ns.StartsWith("System.");
             if (system) return depth == 0 ? Keep : v;
-            if ((t.Attributes & TypeAttributes.Serializable) != 0 || ns.StartsWith("UnityEngine"))
+            if (t.IsDefined(typeof(SerializableAttribute), false) || ns.StartsWith("UnityEngine"))
             {
                 object n = s_MemberwiseClone.Invoke(v, null);
                 foreach (FieldInfo f in Fields(t))
