@@ -94,8 +94,9 @@ public static partial class Scenes
         foreach (var level in levelPrefabs) Track(level.transform.Find("Platform"));
     }
 
-    // A character on the holder: collider, PlayerChar, combo, balloon, foot, two skins (the first child's
-    // first child carries the body mesh), a hand, a shoot point, a pole, a shield and its UI labels.
+    // A character on the holder: collider, PlayerChar, combo, balloon, foot, a model (its first child is the
+    // body, which takes the skin's mesh, beside the two skins' animators), a hand, a shoot point, a pole, a
+    // shield and its UI labels.
     static PlayerCharacterScript Character(string side, float x, out Transform hand)
     {
         var go = Make(side + "Character", holder, typeof(BoxCollider), typeof(ComboHandlerScript), typeof(PlayerScript),
@@ -103,15 +104,15 @@ public static partial class Scenes
         go.tag = "Player";
         go.transform.localPosition = new Vector3(x, 0, 0);
         var model = Make(side + "Model", go.transform);
+        Make<SkinnedMeshRenderer>(side + "Body", model.transform);
         var skins = new GameObject[2];
-        for (var i = 0; i < 2; i++) skins[i] = Make(side + "Skin" + i, model.transform, typeof(SkinnedMeshRenderer), typeof(Animator));
+        for (var i = 0; i < 2; i++) skins[i] = Make(side + "Skin" + i, model.transform, typeof(Animator));
         hand = Make(side + "Hand", go.transform).transform;
         hand.localPosition = new Vector3(0, 1, 0.5f);
         var shoot = Make(side + "ShootPoint", go.transform).transform;
         shoot.localPosition = new Vector3(0, 1.5f, 1);
 
         var chr = go.GetComponent<PlayerChar>();
-        chr.animator = skins[0].GetComponent<Animator>();
         chr.footCollider = Make<BoxCollider>(side + "Foot", go.transform);
         chr.comboHandlerScript = go.GetComponent<ComboHandlerScript>();
         chr.pole = Make(side + "Pole", go.transform).transform;
@@ -135,14 +136,21 @@ public static partial class Scenes
         return pcs;
     }
 
-    // A money stack. Both hands take the same prefab; its tag is the player's (P2), the one under which
-    // StackHandler follows swipes, and on the default layer (player 0's view) it files in the right list.
+    // A money stack: the Stack GameManager holds, with one child, the money mesh at local scale 100 (world
+    // size 1) whose own StackHandler drives that Stack. Both hands take the same prefab. The mesh carries
+    // the player's tag (P2), under which StackHandler follows swipes, on the default layer (player 0's
+    // view): it files its Stack in the right list. The holder's own handler sits on the other view's layer
+    // under the left tag, so what it files it also takes back.
     static GameObject StackPrefab(string name)
     {
-        var stack = Make(name, null, typeof(MeshRenderer), typeof(BoxCollider), typeof(Stack), typeof(MoneyAnimation0));
-        stack.tag = "Right_MainHandStack_P2";
-        stack.GetComponent<MeshRenderer>().sharedMaterial = new Material { name = "Money" };
-        Make("Bills", stack.transform);
+        var stack = Make(name, null, typeof(MeshRenderer), typeof(Stack), typeof(MoneyAnimation0));
+        stack.tag = "Left_MainHandStack";
+        stack.layer = 1;
+        var money = Make("Money", stack.transform, typeof(MeshRenderer), typeof(BoxCollider), typeof(Stack));
+        money.tag = "Right_MainHandStack_P2";
+        money.transform.localScale = Vector3.one * 100;
+        money.GetComponent<BoxCollider>().size = Vector3.one * 0.01f;
+        money.GetComponent<MeshRenderer>().sharedMaterial = new Material { name = "Money" };
         return Prefab(stack);
     }
 

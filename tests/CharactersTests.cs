@@ -22,11 +22,14 @@ public class CharactersTests
         World.Run("press SkinButton");
         Assert.False(Find("LeftSkin0").activeSelf);
         Assert.True(Find("LeftSkin1").activeSelf);
-        Assert.Equal("Body1", Find("LeftSkin0").GetComponent<SkinnedMeshRenderer>().sharedMaterial.name);
+        var body = Find("LeftBody").GetComponent<SkinnedMeshRenderer>();
+        Assert.Equal(("Body1", "BodyMesh1", true), (body.sharedMaterial.name, body.sharedMesh.name, body.gameObject.activeInHierarchy));
         Assert.Equal("HandSkin1(Clone)", Gm.leftHand.GetChild(0).name);
 
-        World.Run("press StartButton", "frames 5");
+        World.Run("press StartButton", "frames 250");
         Assert.True(Skin(1).GetBool("IsMoving"));
+        Assert.Equal("Stumble", Skin(1).LastTrigger);
+        Assert.Null(Skin(0).LastTrigger);
         World.Run("touch 100 900", "move 900 900", "release");
         Assert.Equal("Throw", Skin(1).LastTrigger);
         LevelManager.Instance.LevelEnd();

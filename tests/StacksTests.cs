@@ -31,9 +31,12 @@ public class StacksTests
         Gm.OnStackEvent += (o, e) => taps++;
         World.Run("touch 540 900", "release", "frames 1");
         Assert.Equal(1, taps);
-        s.OnAppear();
+        var money = s.transform.GetChild(0).GetComponent<Stack>();
+        money.OnAppear();
         World.Run("touch 100 900", "move 900 900", "release");
-        Assert.Equal((SwipeDirection.Right, SwipeDirection.Left), (s.swipeDirection, s.playerChar.swipeDirection));
+        Assert.Equal((SwipeDirection.Right, SwipeDirection.Left), (money.swipeDirection, money.playerChar.swipeDirection));
+        Assert.Equal((s.transform, Vector3.one * 100), (money.transform.parent, money.transform.localScale));
+        Assert.True(Vector3.Distance(s.transform.position, money.transform.position) < 0.01f);
         Assert.True(taps >= 3);
         Gm.DestroyStacksOnHand(0, 0);
         taps = 0;
@@ -103,7 +106,7 @@ public class StacksTests
     public void StackFollowsSwipesInOneDirectionAndPulses()
     {
         Started();
-        var s = Gm.leftS[0];
+        var s = Gm.leftS[0].transform.GetChild(0).GetComponent<Stack>();
         int events = 0;
         Gm.OnStackEvent += (o, e) => events++;
         s.ActOnSwipe((int)SwipeDirection.Left);
@@ -116,7 +119,7 @@ public class StacksTests
         var scale = s.transform.localScale;
         s.ScaleOnStack(0);
         World.Run("frames 30");
-        Assert.Equal(scale.x * 0.9f, s.transform.localScale.x, 0.015f);
+        Assert.Equal(scale.x * 0.9f, s.transform.localScale.x, 1.5f);
         World.Run("frames 31");
         Assert.Equal(scale, s.transform.localScale);
     }

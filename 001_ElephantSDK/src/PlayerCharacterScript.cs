@@ -239,8 +239,9 @@ public class PlayerCharacterScript : MonoBehaviour
 	    // activeSkin.Value must be a valid index into characters.
 	    characters[activeSkin.Value].SetActive(true);
 	    
-	    // Triggers and bools go to the visible skin's Animator from here on.
+	    // Triggers and bools go to the visible skin's Animator from here on, the obstacles' too.
 	    animator = characters[activeSkin.Value].GetComponent<Animator>();
+	    playerChar.animator = animator;
     }
     
     public PlayerCharacterScript other;

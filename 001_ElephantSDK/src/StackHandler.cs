@@ -95,7 +95,9 @@ public abstract partial class StackHandler : MonoBehaviour
 		tr = transform;
 		rend = GetComponent<Renderer>();
 		col = GetComponent<Collider>();
-		st = GetComponent<Stack>();
+		// The Stack is looked up among the parent's children, so this handler must sit under the
+		// same parent as exactly the Stack it drives.
+		st = base.transform.parent.GetComponentInChildren<Stack>();
 		if (stackIndex == 0)
 		{
 			st.toBeTakenFromLeft = true;
