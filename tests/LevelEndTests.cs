@@ -194,6 +194,7 @@ public class LevelEndTests
         Assert.False(Find("SkipCountdown").GetComponent<Image>().enabled);
         Assert.False(Find("SkipVideoIcon").activeSelf);
 
+        int level = LevelManager.Instance.level;
         var skipped = GeneralValues.currentSkippedLevel;
         var raised = false;
         System.Action<object> listener = _ => raised = Scenes.levelManager.IsIgnored;
@@ -203,6 +204,9 @@ public class LevelEndTests
         GeneralEvents.OnLevelChanged.Listeners -= listener;
         Assert.True(raised);
         Assert.Equal(skipped + 1, GeneralValues.currentSkippedLevel);
+        Assert.Equal((level + 1, level + 1), (LevelManager.Instance.level.Value, PlayerPrefs.GetInt("level")));
+        World.Run("frames 400");
+        Assert.Equal((level % 2).ToString(), LevelManager.Instance.createdLevel.name);
     }
 
     [Fact]

@@ -61,8 +61,10 @@ public class RunnerTests
         Assert.Equal(Color.red, Scenes.platformMat.color);
         Assert.Equal(4, multiplier.Value);
 
+        PlayerPrefs.SetInt(MoneyEarnListener.HASH_TOTAL_MONEY.ToString(), 50); // a total saved earlier this launch
         World.Run("press ContinueButton", "frames 1");
         Assert.Equal(2, Scenes.level.Value);
+        Assert.Equal(4 * 50, Scenes.totalMoney.Value);
         Assert.NotNull(Find("1"));
         Assert.False(Find("WinScreen").activeInHierarchy);
     }

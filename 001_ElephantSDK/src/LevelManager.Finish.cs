@@ -11,6 +11,11 @@ public partial class LevelManager
 
     public bool IsIgnored { get; set; }
 
+    // A skipped level moves on to the next one, as Continue does.
+    private void OnEnable() => GeneralEvents.OnLevelChanged.Listeners += OnLevelChanged;
+    private void OnDisable() => GeneralEvents.OnLevelChanged.Listeners -= OnLevelChanged;
+    private void OnLevelChanged(object payload) => OnContinue();
+
     // Finish level and show end screen with buttons
     private void LevelCompledFinish()
     {

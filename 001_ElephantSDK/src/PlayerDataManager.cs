@@ -9,11 +9,16 @@ public class PlayerDataManager : MonoBehaviour
     [SerializeField] private IntVariable money;
     [SerializeField] private ShopItem[] shopItems;
 
+    // The money asset the saved values were read into: a launch reads them once, then its assets hold them.
+    private static IntVariable loadedMoney;
+
     private static string MoneyKey => MoneyEarnListener.HASH_TOTAL_MONEY.ToString();
 
     private void Awake()
     {
         Ins = this;
+        if (loadedMoney == money) return;
+        loadedMoney = money;
         money.Value = PlayerPrefs.GetInt(MoneyKey, money.Value);
         foreach (var item in shopItems)
         {
