@@ -58,6 +58,12 @@ public class RoomsTests
         Assert.False(Commands.Find("ChoiceCanvas").activeSelf);
         Assert.Empty(clock.answerUser);
         Click(924, 960);
+        Click(156, 960);
+        Assert.Equal(("A key to the garden gate.", ""), (Text("ItemIntro"), Text("ItemTitle")));
+        Assert.False(Commands.Find("Answer3").activeSelf);
+        Commands.Find("ChoiceCanvas").GetComponent<ChoiceManager>().SetActiveIndex(2);
+        Assert.Empty(clock.answerUser);
+        Click(924, 960);
         World.Run("press Answer3");
         Assert.False(Commands.Find("ChoiceCanvas").activeSelf);
         Assert.Equal(new[] { 2 }, clock.answerUser);

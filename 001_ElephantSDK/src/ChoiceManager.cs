@@ -22,7 +22,13 @@ public class ChoiceManager : MonoBehaviour
     private Action<int> choiceAction;
     private Action tutorialDone;
 
-    public void Init() => ShowUI();
+    // A newly clicked item starts with no question, answers or answer action left from an earlier puzzle.
+    public void Init()
+    {
+        choiceAction = null;
+        SetItemTitleText("");
+        foreach (var choice in choices) choice.gameObject.SetActive(false);
+    }
 
     // The question goes in the title and each answer on a choice; choosing one answers.
     public void InitPuzzle(string question, string[] answers, Action<int> onAnswer)

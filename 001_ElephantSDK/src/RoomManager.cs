@@ -310,7 +310,8 @@ public class RoomManager : MonoBehaviour
         
         itemText.text = item.itemIntro;
 
-        if (roomItem != null) roomItem.SimpleAction(choiceManager.Init);
+        choiceManager.Init();
+        if (roomItem != null) roomItem.SimpleAction(choiceManager.ShowUI);
 
         choiceManager.InitTutorial(() =>
         { 
