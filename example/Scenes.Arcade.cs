@@ -60,9 +60,11 @@ public static partial class Scenes
 
         var tutorial = Make<ArcadeIdleTutorial>("Tutorial", ui);
         Set(tutorial, "tutorialHand", Make<Image>("TutorialHand", ui));
+        var pointA = Make("TutorialPointA", ui).transform;
         var pointB = Make("TutorialPointB", ui).transform;
-        pointB.localPosition = new Vector3(200, 0, 0);
-        Set(tutorial, "infinitePos", new[] { Make("TutorialPointA", ui).transform, pointB });
+        pointA.localPosition = new Vector3(0, 100, 0);
+        pointB.localPosition = new Vector3(200, 100, 0);
+        Set(tutorial, "infinitePos", new[] { pointA, pointB });
 
         var character = Make<ArcadeIdleCharacterBehaviour>("Characters");
         var coupleIndex = Asset<IntVariable>("ActiveCoupleIndex");

@@ -223,6 +223,7 @@ public static partial class Scenes
         Set(exit, "door", Make("ExitDoorLeaf", exit.transform).transform);
         var exitConfetti = Make("EXIT_CONFETTI", exit.transform);
         Confetti(exitConfetti.transform, 2);
+        exitConfetti.SetActive(false);
         gameManager.exit = exit;
 
         var rooms = Make<LevelEndManager>("LevelEndRooms");

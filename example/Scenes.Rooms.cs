@@ -49,8 +49,6 @@ public static partial class Scenes
         };
 
         var key = ItemAsset<ItemCollectible>("Key", 1, "A key to the garden gate.");
-        key.roomBase = RoomPrefab("GardenGate", 0f);
-        key.roomItem = key.item;
         var oven = ItemAsset<ItemPurchasable>("Oven", 21, "The old oven still bakes bread.");
         oven.priceDependant = 25;
         var clock = ItemAsset<ItemPuzzle>("Clock", 31, "The clock stopped long ago.");
@@ -138,7 +136,8 @@ public static partial class Scenes
         return Prefab(prefab);
     }
 
-    // An item asset with its clickable prefab (model and shadow children).
+    // An item asset with its clickable prefab (model and shadow children), which is also the item it unlocks on
+    // its own room base.
     static T ItemAsset<T>(string title, int id, string intro) where T : LevelEndRoomItem
     {
         var item = Asset<T>(title);
@@ -150,6 +149,8 @@ public static partial class Scenes
         Make("Shadow", prefab.transform);
         prefab.GetComponent<RoomItem>().levelEndRoomItem = item;
         item.item = Prefab(prefab);
+        item.roomItem = item.item;
+        item.roomBase = RoomPrefab(title + "Base", 0f);
         return item;
     }
 }

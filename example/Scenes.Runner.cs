@@ -166,14 +166,12 @@ public static partial class Scenes
         Set(loadingBar, "rotateImage", Make("LoadingSpinner", loading.transform, typeof(RectTransform)).transform);
     }
 
-    // A level template: its speeds for the two level slots, a path, fireworks, the platform, checkpoints
-    // facing up the slope at z 45, 30 and 15 (the nearest one second to last) and the finish last.
+    // A level template: its speeds for the 20 level slots (2 more each slot), a path, fireworks, the platform,
+    // checkpoints facing up the slope at z 45, 30 and 15 (the nearest one second to last) and the finish last.
     static GameObject LevelPrefab(string name, float speed)
     {
         var root = Make(name, null, typeof(LevelConfig));
-        var config = root.GetComponent<LevelConfig>();
-        config.level1MoveSpeed = speed;
-        config.level2MoveSpeed = speed + 2;
+        for (var n = 1; n <= 20; n++) Set(root.GetComponent<LevelConfig>(), "level" + n + "MoveSpeed", speed + 2 * (n - 1));
         var path = Make<CurvySpline>("Path", root.transform);
         for (var i = 0; i < 3; i++)
             Make("CP" + i, path.transform).transform.position = new Vector3(0, 6 * i, 30 * i);

@@ -58,6 +58,22 @@ public class ArcadeIdleTests
     }
 
     [Fact]
+    public void TheTutorialHandLoopsFromTheFirstPointToTheSecondAndBack()
+    {
+        World.Start(2);
+        var hand = Commands.Find("TutorialHand").transform;
+        var (a, b) = (Commands.Find("TutorialPointA").transform.position, Commands.Find("TutorialPointB").transform.position);
+        float nearB = float.MaxValue;
+        for (int i = 0; i < 30; i++)
+        {
+            World.Run("frames 1");
+            nearB = System.Math.Min(nearB, Vector3.Distance(hand.position, b));
+        }
+        Assert.InRange(nearB, 0f, 10f);
+        Assert.InRange(Vector3.Distance(hand.position, a), 0f, 10f);
+    }
+
+    [Fact]
     public void PoolHandsOutInactiveObjectsTakesThemBackAndGrowsOnlyWhenExpandable()
     {
         World.Start(2);

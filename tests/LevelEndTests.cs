@@ -226,5 +226,10 @@ public class LevelEndTests
         Assert.Equal(150, Scenes.totalMoney.Value);
         Assert.Equal(150, PlayerPrefs.GetInt(MoneyEarnListener.HASH_TOTAL_MONEY.ToString()));
         Assert.Equal(150, announced);
+
+        // A second earning within the count finishes the first and adds to its total.
+        World.Run("press CollectButton", "frames 20", "press CollectButton", "frames 61");
+        Assert.Equal(250, Scenes.totalMoney.Value);
+        Assert.Equal(250, PlayerPrefs.GetInt(MoneyEarnListener.HASH_TOTAL_MONEY.ToString()));
     }
 }

@@ -98,6 +98,20 @@ public class RoomsTests
     }
 
     [Fact]
+    public void ARoomBoughtEarlierUnlocksItsOwnItem()
+    {
+        World.Start(1);
+        Save.roomData.levelInfoData.Clear();
+        Save.roomData.levelInfoData[2] = new RoomInfoData { roomItems = { [22] = new LevelEndRoomDataItem { itemId = 22 } } };
+        SaveLoad.instance.SaveGame();
+        Scenes.ItemUnlocked.Value = true;
+        Engine.LoadScene(1);
+        World.Run("frames 10");
+        var unlocked = Assert.Single(Object.FindObjectsOfType<RoomItem>(), r => r.transform.position == new Vector3(0, 23, 0));
+        Assert.Equal("Sofa", unlocked.levelEndRoomItem.itemTitle);
+    }
+
+    [Fact]
     public void OnlyRoomsBoughtInTheSaveAreShown()
     {
         World.Start(1);

@@ -77,25 +77,26 @@ public class RunnerTests
         foreach (var level in new[] { 0, 1, 2, 3, 4 })
         {
             StartAt(level);
+            Assert.Single(Object.FindObjectsOfType<LevelConfig>());
             names.Add(Scenes.levelManager.createdLevel.name);
             World.Run("press StartButton", "frames 100");
             if (level > 0) speeds.Add(Scenes.player.GetComponent<SplineController>().Speed);
         }
         Assert.Equal(new[] { "0", "0", "1", "0", "1" }, names);
-        Assert.Equal(new[] { 10f, 14f, 10f, 14f }, speeds);
+        Assert.Equal(new[] { 10f, 14f, 14f, 18f }, speeds);
     }
 
     [Fact]
     public void TheEnvironmentChangesEverySixLevels()
     {
         var shown = new List<string>();
-        foreach (var level in new[] { 1, 6, 7, 12, 13 })
+        foreach (var level in new[] { 1, 6, 7, 12, 13, 31 })
         {
             StartAt(level);
             shown.Add(string.Join(",", System.Array.FindAll(Scenes.environments, e => e.objects.activeSelf)
                 .Select(e => e.environment)));
         }
-        Assert.Equal(new[] { "Skyscrapper", "Skyscrapper", "Sea", "Sea", "Desert" }, shown);
+        Assert.Equal(new[] { "Skyscrapper", "Skyscrapper", "Sea", "Sea", "Desert", "Skyscrapper" }, shown);
     }
 
     [Fact]

@@ -38,9 +38,13 @@ public class StacksTests
         Assert.Equal((s.transform, Vector3.one * 100), (money.transform.parent, money.transform.localScale));
         Assert.True(Vector3.Distance(s.transform.position, money.transform.position) < 0.01f);
         Assert.True(taps >= 3);
+        int filed = StackHandler.rightHandStackList.Count(x => x == s);
+        money.OnHide();
+        money.OnAppear();
+        Assert.Equal(filed, StackHandler.rightHandStackList.Count(x => x == s));
         Gm.DestroyStacksOnHand(0, 0);
         taps = 0;
-        World.Run("touch 540 900", "release");
+        World.Run("touch 100 900", "move 900 900", "release");
         Assert.Equal(0, taps);
         Assert.DoesNotContain(StackHandler.rightHandStackList, x => ReferenceEquals(x, held));
 
@@ -71,6 +75,20 @@ public class StacksTests
         Assert.Empty(Gm.leftS);
         World.Run("frames 1");
         Assert.Equal(0, Gm.leftHand.childCount + Gm.rightHand.childCount);
+    }
+
+    [Fact]
+    public void ASkinChangeClearsTheHandsLists()
+    {
+        Started();
+        int taps = 0;
+        Gm.OnStackEvent += (o, e) => taps++;
+        World.Run("press SkinButton", "touch 540 900", "release");
+        Assert.Equal((0, 0, 0), (Gm.leftS.Count, Gm.rightS.Count, taps));
+        Gm.CreateStackEfficient(1, 1);
+        Gm.SetMoneySkin(MoneySkin.Skin2);
+        World.Run("touch 540 900", "release");
+        Assert.Equal((0, 0, 0), (Gm.leftS.Count, Gm.rightS.Count, taps));
     }
 
     [Fact]

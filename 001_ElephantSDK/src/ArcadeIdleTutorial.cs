@@ -19,9 +19,9 @@ public class ArcadeIdleTutorial : MonoBehaviour
             tutorialHand.transform.localPosition = Vector3.zero;
             // The path goes out to the second point and back, looping forever. Needs at least two
             // points.
-            tutorialHand.transform.DOLocalPath(new Vector3[] {infinitePos[0].localPosition,
-            infinitePos[1].localPosition,
-            infinitePos[0].localPosition}, .25f, PathType.CatmullRom, PathMode.Full3D, 1, null).SetLoops(-1, LoopType.Restart).SetEase(Ease.Linear);
+            tutorialHand.transform.DOLocalPath(new Vector3[] {Vector3.zero,
+            infinitePos[0].InverseTransformPoint(infinitePos[1].position),
+            Vector3.zero}, .25f, PathType.CatmullRom, PathMode.Full3D, 1, null).SetLoops(-1, LoopType.Restart).SetEase(Ease.Linear);
         }
     }
 }

@@ -67,11 +67,11 @@ public class EnvironmentController : SingletonBehaviour<EnvironmentController>
 		    Mathf.FloorToInt((LevelManager.Instance.level - 1) / environmentChangePerLevel))
 		{
 			// Active Environment Index
-			var activeEnvironmentIndex = Mathf.FloorToInt((LevelManager.Instance.level - 1) / environmentChangePerLevel);
+			var activeEnvironmentIndex = Mathf.FloorToInt((LevelManager.Instance.level - 1) / environmentChangePerLevel) % myEnvironment.Length;
 
 			// For example, previous level 6 gives block 0 and level 7 gives block 1, so
 			// environment 0 is hidden and environment 1 is shown.
-			var lastTransitionLevel = Mathf.FloorToInt((d - 1) / environmentChangePerLevel);
+			var lastTransitionLevel = Mathf.FloorToInt((d - 1) / environmentChangePerLevel) % myEnvironment.Length;
 
 			// DeActivate Previous Environment
 			environmentDict[(MyEnvironments)lastTransitionLevel].SetActive(false);

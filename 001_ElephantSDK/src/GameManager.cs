@@ -263,6 +263,8 @@ public class GameManager : Singleton<GameManager>
                 h.transform.localPosition = Vector3.zero;
                 h.transform.localEulerAngles = Vector3.zero;
             }
+            leftS.Clear();
+            rightS.Clear();
         }
 
         leftCharacter.transform.GetChild(0).GetChild(0).GetComponent<SkinnedMeshRenderer>().material = characterSkin.mainMaterial;
@@ -286,6 +288,8 @@ public class GameManager : Singleton<GameManager>
                     Destroy(t.GetChild(i).gameObject);
             }
         }
+        leftS.Clear();
+        rightS.Clear();
         SetMoneySkinEvent?.Invoke(this, new SetMoneySkinEventArgs { MoneySkin = moneySkin });
     }
     #endregion

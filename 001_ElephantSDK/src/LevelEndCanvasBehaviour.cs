@@ -162,9 +162,8 @@ public class LevelEndCanvasBehaviour : MonoBehaviour
         if(GameManager.Instance.exit)
         {
             GameManager.Instance.exit.Open();
-            // Found by name in the scene; if no active object carries this exact name, the result
-            // is null and the next lines throw.
-            GameObject exitConfetti = GameObject.Find("EXIT_CONFETTI");
+            // Found by name under the exit, active or not; without such a child the next lines throw.
+            GameObject exitConfetti = GameManager.Instance.exit.transform.Find("EXIT_CONFETTI").gameObject;
 
             UnityEngine.Debug.Log("aasdqwzsxt");
             UnityEngine.Debug.Log(exitConfetti);

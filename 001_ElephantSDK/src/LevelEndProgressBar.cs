@@ -68,7 +68,7 @@ public class LevelEndProgressBar : MonoBehaviour
         Activate();
 
         // This overload takes a whole percentage from 0 to 100 and also animates the text.
-        DOVirtual.Int(0, target, 1, SetPercentage);
+        DOVirtual.Int(0, target, 1, SetPercentage).SetTarget(percentageText);
 
         float ratio = (float) target / 100;
         
@@ -102,7 +102,7 @@ public class LevelEndProgressBar : MonoBehaviour
         Activate();
         
         // The callback runs when the counter finishes, about one second later.
-        DOVirtual.Int(start, end, 1, SetPercentage).OnComplete(() => action?.Invoke());
+        DOVirtual.Int(start, end, 1, SetPercentage).SetTarget(percentageText).OnComplete(() => action?.Invoke());
         fillImage.DOFillAmount(ratio, 1);
         shineImage.DOLocalMoveX(ratio * 420 - 10, 1);
     }

@@ -103,8 +103,9 @@ public partial class LevelManager : Singleton<LevelManager>
             if (isCheckValid || specialContainerCheck)
             {
                 // Level is 1-based, so (level - 1) % count picks the prefab. With 3 prefabs, level
-                // 4 uses index 0. Every container that matches instantiates, and the last one to
-                // match is kept in createdLevel.
+                // 4 uses index 0. The last container to match gives the level; an earlier match's
+                // level is destroyed.
+                if (createdLevel != null) Destroy(createdLevel);
                 createdLevel = Instantiate(levelDataContainers[i].levelPrefabs[
                         Mathf.Max(level.variable - 1, 0) % levelDataContainers[i].levelPrefabs.Length], Vector3.zero,
                     Quaternion.identity);
@@ -198,9 +199,8 @@ public partial class LevelManager : Singleton<LevelManager>
 
     private int GetCurrentLevelIndex(int currentLevelIndex)
     {
-        // This wraps on the number of containers, not prefabs. With 2 containers, level 5 gives
-        // index (5 - 1) % 2 = 0.
-        return currentLevelIndex % levelDataContainers.Length;
+        // This wraps on LevelConfig's 20 speed slots: level 5 gives index 4, level 21 index 0.
+        return currentLevelIndex % 20;
     }
     public void LevelStart()
     {

@@ -22,8 +22,10 @@ public class MoneyEarnListener : MonoBehaviour
     /// </summary>
     private void OnMoneyEarned(object obj)
     {
+        // A count still running is finished first, so the new sum starts from its final total.
+        this.earnTween?.Kill(true);
         int money = this.totalMoney.Value + (int)obj;
-        DOTween.To(() => this.totalMoney.Value, x => this.totalMoney.Value = x, money, 1f)
+        this.earnTween = DOTween.To(() => this.totalMoney.Value, x => this.totalMoney.Value = x, money, 1f)
                .OnComplete(() => {
                    this.SetTotalMoneyAmount(money);
                    // Raised only after the tween ends, so listeners get the final total, not an
@@ -60,4 +62,6 @@ public class MoneyEarnListener : MonoBehaviour
     public static readonly int HASH_TOTAL_MONEY;
 
     public IntVariable totalMoney;
+
+    private Tween earnTween;
 }

@@ -221,8 +221,7 @@ public class RoomManager : MonoBehaviour
     
     /// <summary>
     /// Returns the item of the first saved room holding no collected ItemCollectible, matched by
-    /// using the room's dictionary key as an itemId; null when every saved room has a collected
-    /// item.
+    /// the item ids that room holds; null when every saved room has a collected item.
     /// </summary>
     private LevelEndRoomItem GetUnlockedItem()
     {
@@ -238,7 +237,7 @@ public class RoomManager : MonoBehaviour
             return !item.ToList().Any();
         }).ToList();
         
-        return result.Any() ? availableRooms.Where(x => x.roomItems.Where(y => y.itemId == result[0].Key).ToList().Any()).ToList()[0].roomItems.Where(x => x.itemId == result[0].Key).ToList()[0] : null;
+        return result.Any() ? availableRooms.Where(x => x.roomItems.Where(y => result[0].Value.roomItems.ContainsKey(y.itemId)).ToList().Any()).ToList()[0].roomItems.Where(x => result[0].Value.roomItems.ContainsKey(x.itemId)).ToList()[0] : null;
     }
 
     /// <summary>

@@ -129,8 +129,12 @@ public abstract partial class StackHandler : MonoBehaviour
 	private void OnDisable()
 	{
 		st.hasStacked -= OnStackEvent;
+		// A scene unload may have taken the managers first.
+		GameManager.Instance?.SetMoneySkinEvent -= ChangeMoneySkinEvent;
 		if (tag == "Right_MainHandStack_P2")
 		{
+			InputManager.Instance?.OnInputUp -= OnInputUp;
+			InputManager.Instance?.SwipeEvent -= SwipeEvent;
 			rightHandStackList.Remove(st);
 			if (swipeDirection != SwipeDirection.None)
 			{
@@ -190,10 +194,16 @@ public abstract partial class StackHandler : MonoBehaviour
 	/// </summary>
 	public void OnHide()
 	{
+		st.hasStacked -= OnStackEvent;
 		if (tag == "Right_MainHandStack_P2")
 		{
 			InputManager.Instance.OnInputUp -= OnInputUp;
 			InputManager.Instance.SwipeEvent -= SwipeEvent;
+			rightHandStackList.Remove(st);
+		}
+		else if (tag == "Left_MainHandStack")
+		{
+			leftHandStackList.Remove(st);
 		}
 		if (swipeDirection != SwipeDirection.None)
 		{

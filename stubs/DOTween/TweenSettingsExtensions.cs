@@ -13,6 +13,8 @@ namespace DG.Tweening
 
         public static T SetRelative<T>(this T t) where T : Tween { t.isRelative = true; return t; }
 
+        public static T SetTarget<T>(this T t, object target) where T : Tween { t.target = target; return t; }
+
         // Sends the target to the given value now and tweens back to where it was.
         public static T From<T>(this T t) where T : Tweener { t.from?.Invoke(); return t; }
 
