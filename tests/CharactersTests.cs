@@ -1,4 +1,4 @@
-// Jobs J5 (player characters) and J6 (obstacles), through scene 0 as the host builds it.
+// Player characters and obstacles, through scene 0 as the host builds it.
 using System.Linq;
 using TMPro;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Jobs J7 (level end screen), J8 (multiplier reward), J9 (skip level) and J10 (money earned)
+// The level end screen, the multiplier reward, skipping a level and money earned,
 // through scene 0 as the host builds it.
 using System.Collections.Generic;
 using RollicGames.Advertisements;

@@ -1,4 +1,4 @@
-// Jobs J1 (start and loading screen) and J2 (play a level) through scene 0 as the host builds it.
+// The start and loading screen and playing a level, through scene 0 as the host builds it.
 using System.Collections.Generic;
 using System.Linq;
 using Cinemachine;

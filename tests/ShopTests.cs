@@ -1,4 +1,4 @@
-// Jobs J11 (shop) and J12 (upgrades) through scene 0 as the host builds it.
+// The shop and upgrades, through scene 0 as the host builds it.
 using System.Linq;
 using RollicGames.Advertisements;
 using TMPro;

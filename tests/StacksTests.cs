@@ -1,4 +1,4 @@
-// Jobs J3 (money stacks in the hands) and J4 (doors), through scene 0 as the host builds it.
+// Money stacks in the hands and doors, through scene 0 as the host builds it.
 using System.Linq;
 using TMPro;
 using UnityEngine;

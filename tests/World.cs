@@ -1,4 +1,4 @@
-// Starts a scene the way the host does, on fresh engine state, for the job tests.
+// Starts a scene the way the host does, on fresh engine state, for the tests.
 using System.IO;
 using UnityEngine;
 using Xunit;
