@@ -27,9 +27,6 @@ public class ArcadeIdleHouseItem : ScriptableObject
 
     public bool CheckItemPurchased()
     {
-        bool result;
-        result = purchased.Value;
-
-        return result;
+        return purchased.Value;
     }
 }

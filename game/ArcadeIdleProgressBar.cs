@@ -19,14 +19,14 @@ public class ArcadeIdleProgressBar : MonoBehaviour
         houseTitleText.text = title;
     }
 
-    public void SetTargetAmount(string title)
+    public void SetTargetAmount(string amount)
     {
-        targetAmountText.text = title;
+        targetAmountText.text = amount;
     }
 
-    public void SetCurrentAmount(string title)
+    public void SetCurrentAmount(string amount)
     {
-        currentAmountText.text = title;
+        currentAmountText.text = amount;
     }
 
     /// <summary>

@@ -303,13 +303,10 @@ public class DoorScript : MonoBehaviour
 
 	private void SetDoorCanvas(float value)
 	{
-		float val;
-
 		// The sign is written explicitly, so -7 reads "-7" and 7 reads "+7".
 		if (value < 0)
 		{
-			val = Mathf.Abs(value);
-			valueText.text = "-" + val;
+			valueText.text = "-" + Mathf.Abs(value);
 		}
 		else 
 		{

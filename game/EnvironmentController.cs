@@ -36,10 +36,10 @@ public class EnvironmentController : SingletonBehaviour<EnvironmentController>
 	public void SetEnvironment(MyEnvironments environment)
 	{
 		// Get Last Level
-		var d = GameManager.Instance.GetSavedValue(SaveKey.PREV_LEVEL.ToString(), 0);
+		var previousLevel = GameManager.Instance.GetSavedValue(SaveKey.PREV_LEVEL.ToString(), 0);
 		
 		// Initialize Environment Once when Level is Resumed or Level First Loaded.
-		if (activeObjects != null && Mathf.FloorToInt((d - 1) / environmentChangePerLevel) ==
+		if (activeObjects != null && Mathf.FloorToInt((previousLevel - 1) / environmentChangePerLevel) ==
 		    Mathf.FloorToInt((LevelManager.Instance.level - 1) / environmentChangePerLevel))
 		{
 			return;
@@ -61,9 +61,9 @@ public class EnvironmentController : SingletonBehaviour<EnvironmentController>
 	/// </summary>
 	public void AutoEnvironmentChange()
 	{
-		var d = GameManager.Instance.GetSavedValue(SaveKey.PREV_LEVEL.ToString(), 0);
+		var previousLevel = GameManager.Instance.GetSavedValue(SaveKey.PREV_LEVEL.ToString(), 0);
 
-		if (Mathf.FloorToInt((d - 1) / environmentChangePerLevel) !=
+		if (Mathf.FloorToInt((previousLevel - 1) / environmentChangePerLevel) !=
 		    Mathf.FloorToInt((LevelManager.Instance.level - 1) / environmentChangePerLevel))
 		{
 			// Active Environment Index
@@ -71,10 +71,10 @@ public class EnvironmentController : SingletonBehaviour<EnvironmentController>
 
 			// For example, previous level 6 gives block 0 and level 7 gives block 1, so
 			// environment 0 is hidden and environment 1 is shown.
-			var lastTransitionLevel = Mathf.FloorToInt((d - 1) / environmentChangePerLevel) % myEnvironment.Length;
+			var previousEnvironmentIndex = Mathf.FloorToInt((previousLevel - 1) / environmentChangePerLevel) % myEnvironment.Length;
 
 			// DeActivate Previous Environment
-			environmentDict[(MyEnvironments)lastTransitionLevel].SetActive(false);
+			environmentDict[(MyEnvironments)previousEnvironmentIndex].SetActive(false);
 
 			// Active New Environment
 			environmentDict[(MyEnvironments)activeEnvironmentIndex].SetActive(true);

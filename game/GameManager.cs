@@ -258,10 +258,10 @@ public class GameManager : Singleton<GameManager>
                 }
 
                 // One new hand skin per hand, parented at zero local position and rotation.
-                GameObject h = Instantiate(characterSkin.handSkin);
-                h.transform.parent = t;
-                h.transform.localPosition = Vector3.zero;
-                h.transform.localEulerAngles = Vector3.zero;
+                GameObject handSkin = Instantiate(characterSkin.handSkin);
+                handSkin.transform.parent = t;
+                handSkin.transform.localPosition = Vector3.zero;
+                handSkin.transform.localEulerAngles = Vector3.zero;
             }
             leftS.Clear();
             rightS.Clear();
@@ -401,30 +401,30 @@ public class GameManager : Singleton<GameManager>
     /// </summary>
     public void UpgradeDollars(List<Stack> handList)
     {
-        foreach (Stack hand in handList)
+        foreach (Stack stack in handList)
 
         {
-            if (hand.gameObject.transform.childCount == 1)
+            if (stack.gameObject.transform.childCount == 1)
             {
                 // The int Range excludes its upper bound, so r is 0, 1 or 2.
                 int r = UnityEngine.Random.Range(0, 3); //3 type of different food
 
-                GameObject foodPref = Instantiate(prefabContainer.foodCollection[r], hand.transform);
+                GameObject food = Instantiate(prefabContainer.foodCollection[r], stack.transform);
 
                 // Food sits 0.4 above the stack's origin, with local z forced to 0.
-                foodPref.transform.localPosition = new Vector3(0, 0.4f, 0);
-                Vector3 v = foodPref.transform.localPosition;
+                food.transform.localPosition = new Vector3(0, 0.4f, 0);
+                Vector3 v = food.transform.localPosition;
                 v.z = 0;
-                foodPref.transform.localPosition = v;
+                food.transform.localPosition = v;
 
-                foodPref.transform.localEulerAngles = Vector3.zero;
+                food.transform.localEulerAngles = Vector3.zero;
 
-                MoneyAnimation0 m0 = hand.GetComponent<MoneyAnimation0>();
+                MoneyAnimation0 moneyAnimation = stack.GetComponent<MoneyAnimation0>();
 
-                if (m0 != null)
+                if (moneyAnimation != null)
 
                 {
-                    m0.MoneyAnimation00();
+                    moneyAnimation.MoneyAnimation00();
                 }
             }
         }
@@ -539,7 +539,7 @@ public class GameManager : Singleton<GameManager>
             Vector3 v = s.transform.localScale;
             v.x = 150;
             s.transform.localScale = v;
-            Tween tw0 = s.transform.DOScale(1, 0.3f).SetEase(Ease.InOutSine);
+            s.transform.DOScale(1, 0.3f).SetEase(Ease.InOutSine);
         }
 
         leftS.Add(s);
@@ -586,7 +586,7 @@ public class GameManager : Singleton<GameManager>
     /// </summary>
     public void TransferToBank(Transform tr)
     {
-        Tween tw0 = tr.DOMove(PrivovioCoinsManager.Instance.finalTransform.position, 0.3f).SetEase(Ease.InExpo).OnComplete(() =>
+        tr.DOMove(PrivovioCoinsManager.Instance.finalTransform.position, 0.3f).SetEase(Ease.InExpo).OnComplete(() =>
         {
             tr.GetComponent<Collider>().enabled = true;
             GetComponent<GameManager>().GetObjOutOfSight(tr.gameObject);
@@ -612,8 +612,7 @@ public class GameManager : Singleton<GameManager>
     /// </summary>
     public void GetObjOutOfSight(GameObject obj)
     {
-        Tween tw0 = obj.transform.DOMoveY(-10, 0.13f);
-        tw0.SetEase(Ease.InOutSine);
+        obj.transform.DOMoveY(-10, 0.13f).SetEase(Ease.InOutSine);
     }
 
     public class LotteryEventArgs : EventArgs
@@ -652,9 +651,8 @@ public class HapticManager : MonoBehaviour
     void SetVibrationImage()
     {
 
-        bool isHaptic = isHapticOn.Value;
         // The off image is shown only when haptics are off.
-        hapticOffImage.SetActive(!isHaptic);
+        hapticOffImage.SetActive(!isHapticOn.Value);
 
     }
     /// <summary>

@@ -47,7 +47,7 @@ public class InputManager : Singleton<InputManager>
     /// </summary>
     private float moneySpeedMultiplier => ShopManager.speedPrice * 0.01f + 1;
 
-    private IEnumerator SwipeRepetation()
+    private IEnumerator SwipeRepetition()
     {
         // Repeat delay stretches with the multiplier: a swipeFrequency of 0.5 at 1.2 waits 0.6 s.
         yield return new WaitForSeconds(swipeFrequency * moneySpeedMultiplier);
@@ -66,7 +66,7 @@ public class InputManager : Singleton<InputManager>
         // The conditional turns true only while no repeat coroutine is running, which keeps a
         // single repeat in flight.
         swipeConditional = new Conditional(() => SwipeCoroutine == null);
-        swipeConditional.OnTrue += (s,e)=> { SwipeCoroutine = StartCoroutine(SwipeRepetation()); };
+        swipeConditional.OnTrue += (s,e)=> { SwipeCoroutine = StartCoroutine(SwipeRepetition()); };
 
         LevelManager.Instance.LevelStartEvent += LevelStartEvent;
     }

@@ -132,7 +132,7 @@ public class LevelEndCanvasBehaviour : MonoBehaviour
         claimx3.gameObject.SetActive(true);
         SetCoinAmount();
 
-        var confettiBurstAmount = 0f;
+        var confettiBurstTime = 0f;
 
         // Fireworks are switched off while confetti plays and switched back on 2 seconds later.
         Signals.EventManager.Trigger(EventID.DISABLE_FIREWORK, true);
@@ -143,12 +143,12 @@ public class LevelEndCanvasBehaviour : MonoBehaviour
 
             // Each child gets a single burst of 75 particles, and each burst starts 0.15 s after
             // the one before: children 0, 1 and 2 fire at 0, 0.15 and 0.3 s.
-            ParticleSystem.Burst burst = new ParticleSystem.Burst(confettiBurstAmount, 75, 75, 1, 0.1f);
+            ParticleSystem.Burst burst = new ParticleSystem.Burst(confettiBurstTime, 75, 75, 1, 0.1f);
             // SetBurst(0, ...) replaces the first burst slot, so each child system needs at least
             // one burst entry.
             cPS.emission.SetBurst(0, burst);
 
-            confettiBurstAmount += 0.15f;
+            confettiBurstTime += 0.15f;
 
             cPS.Play();
         }
@@ -173,17 +173,17 @@ public class LevelEndCanvasBehaviour : MonoBehaviour
 
             UnityEngine.Debug.Log(exitConfetti.gameObject.activeInHierarchy);
 
-            var exitConfettiBurstAmount = 0f;
+            var exitConfettiBurstTime = 0f;
 
             for (int i = 0; i < exitConfetti.transform.childCount; i++)
             {
                 ParticleSystem cPS = exitConfetti.transform.GetChild(i).GetComponent<ParticleSystem>();
 
                 // Same staggering as the main confetti, but with 40 particles per burst.
-                ParticleSystem.Burst burst = new ParticleSystem.Burst(exitConfettiBurstAmount, 40, 40, 1, 0.1f);
+                ParticleSystem.Burst burst = new ParticleSystem.Burst(exitConfettiBurstTime, 40, 40, 1, 0.1f);
                 cPS.emission.SetBurst(0, burst);
 
-                exitConfettiBurstAmount += 0.15f;
+                exitConfettiBurstTime += 0.15f;
 
                 cPS.Play();
             }
@@ -330,9 +330,7 @@ public class LevelEndCanvasBehaviour : MonoBehaviour
         }
         else
         {
-            var item = roomResults.ElementAt(Random.Range(0, roomResults.Count()));
-        
-            currentRoom = item;
+            currentRoom = roomResults.ElementAt(Random.Range(0, roomResults.Count()));
 
             // Takes the last item in the room that is not placed, the same one
             // GetUnlockedItemIndex points to.

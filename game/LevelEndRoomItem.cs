@@ -67,8 +67,7 @@ public class LevelEndRoomItem : ScriptableObject, IRoomItem
 
     public void ShowItem()
     {
-        var index = Random.Range(0, itemPrefabs.Length);
-        activeItemIndex.Value = index;
+        activeItemIndex.Value = Random.Range(0, itemPrefabs.Length);
         
         // Finds the placeholder whose name matches the name of the placed variable asset; First
         // throws when no placeholder matches.
@@ -79,23 +78,23 @@ public class LevelEndRoomItem : ScriptableObject, IRoomItem
     {
         // parent is dereferenced right after this, so a null parent throws even though null is the
         // default.
-        var finalPrefab = Instantiate(itemPrefabs[activeItemIndex.Value], parent);
+        var itemObject = Instantiate(itemPrefabs[activeItemIndex.Value], parent);
 
-        finalPrefab.transform.position = parent.position;
-        finalPrefab.transform.rotation = parent.rotation;
-        finalPrefab.GetComponent<RoomItem>().levelEndRoomItem = this;
+        itemObject.transform.position = parent.position;
+        itemObject.transform.rotation = parent.rotation;
+        itemObject.GetComponent<RoomItem>().levelEndRoomItem = this;
         
         // The shadow is created under the player's pivot keeping its world pose, then moved under
         // the item and reset to local origin at unit scale.
         var shadow = Instantiate(VisualManager.ins.shadowEffect, GameManager.Instance.playerBehaviour.shadowEffectPivot, true);
-        shadow.transform.parent = finalPrefab.transform;
+        shadow.transform.parent = itemObject.transform;
         shadow.transform.localScale = Vector3.one;
         shadow.transform.localPosition = Vector3.zero;
         
         // Find returns null when no effect carries the item title, and this line then throws.
-        LevelEndManager.ins.roomEffects.Find(s => s.name == itemTitle).transform.parent = finalPrefab.transform;
+        LevelEndManager.ins.roomEffects.Find(s => s.name == itemTitle).transform.parent = itemObject.transform;
         
-        return finalPrefab.GetComponent<RoomItem>();
+        return itemObject.GetComponent<RoomItem>();
     }
 
     public void HideItem(){}

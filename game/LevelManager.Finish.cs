@@ -17,7 +17,7 @@ public partial class LevelManager
     private void OnLevelChanged(object payload) => OnContinue();
 
     // Finish level and show end screen with buttons
-    private void LevelCompledFinish()
+    private void LevelCompletedFinish()
     {
         LevelCompletedEvent.Raise();
         CountMoney();

@@ -52,8 +52,7 @@ public partial class LevelManager : Singleton<LevelManager>
     }
     private void SwipeEvent(object sender, InputManager.SwipeEventArgs e)
     {
-        var swipeValue = playerMovement.swipeSensitivity;
-        playerMovement.targetRotation += new Vector3(0, e.Direction * swipeValue, 0);
+        playerMovement.targetRotation += new Vector3(0, e.Direction * playerMovement.swipeSensitivity, 0);
         if (!leftSwipeTutorial) return;
         leftSwipeTutorial = false;
         playerMovement.GetComponent<QuickOutline.Scripts.Outline>().enabled = false;
@@ -205,8 +204,7 @@ public partial class LevelManager : Singleton<LevelManager>
     public void LevelStart()
     {
         print("level start");
-        ParticleSystem particles = createdLevel.GetComponentInChildren<ParticleSystem>();
-        particles.Play();
+        createdLevel.GetComponentInChildren<ParticleSystem>().Play();
         // Invoke finds the method by name, so renaming StartArcadeIdle silently stops the run from
         // starting. The delay is 1.5 seconds.
         Invoke("StartArcadeIdle", 1.5f);
@@ -228,15 +226,13 @@ public partial class LevelManager : Singleton<LevelManager>
         playerMovement.SetMovementSpeed(GetLevelMovementSpeed(currentLevelIndex));
         // This tweens the shared material, so every renderer using platformMat turns red over 3
         // seconds.
-        var tweener = DOTween.To(()=> platformMat.color, x=> platformMat.color = x, Color.red, 3f);
-        tweener.Play();
+        DOTween.To(()=> platformMat.color, x=> platformMat.color = x, Color.red, 3f).Play();
         // Passing false keeps the delay scaled by Time.timeScale. After 1 second the player drops
         // 2 units over 1 second.
         DOVirtual.DelayedCall(1f, () =>
         {
-            var endMoveTween = playerMovement.transform.DOMove(new Vector3(playerMovement.transform.position.x, 
-                playerMovement.transform.position.y - 2, playerMovement.transform.position.z), 1f);
-            endMoveTween.SetEase(Ease.OutExpo);
+            playerMovement.transform.DOMove(new Vector3(playerMovement.transform.position.x, 
+                playerMovement.transform.position.y - 2, playerMovement.transform.position.z), 1f).SetEase(Ease.OutExpo);
         }, false);
     }
     /// <summary>
@@ -245,7 +241,7 @@ public partial class LevelManager : Singleton<LevelManager>
     public void OnMinigameCompleted()
     {
         LevelEnd();
-        LevelCompledFinish();
+        LevelCompletedFinish();
   
     }
 
@@ -344,15 +340,15 @@ public partial class LevelManager : Singleton<LevelManager>
         items = new List<Transform>();
         // The second-to-last child is the first checkpoint item. Every other Test_Item child has
         // its first child hidden unless itemUnlocked is set.
-        var item01 = createdLevel.transform.GetChild(createdLevel.transform.childCount-2);
-        currentItem = item01;
+        var firstItem = createdLevel.transform.GetChild(createdLevel.transform.childCount-2);
+        currentItem = firstItem;
         for (int i = 0; i < createdLevel.transform.childCount; i++)
         {
             if (createdLevel.transform.GetChild(i).GetComponent<Test_Item>() != null)
             {
                 var item = createdLevel.transform.GetChild(i);
                 items.Add(item);
-                if(item01 != item && itemUnlocked.variable == false)
+                if(firstItem != item && itemUnlocked.variable == false)
                     item.GetChild(0).gameObject.SetActive(false);
             
             }

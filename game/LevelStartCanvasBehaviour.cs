@@ -31,8 +31,7 @@ public class LevelStartCanvasBehaviour : MonoBehaviour
 
     private void CheckButtonPrice()
     {
-        // Money is truncated to int before comparing with prices.
-        int playerMoney = (int) MoneyVariable.Instance.moneyVariable.value;
+        int playerMoney = MoneyVariable.Instance.moneyVariable.value;
 
         foreach (var incrementalButton in buttons)
         {
@@ -55,8 +54,7 @@ public class LevelStartCanvasBehaviour : MonoBehaviour
         // that array needs at least as many entries as buttons.
         for (int i = 0; i < buttons.Length; i++)
         {
-            Action<int,bool,bool> action = OnButtonPressed;
-            buttons[i].Init(action);
+            buttons[i].Init(OnButtonPressed);
             buttons[i].SetPriceText(PersistencyManager.Instance.GameData.incrementalPrice[i]);
         }
     }
@@ -67,7 +65,7 @@ public class LevelStartCanvasBehaviour : MonoBehaviour
         {
             // Only buttons the player cannot afford (price at or above money) are marked disabled,
             // yet every rewarded button loses interactivity.
-            if (buttons[i].currentPrice >= (int) MoneyVariable.Instance.moneyVariable.value)
+            if (buttons[i].currentPrice >= MoneyVariable.Instance.moneyVariable.value)
             {
                 buttons[i].disabled = true;
             }

@@ -7,10 +7,10 @@ public class MechanicTutorialScript : MonoBehaviour
 		// In One_vs_One matches any PlayerChar enables hints; otherwise only Player_P1.
 		if (other.CompareTag("Player_P1") || GameManager.matchType == GameManager.MatchType.One_vs_One)
 		{
-			PlayerChar component = other.GetComponent<PlayerChar>();
-			if (component != null)
+			PlayerChar playerChar = other.GetComponent<PlayerChar>();
+			if (playerChar != null)
 			{
-				component.tutorialgRU = true;
+				playerChar.tutorialgRU = true;
 			}
 		}
 	}

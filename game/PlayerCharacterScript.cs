@@ -111,8 +111,7 @@ public class PlayerCharacterScript : MonoBehaviour
     
     public void CreateTextPopUp(string text, Color color)
     {
-	    Vector3 position = transform.position;
-	    Vector3 textStartPos = position;
+	    Vector3 textStartPos = transform.position;
 	    textStartPos.y += EffectManager.instance.character.textEmojiGap;
 	    
 	    Vector3 finalPos = textStartPos;
@@ -192,8 +191,7 @@ public class PlayerCharacterScript : MonoBehaviour
     
     public void CreateEmojiPopUp(Sprite[] emoji)
     {
-	    Vector3 position = transform.position;
-	    Vector3 emojiStartPos = position;
+	    Vector3 emojiStartPos = transform.position;
 	    // Uses the same height gap as the text pop-up, shifted 1.75 along x so the two sit apart.
 	    emojiStartPos.x += 1.75f;
 	    emojiStartPos.y += EffectManager.instance.character.textEmojiGap;
@@ -225,8 +223,7 @@ public class PlayerCharacterScript : MonoBehaviour
     public void UpdateStackCountUI(int count)
     {
 	    // Shows 12 as "12" when KATSU is set, otherwise "x12".
-	    var updatedStackCount = GameManager.KATSU ? $"{count}" : $"x{count}";
-	    stackCountText.text = updatedStackCount;
+	    stackCountText.text = GameManager.KATSU ? $"{count}" : $"x{count}";
     }
     
     private void SetCharacterSkin()

@@ -43,9 +43,7 @@ public class Pooler : SingletonBehaviour<Pooler>
         }
 
         // Objects come out inactive; the caller activates them.
-        var gameObject = myQueue.Dequeue();
-
-        return gameObject;
+        return myQueue.Dequeue();
     }
 
     public void ReturnObject(GameObject obj)

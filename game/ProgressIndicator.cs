@@ -45,8 +45,6 @@ public class ProgressIndicator : MonoBehaviour
 	    var normal = fromAbs / fromMaxAbs;
 
 	    var toMaxAbs = toMax - toMin;
-	    var toAbs = toMin + (normal * toMaxAbs);
-	   
-	    return toAbs;
+	    return toMin + (normal * toMaxAbs);
 	}
 }

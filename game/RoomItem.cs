@@ -40,8 +40,8 @@ public class RoomItem : MonoBehaviour
         var shadow = transform.GetChild(1);
         shadow.DOScale(Vector3.one * LevelConstants.GetRoomItemParameter(levelEndRoomItem.itemTitle, activeRoomId.Value).ShadowScale, 0.25f);
 
-        var children = transform.GetChild(0);
-        children.DOLocalMove(Vector3.up * LevelConstants.GetRoomItemVerticalLocation(levelEndRoomItem.itemTitle, activeRoomId.Value), 0.25f);
+        var model = transform.GetChild(0);
+        model.DOLocalMove(Vector3.up * LevelConstants.GetRoomItemVerticalLocation(levelEndRoomItem.itemTitle, activeRoomId.Value), 0.25f);
 
         GameObject itemEffect = LevelEndManager.ins.roomEffects.Find(s => s.name == levelEndRoomItem.itemTitle);
         // Unlike ShowActiveItem, a missing effect is skipped here rather than throwing.
@@ -66,8 +66,8 @@ public class RoomItem : MonoBehaviour
         var shadow = transform.GetChild(1);
         shadow.DOScale(Vector3.one * LevelConstants.GetRoomItemParameter(levelEndRoomItem.itemTitle, activeRoomId.Value).ShadowScale, 0.25f);
 
-        var children = transform.GetChild(0);
-        children.DOLocalMove(Vector3.zero, 0.25f);
+        var model = transform.GetChild(0);
+        model.DOLocalMove(Vector3.zero, 0.25f);
     }
 
     public void Appear()
@@ -80,11 +80,11 @@ public class RoomItem : MonoBehaviour
         transform.DOScale(Vector3.one * 0.01f, 0.25f).From().SetDelay(0.1f + 0.15f * LevelEndManager.ins.roomBases.Find(s => s.name == levelEndRoomItem.itemTitle).transform.GetSiblingIndex());
         var shadow = transform.GetChild(1);
         shadow.DOScale(Vector3.one * 0.01f, 0.25f).From().SetDelay(0.1f + 0.15f * LevelEndManager.ins.roomBases.Find(s => s.name == levelEndRoomItem.itemTitle).transform.GetSiblingIndex());
-        var children = transform.GetChild(0);
+        var model = transform.GetChild(0);
         // The model is set to the raised offset first, and From() then animates it from the origin
         // back up to that offset.
-        children.localPosition = Vector3.up * LevelConstants.GetRoomItemVerticalLocation(levelEndRoomItem.itemTitle, activeRoomId.Value);
-        children.DOLocalMove(Vector3.zero, 0.25f).From().SetDelay(0.1f + 0.15f * LevelEndManager.ins.roomBases.Find(s => s.name == levelEndRoomItem.itemTitle).transform.GetSiblingIndex());
+        model.localPosition = Vector3.up * LevelConstants.GetRoomItemVerticalLocation(levelEndRoomItem.itemTitle, activeRoomId.Value);
+        model.DOLocalMove(Vector3.zero, 0.25f).From().SetDelay(0.1f + 0.15f * LevelEndManager.ins.roomBases.Find(s => s.name == levelEndRoomItem.itemTitle).transform.GetSiblingIndex());
     }
 
     public void Deselected()
@@ -100,8 +100,8 @@ public class RoomItem : MonoBehaviour
         var shadow = transform.GetChild(1);
         shadow.DOScale(Vector3.one * LevelConstants.GetRoomItemParameter(levelEndRoomItem.itemTitle, activeRoomId.Value).ShadowScale, 0.25f);
 
-        var children = transform.GetChild(0);
-        children.DOLocalMove(-Vector3.up * LevelConstants.GetRoomItemVerticalLocation(levelEndRoomItem.itemTitle, activeRoomId.Value), 0.25f);
+        var model = transform.GetChild(0);
+        model.DOLocalMove(-Vector3.up * LevelConstants.GetRoomItemVerticalLocation(levelEndRoomItem.itemTitle, activeRoomId.Value), 0.25f);
     }
 
     private void RemoveObject()

@@ -145,12 +145,12 @@ public class RoomManager : MonoBehaviour
     {
         // Item anchors are paired with currentRoomItems by index, so the room prefab needs at
         // least as many anchors as the room has items or indexing throws.
-        var items = roomBehaviours[activeRoomIndex].actionArea.GetComponent<LevelItems>().GetItems();
+        var anchors = roomBehaviours[activeRoomIndex].actionArea.GetComponent<LevelItems>().GetItems();
         for (var index = 0; index < currentRoomItems.Count; index++)
         {
             var item = currentRoomItems[index];
-            var item2 = items[index];
-            var roomItem = Instantiate(item.item, item2.position, Quaternion.identity)
+            var anchor = anchors[index];
+            var roomItem = Instantiate(item.item, anchor.position, Quaternion.identity)
                 .GetComponent<RoomItem>();
 
             roomItem.doorParent = null;
@@ -229,12 +229,12 @@ public class RoomManager : MonoBehaviour
         var result = savedRooms.Where(x =>
         {
             var level = x.Value;
-            var item = level.roomItems.Where(y =>
+            var collectedItems = level.roomItems.Where(y =>
             {
                 var roomItem = y.Value;
                 return roomItem is ItemCollectible { isCollected: true };
             });
-            return !item.ToList().Any();
+            return !collectedItems.ToList().Any();
         }).ToList();
         
         return result.Any() ? availableRooms.Where(x => x.roomItems.Where(y => result[0].Value.roomItems.ContainsKey(y.itemId)).ToList().Any()).ToList()[0].roomItems.Where(x => result[0].Value.roomItems.ContainsKey(x.itemId)).ToList()[0] : null;
@@ -324,15 +324,15 @@ public class RoomManager : MonoBehaviour
     private void SetAvailableRooms()
     {
         var savedRooms = SaveLoad.instance.playerSaveData.roomData.levelInfoData;
-        var getRooms = savedRooms.Where(x =>
+        var purchasedRooms = savedRooms.Where(x =>
         {
             var level = x.Value;
-            var item = level.roomItems.Where(y =>
+            var purchasableItems = level.roomItems.Where(y =>
             {
                 var roomItem = y.Value;
                 return roomItem is ItemPurchasable;
             });
-            return item.ToList().Any();
+            return purchasableItems.ToList().Any();
         }).Select(t =>
         {
             var room = rooms[0];
@@ -342,7 +342,7 @@ public class RoomManager : MonoBehaviour
         }).ToArray();
         
         // With no purchased rooms in the save every configured room is shown.
-        availableRooms = getRooms.Length < 1 ? rooms : getRooms;
+        availableRooms = purchasedRooms.Length < 1 ? rooms : purchasedRooms;
     }
 
     private void GenerateRooms()
@@ -356,15 +356,15 @@ public class RoomManager : MonoBehaviour
         
         // Shifts each room 20 units left per index, so rooms sit at 0, -20, -40 and so on from
         // their spawned spot.
-        var dimmedBehaviours = roomBehaviours.Select((roomBehaviour, index) => roomBehaviour.transform.localPosition - new Vector3(20f, 0, 0) * index).ToList();
-        dimmedBehaviours.Select((t, count) => roomBehaviours[count].transform.position = t).ToList();
+        var shiftedPositions = roomBehaviours.Select((roomBehaviour, index) => roomBehaviour.transform.localPosition - new Vector3(20f, 0, 0) * index).ToList();
+        shiftedPositions.Select((position, index) => roomBehaviours[index].transform.position = position).ToList();
 
         // The active room is moved to x = 0 so it starts on screen whatever its offset.
-        var overridedTransform = roomBehaviours[activeRoomIndex].transform;
-        overridedTransform.position = new Vector3(
+        var activeRoomTransform = roomBehaviours[activeRoomIndex].transform;
+        activeRoomTransform.position = new Vector3(
             0,
-            overridedTransform.position.y,
-            overridedTransform.position.z);
+            activeRoomTransform.position.y,
+            activeRoomTransform.position.z);
 
         currentRoomItems = new List<LevelEndRoomItem>(currentRoom.roomItems);
 
@@ -379,8 +379,8 @@ public class RoomManager : MonoBehaviour
         roomSelector.CheckRoomNumber(availableRooms.Length,activeRoomIndex+dir);
         MoveRooms(dir);
         activeRoomIndex += dir;
-        var savedActiveRooms = SaveLoad.instance.playerSaveData.roomData.currentRoomIndex;
-        if (lastRoomIndex.value <= savedActiveRooms) lastRoomIndex.value = activeRoomIndex;
+        var savedRoomIndex = SaveLoad.instance.playerSaveData.roomData.currentRoomIndex;
+        if (lastRoomIndex.value <= savedRoomIndex) lastRoomIndex.value = activeRoomIndex;
 
         SaveLoad.instance.SaveRoomData(new RoomData
         {

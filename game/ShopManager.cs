@@ -99,7 +99,7 @@ public class ShopManager : MonoBehaviour
         moneyTab.OnDeselected();
         
         // Every button is cleared first so that only the two selected below stay lit.
-        DactivateAllItem();
+        DeactivateAllItems();
         
         // The active indexes must be within both button arrays, or this throws.
         coupleButtons[activeCoupleIndex.Value].Activate();
@@ -128,7 +128,7 @@ public class ShopManager : MonoBehaviour
         activeMoneyIndex.SetValue(index);
     }
     
-    void DactivateAllItem()
+    void DeactivateAllItems()
     {
         for (var i = 0; i < coupleButtons.Length; i++)
         {
@@ -457,10 +457,10 @@ public class ShopManager : MonoBehaviour
 
         // Two draws in 0..99 are compared; ties go to Couple, giving it a slightly higher chance
         // (5050 of 10000 pairs).
-        var tempCoupleIndex = UnityEngine.Random.Range(0, 100);
-        var tempMoneyIndex = UnityEngine.Random.Range(0, 100);
+        var coupleRoll = UnityEngine.Random.Range(0, 100);
+        var moneyRoll = UnityEngine.Random.Range(0, 100);
         
-        if (tempCoupleIndex >= tempMoneyIndex)
+        if (coupleRoll >= moneyRoll)
         {
             GetRandomCouple();
         }
@@ -488,17 +488,17 @@ public class ShopManager : MonoBehaviour
         
         if (lockedIndexes.Count > 0)
         {
-            var tempIndex = UnityEngine.Random.Range(0, lockedIndexes.Count);
+            var pickedIndex = UnityEngine.Random.Range(0, lockedIndexes.Count);
         
             // This check runs after the random pick, so an index may be drawn and then discarded.
-            var tempResult = coupleItems.Any(c => c.isOffered);
+            var anyOffered = coupleItems.Any(c => c.isOffered);
         
-            if (sessionFirstLevel.Value > 2 && !tempResult)
+            if (sessionFirstLevel.Value > 2 && !anyOffered)
             {
-                coupleItems[lockedIndexes[tempIndex]].isOffered = true;
+                coupleItems[lockedIndexes[pickedIndex]].isOffered = true;
         
                 offerPanel.gameObject.SetActive(true);
-                offerPanel.Init(coupleItems[lockedIndexes[tempIndex]].name); 
+                offerPanel.Init(coupleItems[lockedIndexes[pickedIndex]].name); 
 
                 return true;
             }
@@ -526,16 +526,16 @@ public class ShopManager : MonoBehaviour
         
         if (lockedIndexes.Count > 0)
         {
-            var tempIndex = UnityEngine.Random.Range(0, lockedIndexes.Count);
+            var pickedIndex = UnityEngine.Random.Range(0, lockedIndexes.Count);
         
-            var tempResult = moneyItems.Any(c => c.isOffered);
+            var anyOffered = moneyItems.Any(c => c.isOffered);
         
-            if (sessionFirstLevel.Value > 2 && !tempResult)
+            if (sessionFirstLevel.Value > 2 && !anyOffered)
             {
-                moneyItems[lockedIndexes[tempIndex]].isOffered = true;
+                moneyItems[lockedIndexes[pickedIndex]].isOffered = true;
         
                 offerPanel.gameObject.SetActive(true);
-                offerPanel.Init(moneyItems[lockedIndexes[tempIndex]].name); 
+                offerPanel.Init(moneyItems[lockedIndexes[pickedIndex]].name); 
 
                 return true;
             }

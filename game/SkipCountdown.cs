@@ -29,7 +29,7 @@ public class SkipCountdown : MonoBehaviour
         this.targetTime = 10;
         this.SetCounterTime(this.targetTime);
         DOTween.To(delegate(float x) {
-            float value = (float)this.targetTime - x * ((float)this.targetTime - 1f);
+            float value = this.targetTime - x * (this.targetTime - 1f);
             this.SetCounterTime(value);
             // If the counter image is hidden in the hierarchy, the visuals are turned off early
             // while the tween keeps running.
@@ -37,7 +37,7 @@ public class SkipCountdown : MonoBehaviour
             {
                 this.DisableVisuals();
             }
-        }, 0f, 1f, (float)this.targetTime)
+        }, 0f, 1f, this.targetTime)
         .SetEase(Ease.Linear).OnComplete(delegate {
             this.DisableVisuals();
         });

@@ -262,7 +262,7 @@ public abstract partial class StackHandler : MonoBehaviour
 
 	private void SwipeEvent(object sender, InputManager.SwipeEventArgs e)
 	{
-		SwipeEventMethod((int)e.swipe);
+		SwipeEventMethod(e.swipe);
 	}
 
 	private void SwipeEventMethod(int swipe)
@@ -318,7 +318,7 @@ public abstract partial class StackHandler : MonoBehaviour
 		tr.SetParent(st.transform);
 		DOTween.SetTweensCapacity(2000, 2000);
 		// Turns by half the swipe code in degrees, e.g. 45 degrees for a swipe of 90.
-		rotateTween = tr.DORotate(new Vector3(0f, tr.eulerAngles.y + (float)swipe / 2f, 0f), durationBtwVertex).SetEase(Ease.InOutQuad);
+		rotateTween = tr.DORotate(new Vector3(0f, tr.eulerAngles.y + swipe / 2f, 0f), durationBtwVertex).SetEase(Ease.InOutQuad);
 		rotateTween.OnComplete(delegate
 		{
 			rotateTween = null;

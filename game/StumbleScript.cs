@@ -21,10 +21,10 @@ public class StumbleScript : MonoBehaviour
 		if (isTriggered && repositionAtStart)
 		{
 			isTriggered = false;
-			ELRAttackReposition component = base.gameObject.GetComponent<ELRAttackReposition>();
-			if (component != null)
+			ELRAttackReposition reposition = base.gameObject.GetComponent<ELRAttackReposition>();
+			if (reposition != null)
 			{
-				component.Do();
+				reposition.Do();
 			}
 			return;
 		}
@@ -47,13 +47,13 @@ public class StumbleScript : MonoBehaviour
 		// counts as FAST START.
 		if (playerChar.flatSurfaceTime >= 1.35f)
 		{
-			if (playerChar.comboHandlerScript.currentCombo >= (float)playerChar.comboHandlerScript.minimumCombonecessaryToCombo)
+			if (playerChar.comboHandlerScript.currentCombo >= playerChar.comboHandlerScript.minimumCombonecessaryToCombo)
 			{
 				playerChar.Count(GameManager.P3ScreenBLL.GetComboText());
 				playerChar.comboHandlerScript.currentCombo = 0f;
 			}
 		}
-		else if (playerChar.comboHandlerScript.currentCombo >= (float)playerChar.comboHandlerScript.minimumCombonecessaryToCombo)
+		else if (playerChar.comboHandlerScript.currentCombo >= playerChar.comboHandlerScript.minimumCombonecessaryToCombo)
 		{
 			playerChar.Count("FAST START");
 		}

@@ -26,35 +26,34 @@ public class VacuumScript : MonoBehaviour
 
 	private void OnTriggerEnter(Collider other)
 	{
-		PlayerChar component = other.GetComponent<PlayerChar>();
+		PlayerChar playerChar = other.GetComponent<PlayerChar>();
 		// isTriggered makes the trap fire for one player only, once.
-		if (component == null || isTriggered)
+		if (playerChar == null || isTriggered)
 		{
 			return;
 		}
 		isTriggered = true;
 		particle.SetActive(value: true);
-		component.StopMovement();
+		playerChar.StopMovement();
 		((CinemachineTargetGroup)PlayerChar.cameraScript.vcamStateBased.Follow).AddMember(base.transform, 0.2f, 0f);
 		PlayerChar.cameraScript.ShakeCamera(2f);
 		// The first child of the parent is taken as the cash object, moved onto the player's pole
 		// and tweened back over 1s.
-		Transform t = base.transform.parent.GetChild(0);
-		UISlideFillAnim component2 = PlayerChar.cameraScript.fillBack.GetComponent<UISlideFillAnim>();
-		t.SetParent(component.pole);
-		component2.Animate(1f);
-		Tween moveBack = t.DOLocalMove(new Vector3(-1f, -1.5f, 0f), 1f).SetEase(Ease.InOutQuad);
-		moveBack.OnComplete(delegate
+		Transform cash = base.transform.parent.GetChild(0);
+		UISlideFillAnim fillAnim = PlayerChar.cameraScript.fillBack.GetComponent<UISlideFillAnim>();
+		cash.SetParent(playerChar.pole);
+		fillAnim.Animate(1f);
+		cash.DOLocalMove(new Vector3(-1f, -1.5f, 0f), 1f).SetEase(Ease.InOutQuad).OnComplete(delegate
 		{
-			t.transform.localScale = new Vector3(1f, 1f, 1f);
-			t.transform.localPosition = Vector3.zero;
-			t.eulerAngles = new Vector3(0f, 0f, 0f);
-			t.gameObject.SetActive(value: false);
-			component2.Animate(0f);
+			cash.transform.localScale = new Vector3(1f, 1f, 1f);
+			cash.transform.localPosition = Vector3.zero;
+			cash.eulerAngles = new Vector3(0f, 0f, 0f);
+			cash.gameObject.SetActive(value: false);
+			fillAnim.Animate(0f);
 			((CinemachineTargetGroup)PlayerChar.cameraScript.vcamStateBased.Follow).RemoveMember(base.transform);
 			PlayerChar.cameraScript.ShakeCamera(1f);
-			component.PlayThrowBackDollarSound();
-			component.Dying(GameManager.P3ScreenBLL.GetVaccumDeathText());
+			playerChar.PlayThrowBackDollarSound();
+			playerChar.Dying(GameManager.P3ScreenBLL.GetVaccumDeathText());
 		});
 		// In esport mode the flying dollar effect is skipped; the death sequence still runs.
 		if (!PlayerChar.isEsport)
@@ -68,16 +67,16 @@ public class VacuumScript : MonoBehaviour
 			// units of a spot 2 units behind the trap.
 			for (int i = 0; i < 10; i++)
 			{
-				GameObject gameObject = GameManager.Instance.DollarPool.RequestToEmpty();
-				Transform child = gameObject.transform.GetChild(0);
+				GameObject dollar = GameManager.Instance.DollarPool.RequestToEmpty();
+				Transform child = dollar.transform.GetChild(0);
 				int dollarValueFX = GameManager.Instance.GetDollarValueFX(out var pool);
 				child.GetComponent<SpriteRenderer>().sprite = pool.images[dollarValueFX];
-				gameObject.SetActive(value: true);
-				gameObject.transform.SetParent(base.transform.parent.parent);
-				gameObject.transform.position = component.transform.position;
-				gameObject.transform.eulerAngles = new Vector3(0f, 0f, 0f);
-				gameObject.transform.localScale = new Vector3(100f, 100f, 100f);
-				gameObject.transform.DOJump(new Vector3(base.transform.position.x, base.transform.position.y, base.transform.position.z - 2f) + UnityEngine.Random.insideUnitSphere * 2f, UnityEngine.Random.Range(2f, 2.5f), 1, 0.8f).SetEase(Ease.InOutQuad);
+				dollar.SetActive(value: true);
+				dollar.transform.SetParent(base.transform.parent.parent);
+				dollar.transform.position = playerChar.transform.position;
+				dollar.transform.eulerAngles = new Vector3(0f, 0f, 0f);
+				dollar.transform.localScale = new Vector3(100f, 100f, 100f);
+				dollar.transform.DOJump(new Vector3(base.transform.position.x, base.transform.position.y, base.transform.position.z - 2f) + UnityEngine.Random.insideUnitSphere * 2f, UnityEngine.Random.Range(2f, 2.5f), 1, 0.8f).SetEase(Ease.InOutQuad);
 			}
 		}
 	}
