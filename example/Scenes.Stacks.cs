@@ -91,7 +91,7 @@ public static partial class Scenes
             e.shieldSprites = Sprites("Shield");
             e.lotterySprites = Sprites("Lottery");
         }
-        foreach (var level in levelPrefabs) Track(level.transform.Find("Platform"));
+        foreach (var levelPrefab in levelPrefabs) Track(levelPrefab.transform.Find("Platform"));
     }
 
     // A character on the holder: collider, PlayerChar, combo, balloon, foot, a model (its first child is the

@@ -48,8 +48,8 @@ public class ArcadeIdleTests
         var generator = Get<ArcadeIdleGenerator>("Generator");
         var chair = generator.pickListItem;
         Assert.Equal("Chair", chair.name);
-        var found = typeof(ArcadeIdlePriceSetter).GetField("item", BindingFlags.NonPublic | BindingFlags.Instance);
-        Assert.Same(chair, found.GetValue(Get<ArcadeIdlePriceSetter>("PriceSetter")));
+        var itemField = typeof(ArcadeIdlePriceSetter).GetField("item", BindingFlags.NonPublic | BindingFlags.Instance);
+        Assert.Same(chair, itemField.GetValue(Get<ArcadeIdlePriceSetter>("PriceSetter")));
         Assert.False(chair.CheckItemPurchased());
         World.Run("press BuyChair");
         Assert.True(chair.CheckItemPurchased());

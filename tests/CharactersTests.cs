@@ -85,11 +85,11 @@ public class CharactersTests
         Assert.Equal("Stumble", Skin(0).LastTrigger);
         Assert.Equal("Stumble", Find("Audio").GetComponent<AudioSource>().Played.Last().name);
 
-        var layer = ScriptableObject.CreateInstance<StateMachineScript>();
-        layer.layerIndex = 2;
-        layer.OnStateEnter(Skin(0), default, 0);
+        var stateScript = ScriptableObject.CreateInstance<StateMachineScript>();
+        stateScript.layerIndex = 2;
+        stateScript.OnStateEnter(Skin(0), default, 0);
         Assert.Equal((1f, 1f), (Skin(0).GetLayerWeight(2), Skin(0).GetLayerWeight(0)));
-        layer.OnStateExit(Skin(0), default, 0);
+        stateScript.OnStateExit(Skin(0), default, 0);
         Assert.Equal(0f, Skin(0).GetLayerWeight(2));
     }
 
